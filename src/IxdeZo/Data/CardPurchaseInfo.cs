@@ -1,0 +1,13 @@
+using IxdeZo.SDK;
+using IxdeZo.SDK.Extend;
+
+namespace IxdeZo.Data
+{
+    public class CardPurchaseInfo : PurchaseBaseInfo
+    {
+        /// <summary>
+        /// Not set anywhere in MonthCardManager.
+        /// </summary>
+        public int RewardGold;
+    }
+}

@@ -1,0 +1,8 @@
+namespace IxdeZo.Data
+{
+    public class HappySevenSaveData
+    {
+        public int Id;
+        public bool IsReceived;
+    }
+}
