@@ -55,6 +55,11 @@ namespace IxdeZo
             MonoSingleton<LocalCacheDataManager>.Instance.UpdateLocalData(BaseKey + dataKey, value);         
         }
 
+        public void SaveHeroData<T>(string dataKey, T value)
+        {
+            SaveHeroData(dataKey, (object)value);
+        }
+
         public T LoadHeroData<T>(string key) where T:class
         {
             return LoadData<T>(BaseKey + key);

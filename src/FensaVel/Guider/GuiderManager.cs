@@ -168,7 +168,7 @@ namespace FensaVel.Guider
             }
             if (eventName == "ClosePage")
             {
-                if (window.WindowType == UIWindowTypeEnum.Main)
+                if (window.UIModule == UIModuleEnum.Main)
                 {
                     // Closing any main window drops the current guider without marking it finished
                     // or saving.

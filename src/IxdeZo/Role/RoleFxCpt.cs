@@ -743,7 +743,7 @@ using IxdeZo.Misc;
         {
             // Large models use a "_Large" variant only when the pool has one; otherwise they fall
             // back to the normal effect.
-            if (cptRole.ModelSize == RoleSize.Large)
+            if (cptRole.ModelSize == RoleModeSize.Large)
             {
                 if (FxObjectLib.Instance.ContainsObj(objName + "_Large"))
                 {
@@ -765,7 +765,7 @@ using IxdeZo.Misc;
         /// </summary>
         private void AddFxObjToBase(string objName, RoleBehaviourFxEnum fxEnum)
         {
-            if (cptRole.ModelSize == RoleSize.Large)
+            if (cptRole.ModelSize == RoleModeSize.Large)
             {
                 if (FxObjectLib.Instance.ContainsObj(objName + "_Large"))
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using FensaVel.UI;
 using UnityEngine;
-using IxdeZo.UI.XLua;
 using XLua;
 
 namespace IxdeZo.UI

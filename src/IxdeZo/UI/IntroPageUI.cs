@@ -1,7 +1,6 @@
 using UnityEngine;
 using FensaVel.UI;
 using IxdeZo.Data;
-using IxdeZo.Data.LocalData;
 
 namespace IxdeZo.UI
 {

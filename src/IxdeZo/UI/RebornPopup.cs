@@ -3,7 +3,6 @@ using System.Collections;
 using FensaVel.UI;
 using DG.Tweening;
 using IxdeZo.Data;
-using IxdeZo.Data.LocalData;
 
 namespace IxdeZo.UI
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using FensaVel.UI;
 using IxdeZo.Data;
-using IxdeZo.Data.LocalData;
 
 namespace IxdeZo.UI
 {

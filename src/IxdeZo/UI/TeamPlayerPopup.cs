@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using FensaVel.UI;
 using DG.Tweening;
 using IxdeZo.Data;
-using IxdeZo.Data.LocalData;
 
 namespace IxdeZo.UI
 {

@@ -1,3 +1,5 @@
+using RealStatePtr = System.IntPtr;
+using LuaAPI = XLua.LuaDLL.Lua;
 using System;
 using XLua.LuaDLL;
 

@@ -1,0 +1,11 @@
+namespace FensaVel.Helper
+{
+    /// <summary>
+    /// Whether a TimeCounter counts up or down.
+    /// </summary>
+    public enum CounterTypeEnum
+    {
+        Up,
+        Down
+    }
+}

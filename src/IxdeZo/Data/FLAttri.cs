@@ -1,0 +1,15 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// The six primary stats (FLAttribute's fields, in the same order).
+    /// </summary>
+    public enum FLAttri
+    {
+        Strength,
+        Agility,
+        Intelligence,
+        Spirit,
+        Stamina,
+        Luck,
+    }
+}

@@ -1,0 +1,10 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// The game's scenes.
+    /// </summary>
+    public enum GameSceneEnum
+    {
+        MainMenu,
+    }
+}

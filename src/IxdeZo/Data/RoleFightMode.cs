@@ -1,0 +1,8 @@
+// How a role fights.
+namespace IxdeZo.Data
+{
+    public enum RoleFightMode
+    {
+        Melee,
+    }
+}

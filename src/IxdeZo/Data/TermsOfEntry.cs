@@ -1,0 +1,13 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// How a guild takes new members: anyone, by power, all applications or none.
+    /// </summary>
+    public enum TermsOfEntry
+    {
+        NoNeed,
+        NeedPower,
+        ReceiveAll,
+        ReceiveNone,
+    }
+}
