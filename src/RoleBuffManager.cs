@@ -128,7 +128,7 @@ public class RoleBuffManager : MonoSingleton<RoleBuffManager>
     public void GetAllCurrentTeamBuffs(RoleCpt thisRole)
     {
         List<RoleTeamBuffData> thisList = new List<RoleTeamBuffData>();
-        if (thisRole.RoleBehaviorData.RoleType == RoleType.Player)
+        if (thisRole.RoleBehaviorData.RoleType == RoleTypeEnum.Hero)
         {
             thisList = PlayerTeamBuffDataList;
         }else

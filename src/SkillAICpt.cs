@@ -61,7 +61,7 @@ public class SkillAICpt : MonoBehaviour {
             triggerCD -= Time.deltaTime;
         }
         //玩家英雄
-        if (Owner.RoleData.Mydata.RoleType == RoleType.Hero)
+        if (Owner.RoleData.Mydata.RoleType == RoleTypeEnum.Hero)
         {
             //检查玩家的技能CD
             RoleSkillData mainActiveSkill = null;
@@ -182,7 +182,7 @@ public class SkillAICpt : MonoBehaviour {
     /// </summary>
     private void RefreshSkillAIState()
     {
-        if (Owner.RoleData.Mydata.RoleType == RoleType.Hero)
+        if (Owner.RoleData.Mydata.RoleType == RoleTypeEnum.Hero)
         {
             return;
         }

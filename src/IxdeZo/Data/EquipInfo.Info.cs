@@ -339,7 +339,7 @@ namespace IxdeZo.Data
                 return;
             }
             hero.SaveEquipData();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "MeltEquip");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Melt");
         }
 
         /// <summary>

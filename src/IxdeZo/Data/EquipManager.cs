@@ -200,7 +200,7 @@ namespace IxdeZo.Data
                 hero.ForceAddEquipToBag(newEquip, true);
             }
             hero.SaveEquipData();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "MeltEquip");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Melt");
             return result;
         }
 

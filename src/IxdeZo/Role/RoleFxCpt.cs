@@ -617,7 +617,7 @@ using IxdeZo.Misc;
 
             // Avatars get smaller text (40 instead of 60) and no hit effect. Every other role is
             // assumed to be a Monster in the cast below.
-            if (cptRole.RoleBehaviorData.RoleType == RoleType.Avatar)
+            if (cptRole.RoleBehaviorData.RoleType == RoleTypeEnum.Hero)
             {
                 // The amount was rounded above with Mathf.Round, which sends halves to the nearest
                 // even number, e.g. 2.5 becomes 2.
@@ -653,7 +653,7 @@ using IxdeZo.Misc;
             //四舍五入
             damageAmount = Mathf.Round(damageAmount);
 
-            if (cptRole.RoleBehaviorData.RoleType == RoleType.Avatar)
+            if (cptRole.RoleBehaviorData.RoleType == RoleTypeEnum.Hero)
             {
                 m_HUDText.NewText("暴击" + FensaVel.UI.MMUIHelper.GetSNDisplay(damageAmount), transform, Color.red, 150, 60f, 0.8f, 0.5f, UGuidance.Up);
             }
