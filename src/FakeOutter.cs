@@ -7,6 +7,7 @@ using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 using System.Linq;
 using IxdeZo.Skill;
+using IxdeZo.DataInterface;
 using FensaVel.UI;
 using IxdeZo.Data;
 using IxdeZo.Utils;

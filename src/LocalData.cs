@@ -10,7 +10,7 @@ using IxdeZo.Utils;
 /// 'localdata', whose serialized lists fill this component; each manager reads its rows from here
 /// in its [SingletonData("Init")] method.
 /// </summary>
-public class LocalData : MonoSingleton<LocalData>
+public partial class LocalData : MonoSingleton<LocalData>
 {
     // UI and guide
     public List<UIWindowData> UIWindowDataList = new List<UIWindowData>();
@@ -50,9 +50,12 @@ public class LocalData : MonoSingleton<LocalData>
     public List<SecretDropData> SecretDropDataList = new List<SecretDropData>();
     public List<SecretStageDropData> SecretStageDropDataList = new List<SecretStageDropData>();
     public List<MonsterSkillData> MonsterSkillDataList = new List<MonsterSkillData>();
+    public List<MonsterData> MonsterDataList = new List<MonsterData>();
+    public List<MonsterAttriData> MonsterAttriDataList = new List<MonsterAttriData>();
     public List<AdventureMapData> AdventureMapDataList = new List<AdventureMapData>();
     public List<AdvRewardData> AdvWinRewardDataList = new List<AdvRewardData>();
     public List<AdvRewardData> AdvLoseRewardDataList = new List<AdvRewardData>();
+    public List<AdvQuestionData> AdvQuestionDataList = new List<AdvQuestionData>();
     public List<PetActivityRewardData> WishPetFragList = new List<PetActivityRewardData>();
     public List<PetActivityRewardData> WishGeniusFragList = new List<PetActivityRewardData>();
     public List<PetActivityRewardData> WishTotemList = new List<PetActivityRewardData>();
@@ -124,4 +127,23 @@ public class LocalData : MonoSingleton<LocalData>
     public List<VIPRewardData> VIPRewardList = new List<VIPRewardData>();
     public List<PurchaseData> PurchaseDiamondList = new List<PurchaseData>();
     public List<CompensateData> CompensateData = new List<CompensateData>();
+    public List<EDActivityData> SevenDayLoginList = new List<EDActivityData>();
+    public List<EDActivityData> FirstBuyList = new List<EDActivityData>();
+    public List<EDActivityData> SumUpDiamondList = new List<EDActivityData>();
+    public List<EDActivityData> DailyDiamondList = new List<EDActivityData>();
+    public List<SevenDayActivity> SevenDayActivityList = new List<SevenDayActivity>();
+    public List<PlateRewardData> DiamondPlateList = new List<PlateRewardData>();
+    public List<PlateRewardData> TurnPlateList = new List<PlateRewardData>();
+    public List<EDActivityData> DevelopFundList = new List<EDActivityData>();
+    public List<TimeLimitedGiftData> TimeLimitedGiftList = new List<TimeLimitedGiftData>();
+    public List<EDActivityData> TotalLoginList = new List<EDActivityData>();
+    public List<EDActivityData> TotalConsumeList = new List<EDActivityData>();
+    public List<EDActivityData> TotalPurchaseList = new List<EDActivityData>();
+    public List<EDActivityData> PowerRankChestList = new List<EDActivityData>();
+    public List<RankRewardData> PowerRankRewardList = new List<RankRewardData>();
+    public List<RankRewardData> PvpDamageRewardList = new List<RankRewardData>();
+    public List<SignUpPrizeData> SignUpPrizeDataList = new List<SignUpPrizeData>();
+    public List<TotalSignUpPrizeData> TotalSignUpPrizeDataList = new List<TotalSignUpPrizeData>();
+    public List<OfflineRewarData> OfflineRewardList = new List<OfflineRewarData>();
+    public List<WeeklyActivityData> WeeklyActivityDataList = new List<WeeklyActivityData>();
 }

@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
 using IxdeZo;
-using IxdeZo.Action;
 using IxdeZo.Data;
 using IxdeZo.DataInterface;
 using IxdeZo.Fight;
-using IxdeZo.Fight.Info;
 using IxdeZo.Role;
 using IxdeZo.Skill;
 using IxdeZo.Stage;
 using IxdeZo.Utils;
-using ElnoMex;
 using UnityEngine;
 
 public class RoleSkillAndTalentManager : Singleton<RoleSkillAndTalentManager>

@@ -169,6 +169,7 @@ namespace UnityEngine
         static System.Random rng = new System.Random();
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);            // max exclusive
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min); // max inclusive enough
+        public static float value => (float)rng.NextDouble();
         public static Vector3 insideUnitSphere
         {
             get

@@ -50,7 +50,7 @@ namespace IxdeZo.Data
         {
             int power = Mathf.Max(1, monsterLv);
             int opPower = Mathf.Max(1, (int)(power * Random.Range(0.7f, 1.3f)));
-            bool isWin = winMonster || Random.value < (float)power / (power + opPower);
+            bool isWin = winMonster || Random.Range(0f, 1f) < (float)power / (power + opPower);
             // The opponent's bar empties faster than the player's (rate 1) exactly when the player
             // wins; the closer the fight, the closer the rate is to 1.
             float opLoseRate = isWin ? Random.Range(1.2f, 2f) : Random.Range(0.5f, 0.85f);

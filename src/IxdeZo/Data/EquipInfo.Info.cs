@@ -87,16 +87,20 @@ namespace IxdeZo.Data
         public HeroInfo Owner { get; private set; }
 
         /// <summary>
-        /// Base stats plus the colour stats converted for the class that wears it.
+        /// The piece's own second-level stats; its colour stats are primary stats, which the wearer
+        /// adds before converting.
         /// </summary>
         public SLAttribute FinalAttribute
         {
-            get { return BaseAttribute + ColorAttribute.GetSLAttri(WearerType); }
+            get { return new SLAttribute(BaseAttribute); }
         }
 
+        /// <summary>
+        /// The score of the base stats plus the colour stats converted for the class that wears it.
+        /// </summary>
         public int Point
         {
-            get { return Singleton<EquipManager>.Instance.GetPoint(FinalAttribute); }
+            get { return Singleton<EquipManager>.Instance.GetPoint(BaseAttribute + ColorAttribute.GetSLAttri(WearerType)); }
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ namespace IxdeZo.Data
             }
         }
 
-        public EquipData GetEquipData(int id)
+        internal EquipData GetEquipData(int id)
         {
             EquipData row;
             if (!allEquipData.TryGetValue(id, out row))
@@ -186,7 +186,7 @@ namespace IxdeZo.Data
                     continue;
                 }
                 ColorRelateData relate;
-                if (colorRelateDic.TryGetValue(equip.EquipColor, out relate) && UnityEngine.Random.value < relate.NewEquipChance)
+                if (colorRelateDic.TryGetValue(equip.EquipColor, out relate) && UnityEngine.Random.Range(0f, 1f) < relate.NewEquipChance)
                 {
                     EquipInfo newEquip = CreateEquip(equip.QualityLevel, equip.EquipColor, false);
                     if (newEquip != null)
@@ -233,35 +233,35 @@ namespace IxdeZo.Data
         /// </summary>
         public int GetPoint(RefineInfo refine)
         {
-            return GetPoint(refine.RefineAttribute);
+            return GetPoint(refine.FinalAttribute);
         }
 
-        public int GetDisplayLevel(int qualityLevel)
+        internal int GetDisplayLevel(int qualityLevel)
         {
             EquipDisplayLevel row;
             return displayLevelDic.TryGetValue(qualityLevel, out row) ? row.DisplayLevel : qualityLevel;
         }
 
-        public int GetJewelNum(int qualityLevel)
+        internal int GetJewelNum(int qualityLevel)
         {
             EquipDisplayLevel row;
             return displayLevelDic.TryGetValue(qualityLevel, out row) ? row.JewelNum : 0;
         }
 
-        public ColorAttriData GetColorAttriData(int qualityLevel)
+        internal ColorAttriData GetColorAttriData(int qualityLevel)
         {
             ColorAttriData row;
             colorAttriDic.TryGetValue(qualityLevel, out row);
             return row;
         }
 
-        public float GetColorRatio(EquipColor color)
+        internal float GetColorRatio(EquipColor color)
         {
             ColorRelateData row;
             return colorRelateDic.TryGetValue(color, out row) ? row.RatioValue : 1f;
         }
 
-        public int GetColorMeltValue(EquipColor color)
+        internal int GetColorMeltValue(EquipColor color)
         {
             ColorRelateData row;
             return colorRelateDic.TryGetValue(color, out row) ? row.MeltValue : 0;

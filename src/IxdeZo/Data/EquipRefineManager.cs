@@ -39,7 +39,7 @@ namespace IxdeZo.Data
         /// <summary>
         /// The bonus of the highest row at or below the level; none at level 0.
         /// </summary>
-        public SLAttribute GetRefineAttribute(EquipPos pos, int level)
+        internal SLAttribute GetRefineAttribute(EquipPos pos, int level)
         {
             SortedDictionary<int, RefineData> levels;
             RefineData found = null;
@@ -55,6 +55,20 @@ namespace IxdeZo.Data
                 }
             }
             return found == null ? new SLAttribute() : new SLAttribute(found);
+        }
+
+        /// <summary>
+        /// The row of this level at the position, or null past the table's end.
+        /// </summary>
+        internal RefineData GetRefineData(EquipPos pos, int level)
+        {
+            SortedDictionary<int, RefineData> levels;
+            RefineData row = null;
+            if (curTable.TryGetValue(pos, out levels))
+            {
+                levels.TryGetValue(level, out row);
+            }
+            return row;
         }
 
         /// <summary>

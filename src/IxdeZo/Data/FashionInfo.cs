@@ -86,12 +86,5 @@ namespace IxdeZo.Data
         {
             return new FashionInfo(data);
         }
-
-        public FashionSaveData GetSaveData()
-        {
-            FashionSaveData save = new FashionSaveData();
-            save.FashionId = FasionId;
-            return save;
-        }
     }
 }

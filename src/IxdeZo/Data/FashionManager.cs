@@ -90,14 +90,6 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// What another player's hero wears, from its summary record.
-        /// </summary>
-        public FashionCptData GetFashionCptData(HeroBaseData baseData)
-        {
-            return baseData.GetFashionInfo();
-        }
-
-        /// <summary>
         /// What a guild boss wears: its table gives the look id of each slot.
         /// </summary>
         public FashionCptData GetFashionCptData(GuildBossInfo boss)

@@ -5,7 +5,9 @@ namespace IxdeZo.Data
     /// <summary>
     /// One genius (talent) row. QualityLevel, GeniusType and GeniusOccupationType are enum names
     /// stored as text; Sources is a '#'-separated list of GeniusSourceType names. The bonus at a
-    /// level is BonusBaseValue plus BonusDeltaValue per level above InitLevel.
+    /// level is BonusBaseValue plus BonusDeltaValue per level above InitLevel. RequestNum is how
+    /// many fragments one guild request asks for, GiftNum how many gifts a member may send to one
+    /// request.
     /// </summary>
     [Serializable]
     public class GeniusData
@@ -27,5 +29,7 @@ namespace IxdeZo.Data
         public int GuildGoldGet;
         public int ChangeFragNum;
         public string Sources;
+        public int RequestNum;
+        public int GiftNum;
     }
 }

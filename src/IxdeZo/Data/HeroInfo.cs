@@ -169,6 +169,19 @@ namespace IxdeZo.Data
             get { return RoleTypeEnum.Hero; }
         }
 
+        /// <summary>
+        /// The class's model: Hero_1 ... Hero_4.
+        /// </summary>
+        public string ModelName
+        {
+            get { return "Hero_" + (int)HeroType; }
+        }
+
+        public float ModelScale
+        {
+            get { return 1f; }
+        }
+
         public DamageType DamageType
         {
             get

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
-using DataTable;
 using IxdeZo.DataInterface;
 using LitJson;
 using UnityEngine;

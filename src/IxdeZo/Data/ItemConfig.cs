@@ -83,7 +83,9 @@ namespace IxdeZo.Data
     }
 
     /// <summary>
-    /// The stats one refine level adds at one position, for one hero class (HeroType name).
+    /// Refine level Level of one position, for one hero class (HeroType name; empty for all): the
+    /// whole stat bonus at that level, and how it is reached from the level below: RankNum steps of
+    /// GoldCost gold each.
     /// </summary>
     [Serializable]
     public class RefineData : RefineAttriData
@@ -91,6 +93,8 @@ namespace IxdeZo.Data
         public string HeroType;
         public string Position;
         public int Level;
+        public int RankNum;
+        public int GoldCost;
     }
 
     /// <summary>

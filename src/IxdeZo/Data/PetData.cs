@@ -6,7 +6,8 @@ namespace IxdeZo.Data
     /// One pet of the pet table (LocalData.AllPetData), read into a PetInfo. Quality is a
     /// PetQualityType name and PetMoveType a move type name; ComeFrom is a '#'-separated list of
     /// PetSourceType names and SkillIds a '#'-separated list of pet skill ids. Hp and attack grow
-    /// by HpGrowth and AttackGrowth per level above 1.
+    /// by HpGrowth and AttackGrowth per level above 1. ChangeFragNum is what a copy of an owned
+    /// pet turns into.
     /// </summary>
     [Serializable]
     public class PetData
@@ -24,5 +25,6 @@ namespace IxdeZo.Data
         public float HpGrowth;
         public float AttackGrowth;
         public string SkillIds;
+        public int ChangeFragNum;
     }
 }

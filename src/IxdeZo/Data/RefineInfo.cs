@@ -19,25 +19,48 @@ namespace IxdeZo.Data
 
         public EquipPos EquipPosition { get; private set; }
 
-        public int CurLevel { get; set; }
+        public int CurLevel { get; private set; }
 
-        public int CurRank { get; set; }
+        public int CurRank { get; private set; }
 
         /// <summary>
         /// What this position's refine level adds, by the current hero's refine table.
         /// </summary>
-        public SLAttribute RefineAttribute
+        public SLAttribute FinalAttribute
         {
             get { return Singleton<EquipRefineManager>.Instance.GetRefineAttribute(EquipPosition, CurLevel); }
         }
 
-        public RefineAttriSaveData GetSaveData()
+        /// <summary>
+        /// A next level exists and the hero has the gold for one step towards it.
+        /// </summary>
+        public bool IsRefineAvailable
         {
-            RefineAttriSaveData data = new RefineAttriSaveData();
-            data.Position = EquipPosition.ToString();
-            data.CurrentLevel = CurLevel;
-            data.CurrentRank = CurRank;
-            return data;
+            get
+            {
+                RefineData next = Singleton<EquipRefineManager>.Instance.GetRefineData(EquipPosition, CurLevel + 1);
+                return next != null && (float)User.Me.CurHero.Gold >= next.GoldCost;
+            }
         }
+
+        /// <summary>
+        /// Pays one step in gold and advances the rank; the last rank of a level raises the level.
+        /// The caller saves.
+        /// </summary>
+        public void Refine()
+        {
+            RefineData next = Singleton<EquipRefineManager>.Instance.GetRefineData(EquipPosition, CurLevel + 1);
+            if (next == null || !RewardHelper.IsCostAvailable(UsedItemType.Gold, next.GoldCost, "精炼"))
+            {
+                return;
+            }
+            CurRank++;
+            if (CurRank >= next.RankNum)
+            {
+                CurLevel++;
+                CurRank = 0;
+            }
+        }
+
     }
 }

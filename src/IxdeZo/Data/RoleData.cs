@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using IxdeZo.Utility;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 namespace IxdeZo.Data

@@ -152,7 +152,7 @@ namespace IxdeZo.Data
             {
                 return null;
             }
-            if (UnityEngine.Random.value >= BossDropGeniusChance)
+            if (UnityEngine.Random.Range(0f, 1f) >= BossDropGeniusChance)
             {
                 return null;
             }

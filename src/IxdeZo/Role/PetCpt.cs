@@ -1,4 +1,3 @@
-using Client.Role;
 using IxdeZo.AI;
 using IxdeZo.Animation;
 using IxdeZo.BulletTrack;

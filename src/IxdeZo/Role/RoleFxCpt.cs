@@ -10,7 +10,6 @@ using global::UnityEngine;
 using global::UnityEngine.EventSystems;
 using global::UnityEngine.UI;
 
-using global::Data;
 using global::UHUD;
 using global::ThinksquirrelSoftware.Utilities;
 using IxdeZo.Data;

@@ -11,11 +11,9 @@ using IxdeZo.UI;
 using IxdeZo.Camera;
 using IxdeZo.DataInterface;
 using IxdeZo.Utils;
-using FensaVel.StarAPI;
 using IxdeZo.Skill;
 using IxdeZo.AI;
 using IxdeZo.Visual;
-using IxdeZo.SceneFlow;
 using IxdeZo.Fashion;
 using FensaVel.UI;
 

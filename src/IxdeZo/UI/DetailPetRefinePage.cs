@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using com.alriro.lib.core;
 using IxdeZo.Data;
-using IxdeZo.User;
 using FensaVel.UI;
 using UnityEngine;
 

@@ -20,7 +20,7 @@ namespace IxdeZo.UI
         UILabel label_power;
         GameObject stars;
         Transform PetList;
-        Fjj.DragModel petBg;
+        Wellavia.DragModel petBg;
         Transform contentBg;
 
         [SerializeField]
@@ -170,7 +170,7 @@ if (key == "WashPetAttribute" || key == "RefinePetAttribute")
             label_power = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_power");
             stars = MMUIHelper.FindDeepChild(gameObject, "stars").gameObject;
             PetList = MMUIHelper.FindDeepChild(gameObject, "PetList");
-            petBg = MMUIHelper.FindDeepChild<Fjj.DragModel>(gameObject, "petBg");
+            petBg = MMUIHelper.FindDeepChild<Wellavia.DragModel>(gameObject, "petBg");
             contentBg = MMUIHelper.FindDeepChild(gameObject, "contentBg");
             btn_reborn = MMUIHelper.FindDeepChild(gameObject, "btn_reborn").gameObject;
         }

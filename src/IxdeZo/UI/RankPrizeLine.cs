@@ -1,5 +1,6 @@
 using System;
 using FensaVel.UI;
+using IxdeZo.Data;
 using UnityEngine;
 
 namespace IxdeZo.UI

@@ -1,0 +1,11 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// One line of the guild hall's log: who did what.
+    /// </summary>
+    public class GuildCommonLogData
+    {
+        public string Name;
+        public GuildCommonAction Action;
+    }
+}

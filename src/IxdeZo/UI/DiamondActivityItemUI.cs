@@ -1,0 +1,46 @@
+using FensaVel.UI;
+using IxdeZo.Data;
+using UnityEngine;
+
+namespace IxdeZo.UI
+{
+    /// <summary>
+    /// A diamond prize of the diamond plate: icon and amount.
+    /// </summary>
+    public class DiamondActivityItemUI : MonoBehaviour, IRewardSet
+    {
+        private UISprite icon;
+        private UISprite frame;
+        private UILabel label_num;
+        private UILabel label_name;
+
+        public CommonRewardData ThisReward { get; private set; }
+
+        void Awake()
+        {
+            LoadContent();
+        }
+
+        void LoadContent()
+        {
+            icon = MMUIHelper.FindDeepChild<UISprite>(gameObject, "icon");
+            if (icon == null)
+            {
+                icon = GetComponent<UISprite>();
+            }
+            frame = MMUIHelper.FindDeepChild<UISprite>(gameObject, "frame");
+            label_num = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_num");
+            label_name = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_name");
+        }
+
+        public void SetThisRewardInfo(CommonRewardData reward)
+        {
+            if (icon == null && label_num == null)
+            {
+                LoadContent();
+            }
+            ThisReward = reward;
+            RewardViewUtil.Show(gameObject, reward, icon, frame, label_num, label_name);
+        }
+    }
+}
