@@ -13,7 +13,7 @@ namespace IxdeZo.Data
     {
         public bool IsListening { get; set; }
 
-        Camera uiCamera;
+        UnityEngine.Camera uiCamera;
         SLAttri[] SLAttriOrder;
 
         public PopupManager()
@@ -36,7 +36,7 @@ namespace IxdeZo.Data
             };
         }
 
-        Camera UICamera
+        UnityEngine.Camera UICamera
         {
             get
             {
@@ -44,7 +44,7 @@ namespace IxdeZo.Data
                 // GetComponent is called on null.
                 if (uiCamera == null)
                 {
-                    uiCamera = GameObject.Find("UICamera").GetComponent<Camera>();
+                    uiCamera = GameObject.Find("UICamera").GetComponent<UnityEngine.Camera>();
                 }
                 return uiCamera;
             }
