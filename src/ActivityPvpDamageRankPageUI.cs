@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Services;
 using UnityEngine;
 using LitJson;
 using FensaVel.UI;
-using IxdeZo.Network;
-using IxdeZo.Net;
 using FensaVel;
 using XLua;
 

@@ -1,9 +1,6 @@
-using Services;
 using UnityEngine;
 using LitJson;
 using FensaVel.UI;
-using IxdeZo.Network;
-using IxdeZo.Net;
 using FensaVel;
 	
 /// <summary>

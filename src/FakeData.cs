@@ -9,7 +9,6 @@ using IxdeZo.Role;
 using IxdeZo.Skill;
 using IxdeZo.Utils;
 using UnityEngine;
-using IxdeZo.Utils.Enum_Name;
 using IxdeZo;
 
 public class FakeHeroData : IRoleBehaviorData

@@ -32,6 +32,8 @@ public class SplashSceneManager : MonoBehaviour {
         DontDestroyOnLoad(gameObject);
     }
 
+    void Start() { StartCoroutine(SplashEffect()); }
+
     IEnumerator SplashEffect()
     {
         string sceneName = "Main";

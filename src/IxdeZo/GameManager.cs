@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using Com.Game.Module;
-using Com.Game.Manager;
-using Com.Game.Core;
-using Com.Game.EventSystem;
 using Vectrosity;
 using LitJson;
 using System.Collections;

@@ -36,7 +36,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static RuntimePlatform platform =>
+        // The player's platform: the OS this runs on, unless the start says which build it plays (stand-in only setter).
+        public static RuntimePlatform platform { get; set; } =
             OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
         public static string dataPath => EngineLoop.AssetsPath;
         internal static string streamingAssetsPath => Path.Combine(EngineLoop.AssetsPath, "StreamingAssets");
@@ -151,17 +152,19 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        // No scene files here: the start builds the objects; loading a scene completes on the next frame and changes nothing.
+        // No scene files here: the start builds a scene's root objects in SceneLoading (stand-in only), called on the
+        // next frame; then the load completes.
+        public static Action<string> SceneLoading;
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             var op = new AsyncOperation();
             Debug.Log("LoadSceneAsync " + sceneName);
-            EngineLoop.Post(() => op.m_done = true);
+            EngineLoop.Post(() => { SceneLoading?.Invoke(sceneName); op.m_done = true; });
             return op;
         }
     }
 }
 
-namespace UnityEngine.Events { }
-namespace UnityEngine.EventSystems { }
-namespace UnityEngine.Networking { }
+namespace UnityEngine.Events { internal static class NamespacePlaceholder { } }
+namespace UnityEngine.EventSystems { internal static class NamespacePlaceholder { } }
+namespace UnityEngine.Networking { internal static class NamespacePlaceholder { } }

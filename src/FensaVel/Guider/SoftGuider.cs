@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using FensaVel.AI;
 namespace FensaVel.Guider{
 	//非阻碍 模块
 	public class SoftGuider:BaseGuider

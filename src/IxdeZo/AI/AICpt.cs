@@ -308,7 +308,7 @@ namespace IxdeZo.AI
             {
                 forward = Vector3.forward;
             }
-            float baseAngle = Mathf.Atan2(forward.x, forward.z);
+            float baseAngle = (float)System.Math.Atan2(forward.x, forward.z);
             int half = Mathf.Max(1, EnemyPosCount / 2);
             for (int i = 0; i < EnemyPosCount; i++)
             {

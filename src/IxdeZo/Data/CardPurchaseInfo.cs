@@ -1,5 +1,3 @@
-using IxdeZo.SDK;
-using IxdeZo.SDK.Extend;
 
 namespace IxdeZo.Data
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using IxdeZo.Data;
 using IxdeZo.DataInterface;
-using Com.Game.Module;
 
 
 namespace IxdeZo.Data

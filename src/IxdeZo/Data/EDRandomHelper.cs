@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using IxdeZo.Data;
-using FensaVel.Widget;
 using FensaVel.UI;
 
 namespace IxdeZo.Data

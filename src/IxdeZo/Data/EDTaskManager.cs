@@ -1,7 +1,6 @@
 using Org.BouncyCastle.Utilities.Collections;
 using XLua;
 using FensaVel;
-using FensaVel.Data;
 using FensaVel.UI;
 using FensaVel.Guider;
 

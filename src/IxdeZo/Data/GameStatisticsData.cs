@@ -78,10 +78,12 @@ namespace IxdeZo.Data
                 case "buyGoldFive":
                     purchaseGoldNum += 5;
                     break;
-                case "RefineEquip":
+                case "Refine":
+                case "OneKeyRefine":
+                case "QuickRefine":
                     refineNum++;
                     break;
-                case "MeltEquip":
+                case "Melt":
                     meltEquipNum++;
                     break;
                 default:

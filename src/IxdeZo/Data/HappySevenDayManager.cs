@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using IxdeZo.Data;
-using IxdeZo.OperationalActivity;
 using JetBrains.Annotations;
 using LitJson;
 using FensaVel.UI;

@@ -399,7 +399,7 @@ namespace IxdeZo.Data
 
         /// <summary>
         /// Combat stats: the primary stats converted for the class, plus equipment, refine,
-        /// fashions, artifacts and totems, scaled by the guild's technology bonus.
+        /// fashions, artifacts, fighting pets and totems, scaled by the guild's technology bonus.
         /// </summary>
         public SLAttribute FinalAttribute
         {
@@ -575,6 +575,19 @@ namespace IxdeZo.Data
             {
                 sl = sl + artifact.GetFinalAttribute();
             }
+            var pets = MyPetList;
+            if (pets != null)
+            {
+                // A fighting pet lends the hero its HP and attack.
+                foreach (var pet in pets)
+                {
+                    var petInfo = pet as PetInfo;
+                    if (petInfo != null)
+                    {
+                        sl = sl + new SLAttribute(petInfo);
+                    }
+                }
+            }
             var totems = MyTotemInfo;
             if (totems != null)
             {
@@ -609,8 +622,8 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Power: the points of the final attributes plus the talents in the slots, the super jewels
-        /// and the pets. A change is shown to the player ("TotalPowerChange").
+        /// Power: the points of the final attributes (pets included) plus the talents in the slots
+        /// and the super jewels. A change is shown to the player ("TotalPowerChange").
         /// </summary>
         private void UpdateTotalPower()
         {
@@ -623,7 +636,6 @@ namespace IxdeZo.Data
                 }
             }
             power += Singleton<JewelManager>.Instance.GetFightPower();
-            power += Singleton<PetManager>.Instance.GetAllPetsFightPower();
             int old = totalPower;
             totalPower = power;
             if (old != power && old != 0)
@@ -1348,7 +1360,7 @@ namespace IxdeZo.Data
         {
             CurLevel = 1;
             CurExp = 0;
-            curMaxStage = 0;
+            curMaxStage = 1;
             LeftAttribute = 0;
             userBaseFLAttribute.Clear();
             unSavedAttribute.Clear();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using IxdeZo.AntiCheat;
-using IxdeZo.AntiCheat.ObscuredTypes;
 
 namespace IxdeZo.Data
 {

@@ -1,14 +1,14 @@
 namespace IxdeZo.Data
 {
     /// <summary>
-    /// The name lists of RandomNameData (its NameType column).
+    /// The name lists of RandomNameData; the numbers are its Type column.
     /// </summary>
     public enum NameType
     {
-        EasternMaleName,
-        EasternFemaleName,
-        WesternName,
-        EngAName,
-        EngNName,
+        WesternName = 0,
+        EasternMaleName = 1,
+        EasternFemaleName = 2,
+        EngAName = 3,
+        EngNName = 4,
     }
 }

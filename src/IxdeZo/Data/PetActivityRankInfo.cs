@@ -1,7 +1,6 @@
 using IxdeZo.UI;
 using UnityEngine;
 using DG.Tweening;
-using IxdeZo.Common;
 
 namespace IxdeZo.Data
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using IxdeZo.Core.Event;
-using IxdeZo.Core.Utility;
 using UnityEngine.UI;
 
 namespace IxdeZo.Data

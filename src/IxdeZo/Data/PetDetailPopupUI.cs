@@ -99,7 +99,7 @@ namespace IxdeZo.Data
             }
             GameObject showPet = ShowPet(ThisPetInfo);
             showPet.GetComponent<PetMaterialCpt>().SetMaterial((int)ThisPetInfo.ColorType);
-            petBg.GetComponent<Fjj.DragModel>().DragedModel = showPet;
+            petBg.GetComponent<Wellavia.DragModel>().DragedModel = showPet;
 
 			if (ThisPetInfo.PetMoveType == PetMoveType.Land)
 			{

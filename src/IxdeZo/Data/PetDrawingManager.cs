@@ -310,7 +310,7 @@ namespace IxdeZo.Data
                 theList.Add(saveData);
             }
             LocalSaveDataManager.Instance.SaveHeroData(DrawingDataKey, theList);
-            LocalSaveDataManager.Instance.SaveBool(LocalSaveDataManager.Instance.BaseKey + DrawingFreeKey, IsDrawingOnceFree);
+            LocalSaveDataManager.Instance.SaveBool(DrawingFreeKey, IsDrawingOnceFree);
             Singleton<ServerDataManager>.Instance.SavePetDrawingData(theList);
         }
 
@@ -318,7 +318,7 @@ namespace IxdeZo.Data
         public void LoadPetDrawingData()
         {
             LoadDrawingList(LocalSaveDataManager.Instance.LoadHeroDataList<PetDrawingSaveData>(DrawingDataKey));
-            IsDrawingOnceFree = LocalSaveDataManager.Instance.LoadBool(LocalSaveDataManager.Instance.BaseKey + DrawingFreeKey);
+            IsDrawingOnceFree = LocalSaveDataManager.Instance.LoadBool(DrawingFreeKey);
         }
 
         public void LoadPetDrawingDataFromServer(JsonData DataFromServer)

@@ -100,6 +100,9 @@ namespace IxdeZo.Data
         public ObscuredInt CurrentStar { get; set; }
         public ObscuredInt ChangeFragNum { get { return data.ChangeFragNum; } }
 
+        /// <summary>The model material of the pet's colour.</summary>
+        public int MaterialID { get { return (int)ColorType; } }
+
         /// <summary>E.g. BaseHp 100 and HpGrowth 10 give 130 at level 4.</summary>
         public ObscuredFloat FinalHp
         {
@@ -351,6 +354,21 @@ namespace IxdeZo.Data
                 }
             }
             return saveData;
+        }
+
+        /// <summary>
+        /// Pets are the same pet when their ids match, so a copy finds its fragments in
+        /// PetManager.PetFragDic and itself in CurrentPetList.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            var other = obj as PetInfo;
+            return other != null && other.PetID == PetID;
+        }
+
+        public override int GetHashCode()
+        {
+            return PetID.GetHashCode();
         }
 
         /// <summary>A copy with its own skills and attributes, so changing it leaves this pet as it is.</summary>

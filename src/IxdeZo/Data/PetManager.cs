@@ -208,9 +208,6 @@ namespace IxdeZo.Data
         {
             ResetHeroPets();
             RefreshPetSlot();
-            SavePetData();
-            SavePetFragData();
-            SavePetSlotData();
         }
         #endregion
 
@@ -302,8 +299,7 @@ namespace IxdeZo.Data
             PetFragDic[pet] = (int)PetFragDic[pet] + num;
             Singleton<GameCountManager>.Instance.AddPet(fragId, num);
             SavePetFragData();
-            Singleton<MessageManager>.Instance.CastEvent("Data", null, pet, "PetFragChange");
-            NewLogicManager.Instance.Refresh();
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, pet, "NewPet");
         }
 
         /// <summary>Takes fragments away, never below 0.</summary>
@@ -312,7 +308,7 @@ namespace IxdeZo.Data
             var pet = AllPetList[fragId];
             PetFragDic[pet] = Math.Max(0, (int)PetFragDic[pet] - num);
             SavePetFragData();
-            Singleton<MessageManager>.Instance.CastEvent("Data", null, pet, "PetFragChange");
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, pet, "NewPet");
         }
         #endregion
 
@@ -341,7 +337,6 @@ namespace IxdeZo.Data
             CurrentPetList.Add(pet);
             SavePetData();
             Singleton<MessageManager>.Instance.CastEvent("Data", null, pet, "GeneratePet");
-            NewLogicManager.Instance.Refresh();
             return true;
         }
 

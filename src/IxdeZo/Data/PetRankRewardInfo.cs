@@ -2,7 +2,6 @@ using System;
 using IxdeZo.UI;
 using UnityEngine;
 using DG.Tweening;
-using IxdeZo.Common;
 
 namespace IxdeZo.Data
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
+using IxdeZo;
 using IxdeZo.Data;
 using UnityEngine;
 

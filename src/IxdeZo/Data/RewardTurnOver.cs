@@ -17,8 +17,6 @@ namespace IxdeZo.Data
         private UILabel label_num;
         private UILabel label_name;
 
-        public CommonRewardData TheReward { get; private set; }
-
         void Awake()
         {
             LoadContent();
@@ -46,7 +44,6 @@ namespace IxdeZo.Data
             {
                 LoadContent();
             }
-            TheReward = reward;
             RewardViewUtil.Show(null, reward, icon, frame, label_num, label_name);
             if (back != null)
             {
@@ -67,7 +64,6 @@ namespace IxdeZo.Data
             {
                 LoadContent();
             }
-            TheReward = null;
             if (back != null)
             {
                 back.SetActive(true);

@@ -1,5 +1,4 @@
 using CodeStage.AntiCheat.ObscuredTypes;
-using IxdeZo.OperationalActivity;
 
 namespace IxdeZo.Data
 {

@@ -1,5 +1,4 @@
 using System.Collections;
-using IxdeZo.Generic.UI;
 using IxdeZo.UI;
 using XLua;
 using UnityEngine;

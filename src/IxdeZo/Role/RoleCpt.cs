@@ -817,7 +817,7 @@ namespace IxdeZo.Role
             }
         }
 
-        public void DropCoinAndRxp(int coinNum, int expNum)
+        public void DropCoinAndRxp(int coinNum, int expNum = 0)
         {
             StartCoroutine(DropEffect(coinNum, expNum));
         }

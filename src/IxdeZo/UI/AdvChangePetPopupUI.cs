@@ -1,5 +1,4 @@
 using IxdeZo.Data;
-using IxdeZo.Protobuf;
 using FensaVel.UI;
 using System;
 using System.Collections;

@@ -3,8 +3,6 @@ using FensaVel.UI;
 using FensaVel;
 using IxdeZo.Data;
 using IxdeZo.UI;
-using FensaVel.MMNet;
-using FensaVel.Resource;
 
 namespace IxdeZo.UI
 {

@@ -46,7 +46,7 @@ namespace IxdeZo.UI
             stars.GetComponent<PetStarHelper>().CreateStar((int)pet.CurrentStar);
             golden.SetActive(pet.ColorType == PetColorType.Golden);
             // A pet with only fragments cannot be dyed and is shown grey.
-            petHead.color = pet.CurrentPetState == PetState.Mix ? Color.gray : Color.white;
+            petHead.color = pet.CurrentPetState == PetState.Mix ? new Color(0.5f, 0.5f, 0.5f, 1f) : Color.white;
             chosen.SetActive(false);
         }
 

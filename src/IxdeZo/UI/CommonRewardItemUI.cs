@@ -14,8 +14,6 @@ namespace IxdeZo.UI
         private UILabel label_num;
         private UILabel label_name;
 
-        public CommonRewardData ThisReward { get; private set; }
-
         void Awake()
         {
             LoadContent();
@@ -39,7 +37,6 @@ namespace IxdeZo.UI
             {
                 LoadContent();
             }
-            ThisReward = reward;
             RewardViewUtil.Show(gameObject, reward, icon, frame, label_num, label_name);
         }
     }

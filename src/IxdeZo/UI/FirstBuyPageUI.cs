@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using FensaVel.UI;
+using IxdeZo.Data;
 using UnityEngine;
 using XLua;
 

@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 using XLua;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FensaVel.UI;
-using FensaVel.Ability;
-using FensaVel.AssetBundles;
 using UnityEngine;
 
 namespace IxdeZo.UI

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using XLua;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FensaVel.UI;
-using FensaVel.Ability;
-using FensaVel.AssetBundles;
 using UnityEngine;
 
 namespace IxdeZo.UI

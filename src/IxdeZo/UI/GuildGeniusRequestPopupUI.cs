@@ -1,5 +1,4 @@
 using IxdeZo.Data;
-using MM.Game.Sound;
 using FensaVel.UI;
 using System.Collections;
 using System.Collections.Generic;

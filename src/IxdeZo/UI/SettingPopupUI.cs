@@ -8,7 +8,6 @@ using IxdeZo.Data;
 using UI.UIScripts;
 using XLua;
 using BestHTTP;
-using FensaVel.Misc;
 using FensaVel.Helper;
 
 namespace IxdeZo.UI
