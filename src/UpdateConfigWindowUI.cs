@@ -2,6 +2,7 @@ using UnityEngine;
 using FensaVel.UI;
 using IxdeZo.UI;
 using IxdeZo.Data;
+using IxdeZo;
 
 public class UpdateConfigWindowUI : MonoBehaviour
 {

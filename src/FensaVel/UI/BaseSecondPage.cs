@@ -32,5 +32,22 @@ namespace FensaVel.UI
         public virtual void RefreshUI()
         {
         }
+
+        /// <summary>
+        /// Draws the page's panels just above the window it was put in.
+        /// </summary>
+        public void SetPagePanelLayer()
+        {
+            UIPanel parentPanel = transform.parent == null ? null : transform.parent.gameObject.GetComponentInParent<UIPanel>();
+            if (parentPanel == null)
+            {
+                return;
+            }
+            foreach (UIPanel panel in gameObject.GetComponentsInChildren<UIPanel>())
+            {
+                panel.depth = parentPanel.depth + 1;
+                panel.sortingOrder = parentPanel.sortingOrder;
+            }
+        }
     }
 }

@@ -263,9 +263,9 @@ namespace IxdeZo.Data
                         ReceiveTask(task);
                     };
                 JsonData packet = new JsonData();
-                packet["HeroUUID"] = FensaVel.User.Me.CurHero.HeroUUID;
+                packet["HeroUUID"] = IxdeZo.User.Me.CurHero.HeroUUID;
                 packet["vipValue"] = receiveVipValue;
-                MonoSingleton<FensaVel.ServerManager>.Instance.Send("vipValue", packet, "vipValue");
+                MonoSingleton<IxdeZo.ServerManager>.Instance.Send("vipValue", packet, "vipValue");
             }else
             {
                 this.ReceiveTask(task);

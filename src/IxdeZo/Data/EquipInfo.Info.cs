@@ -19,9 +19,9 @@ namespace IxdeZo.Data
         /// <summary>
         /// A white, uncoloured piece straight from its row (the templates of EquipManager.EquipList).
         /// </summary>
-        public EquipInfo(EquipData EquipData)
+        public EquipInfo(EquipData equipData)
         {
-            data = EquipData;
+            data = equipData;
             EquipColor = EquipColor.White;
             BaseAttribute = new SLAttribute(data);
             ColorAttribute = new FLAttribute();

@@ -39,7 +39,13 @@ namespace IxdeZo.Data
         /// </summary>
         public List<string> GuildTaskKeys = new List<string>();
 
-        [SingletonData("Init")]
+        // Task rewards are built from the item, genius, pet, jewel and fashion tables.
+        [SingletonData("Init", "IxdeZo.Data.ItemManager.InitLocalData",
+                                "IxdeZo.Data.EquipManager.InitLocalData",
+                                "IxdeZo.Data.GeniusManager.InitLocalData",
+                                "IxdeZo.Data.JewelManager.InitLocalData",
+                                "IxdeZo.Data.PetManager.InitLocalData",
+                                "IxdeZo.Data.FashionManager.InitLocalData")]
         public override void InitLocalData()
         {
             AllGuildTaskInfo.Clear();

@@ -208,7 +208,7 @@ namespace IxdeZo.Data
             else
             {
                 //弹出提示内容
-                UI.MessageHelper.ShowShortMessage(new[] { data["error"].ToString() });
+                MessageHelper.ShowShortMessage(new[] { data["error"].ToString() });
             }
         }
 
@@ -227,7 +227,7 @@ namespace IxdeZo.Data
             else
             {
                 //弹出提示内容
-                UI.MessageHelper.ShowShortMessage(new[] { data["error"].ToString() });
+                MessageHelper.ShowShortMessage(new[] { data["error"].ToString() });
             }
         }
 

@@ -9,7 +9,7 @@ namespace IxdeZo.Data
 {
     /// <summary>
     /// Limited-time activities: the privilege gifts ("btn_privilegeGift", rows TimeLimitedGiftList,
-    /// bought with diamonds, counts start over each day), cumulative login days ("btn_totalLogin",
+    /// bought with diamonds up to a count per activity version), cumulative login days ("btn_totalLogin",
     /// rows TotalLoginList), diamonds spent ("btn_totalCost", rows TotalConsumeList), top-up
     /// ("btn_purchaseBack", rows TotalPurchaseList), the PVP damage total ("btn_pvpDamageRank") and
     /// the power ranking ("btn_powerRank"). Each keeps the version of the activity its progress
@@ -175,14 +175,11 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// A new day: gift counts start over and one more login day counts.
+        /// A new day: one more login day counts (gift counts start over only with a new version,
+        /// as the gift page tells the player).
         /// </summary>
         private void NewDay()
         {
-            foreach (var gift in AllTimeLimitedGiftDic.Values)
-            {
-                gift.Reset();
-            }
             if (IsInTotalLogin)
             {
                 SetLoginDaysValue((int)TotalLoginDays + 1);
