@@ -10,6 +10,7 @@ using IxdeZo.Skill;
 using IxdeZo.DataInterface;
 using FensaVel.UI;
 using IxdeZo.Data;
+using IxdeZo.UI;
 using IxdeZo.Utils;
 using IxdeZo;
 using IxdeZo.Camera;
