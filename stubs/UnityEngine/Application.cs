@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's services: Debug (to the console), Application, Screen, SystemInfo, QualitySettings,
 // Input (no device: nothing is ever pressed), PlayerPrefs (kept in PersistentPath/playerprefs.json), LayerMask,
-// SceneManagement.SceneManager, Social with IUserProfile, and AndroidJavaObject/Class (calls do nothing, return default).
+// SceneManagement.SceneManager, Social with IUserProfile, and AndroidJavaObject/Class (calls do nothing, return default or a do-nothing Java object).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -135,8 +135,10 @@ namespace UnityEngine
     {
         public AndroidJavaObject(string className, params object[] args) { }
         public void Call(string methodName, params object[] args) { }
-        public T Call<T>(string methodName, params object[] args) => default;
-        public T GetStatic<T>(string fieldName) => default;
+        // A Java object asked for (e.g. the current activity) is another do-nothing object; other results are default.
+        public T Call<T>(string methodName, params object[] args) => JavaDefault<T>(methodName);
+        public T GetStatic<T>(string fieldName) => JavaDefault<T>(fieldName);
+        static T JavaDefault<T>(string name) => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(name) : default;
         public void Dispose() { }
     }
     public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }

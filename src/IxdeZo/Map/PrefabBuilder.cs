@@ -63,7 +63,11 @@ namespace IxdeZo.Map
             }
             else
             {
-                go = Builder(null, typeof(T).Name);
+                go = new GameObject(typeof(T).Name);
+                if (parent != null)
+                {
+                    go.transform.parent = parent;
+                }
             }
             T cpt = go.GetComponent<T>();
             if (cpt == null)
