@@ -37,8 +37,8 @@ namespace GameServer
             handlers["changeCode"] = ChangeCode;
             // leaderboards
             handlers["getPowerRank"] = (s, d, p) => HeroRank(s, d, "powerRank", o => o.Power, true);
-            handlers["getStageRank"] = (s, d, p) => HeroRank(s, d, "stageRank", MaxStage, true);
-            handlers["getBonusRank"] = (s, d, p) => HeroRank(s, d, "bonusRank", Bonus, false);
+            handlers["getStageRank"] = (s, d, p) => HeroRank(s, d, "stageRank", o => MaxStage(o), true);
+            handlers["getBonusRank"] = (s, d, p) => HeroRank(s, d, "bonusRank", o => Bonus(o), false);
             handlers["getActivityPowerRank"] = (s, d, p) => ShortRank(s, d, "activityPowerRank", o => o.Power, null);
             handlers["getPvpDamageRank"] = (s, d, p) => ShortRank(s, d, "pvpDamageRank", o => o.PvpDamage, "PvpDamageAccount");
             handlers["getGuildPowerRank"] = GuildPowerRank;

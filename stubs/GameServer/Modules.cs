@@ -216,6 +216,34 @@ namespace GameServer
             return j;
         }
 
+        /// <summary>
+        /// The snapshot a fight against or beside a hero is built from (InvadeHeroInfo.RefreshPVPData: opponent, teammate,
+        /// invader): FullJson with GeniusData/SkillData as objects of their save's lists, AttriData, the worn equipment,
+        /// refine, artifact, dungeon and jewel saves, the guild tech bonus the hero saved and his arena record.
+        /// </summary>
+        JsonData FightJson(Hero h)
+        {
+            var j = FullJson(h);
+            JsonData Saved(string e) => h.Saves.TryGetValue(e, out var v) ? v : null;
+            JsonData Part(string e, params string[] keys) { var o = Obj(); foreach (var k in keys) o[k] = Str(Saved(e), k, "[]"); return o; }
+            JsonData List(string e) { var v = Saved(e); return v != null && v.IsArray ? Copy(v) : Arr(); }
+            j["GeniusData"] = Part("heroGeniusData", "GeniusData", "GeniusSlotData");
+            j["SkillData"] = Part("heroSkillData", "SkillData", "SkillSlotData");
+            var attri = Obj();
+            foreach (var k in new[] { "Strength", "Agility", "Intelligence", "Spirit", "Stamina", "Luck" }) attri[k] = Dbl(Saved("heroAttriData"), k);
+            j["AttriData"] = attri;
+            j["EquipData"] = Str(Saved("heroEquipData"), "WearEquipData", "[]");
+            j["JewelData"] = Str(Saved("saveAllJewelData"), "EquipedJewelData", "[]");
+            j["RefineData"] = List("heroRefineData");
+            j["ArtifactData"] = List("heroArtifactData");
+            j["HeroDungeonData"] = List("heroDungeonData");
+            j["GuildData"]["HPbonusValue"] = h.Guild == null ? 0 : Dbl(Saved("saveTechBonus"), "HPBonus");
+            j["GuildData"]["DMGbonusValue"] = h.Guild == null ? 0 : Dbl(Saved("saveTechBonus"), "DMGBonus");
+            j["BonusScore"] = Bonus(h);
+            j["WinCount"] = h.PvpWins; j["LoseCount"] = h.PvpLosses;
+            return j;
+        }
+
         JsonData AttenderJson(Hero h)
         {
             var j = SimpleJson(h);
@@ -376,7 +404,7 @@ namespace GameServer
         {
             if (!Me(s, d, out var h)) return Fail("角色未登录");
             if (!Heroes.TryGetValue(Str(d, "teammateUUID"), out var o) || o == h) return Fail("未找到该玩家");
-            return With(Ok(), "teammate", FullJson(o));
+            return With(Ok(), "teammate", FightJson(o));
         }
 
         // ---- pvp: a rank ladder over all heroes, a win over a better-ranked hero swaps the ranks ----
@@ -411,7 +439,7 @@ namespace GameServer
             if (!Me(s, d, out var h)) return Fail("角色未登录");
             if (!Heroes.TryGetValue(Str(d, "opponentUUID"), out var o) || o == h) return Fail("对手不存在");
             h.PvpBattleList = new List<string> { o.UUID };
-            return With(Ok(), "opponent", FullJson(o));
+            return With(Ok(), "opponent", FightJson(o));
         }
 
         JsonData EndPvp(Session s, JsonData d, List<Outgoing> p)
@@ -420,6 +448,9 @@ namespace GameServer
             if (!Heroes.TryGetValue(Str(d, "opponentUUID"), out var o) || !h.PvpBattleList.Contains(o.UUID)) return Fail("对战已失效");
             h.PvpBattleList.Clear();
             bool win = Bool(d, "isWin");
+            if (win) h.PvpWins++; else h.PvpLosses++;
+            if (win) o.PvpLosses++; else o.PvpWins++;
+            h.PvpDamage += Math.Max(0, Int(d, "PvpAccount"));
             int oldRank = h.PvpRank, oppOld = o.PvpRank, oldTop = h.TopPvpRank, topDiamond = 0;
             if (win && o.PvpRank < h.PvpRank) { (h.PvpRank, o.PvpRank) = (o.PvpRank, h.PvpRank); }
             if (h.PvpRank < h.TopPvpRank)

@@ -4,6 +4,7 @@
 // src/IxdeZo/ServerManager.cs). One console program on 127.0.0.1, player state kept in memory.
 // Usage: dotnet run --project stubs/GameServer -- [port] [--version <VersionName>] [--root <project dir>]
 //        [--min-version <versionCode>] [--capacity <heroes online before the login queue>]
+//        [--activities <schedule .json>] [--codes <gift codes .json>] [--code CODE=Type:ID:Value[,Type:ID:Value...]]...
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +36,9 @@ namespace GameServer
                 else if (args[i] == "--root" && i + 1 < args.Length) Root = args[++i];
                 else if (args[i] == "--min-version" && i + 1 < args.Length) World.MinVersionCode = int.Parse(args[++i]);
                 else if (args[i] == "--capacity" && i + 1 < args.Length) World.WaitingCapacity = int.Parse(args[++i]);
+                else if (args[i] == "--activities" && i + 1 < args.Length) World.LoadActivities(args[++i]);
+                else if (args[i] == "--codes" && i + 1 < args.Length) World.LoadCodes(args[++i]);
+                else if (args[i] == "--code" && i + 1 < args.Length) World.AddCode(args[++i]);
                 else if (int.TryParse(args[i], out var p)) Port = p;
             }
             Root = Root ?? FindRoot();

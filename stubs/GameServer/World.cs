@@ -51,6 +51,11 @@ namespace GameServer
         public double WorldBossDamage;
         public string WorldBossFighting, GuildBossFighting;
         public bool GuildBossRankRewardTaken;
+        public HashSet<string> UsedCodes = new HashSet<string>();
+        public int InvadeScore = 1000, PvpWins, PvpLosses, ChatRoom = -1, RedPackSharesToday;
+        public long PvpDamage;
+        public string InvadeEnemy;          // the hero handed out by the last askInvade
+        public bool InvadeIsInvader;
     }
 
     public class Adventure
@@ -191,6 +196,7 @@ namespace GameServer
             // draw results and claimed rewards are kept as a log, not restored
             handlers["recordDrawing"] = handlers["happySevenReward"] = (s, d, p) => { s.Hero?.Records.Add(With(Copy(d), "event", CurrentEvent)); return null; };
             RegisterModules();
+            RegisterActivities();
         }
 
         public List<Outgoing> OnMessage(Session s, string text)
@@ -530,6 +536,7 @@ namespace GameServer
             r["PetActivity"] = pa;
             var an = Obj(); an["title"] = AnnouncementTitle; an["content"] = AnnouncementText;
             r["announcement"] = an;
+            AddActivities(r);
         }
 
         void DailyReset(Hero h)
@@ -539,6 +546,7 @@ namespace GameServer
             h.MonthCardToday = h.UltraCardToday = false;
             h.WorldBossChance = 3; h.WorldBossEncourage = 0; h.GuildBossChance = 3; h.GuildBossEncourage = 0;
             h.Adv.ThrowTimeToday = 0; h.Adv.RecoverTimeToday = 0;
+            h.RedPackSharesToday = 0;
             foreach (var f in h.Friends.Values) f.CoinWaiting = f.CoinWaiting && f.ReceivedDay == Today;
         }
 

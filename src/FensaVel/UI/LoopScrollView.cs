@@ -36,6 +36,12 @@ namespace FensaVel.UI
         /// </summary>
         public Vector3 StartOffset = Vector3.zero;
 
+        /// <summary>
+        /// The scroll limits kept for the list's UIScrollView; a reset puts them back.
+        /// </summary>
+        public Vector3 CachedMinPos;
+        public Vector3 CachedMaxPos;
+
         private readonly List<LoopItemObject> items = new List<LoopItemObject>();
 
         /// <summary>
@@ -44,6 +50,12 @@ namespace FensaVel.UI
         /// </summary>
         public void CommonInitOrReset(List<LoopItemData> datas, ItemInitDelegate onInit, bool fromBottom = false)
         {
+            UIScrollView scrollView = GetComponent<UIScrollView>();
+            if (scrollView != null && scrollView.enableEdgeLimit)
+            {
+                scrollView.minPosition = CachedMinPos;
+                scrollView.maxPosition = CachedMaxPos;
+            }
             while (items.Count < datas.Count)
             {
                 GameObject row = Instantiate(itemPrefab);

@@ -33,7 +33,7 @@ namespace IxdeZo.Data
         [SingletonData("Init", new string[] { })]
         public override void InitLocalData()
         {
-            ItemConfig config = ItemConfig.Instance;
+            LocalData config = MonoSingleton<LocalData>.Instance;
             allEquipData.Clear();
             foreach (EquipData row in config.EquipDataList)
             {

@@ -19,7 +19,7 @@ namespace IxdeZo.Data
         public void SetRefineTableToUseBasedOnCurHero(HeroType type)
         {
             curTable.Clear();
-            foreach (RefineData row in ItemConfig.Instance.RefineDataList)
+            foreach (RefineData row in MonoSingleton<LocalData>.Instance.RefineDataList)
             {
                 if (!string.IsNullOrEmpty(row.HeroType) && row.HeroType != type.ToString())
                 {

@@ -22,7 +22,7 @@ namespace IxdeZo.Data
         public override void InitLocalData()
         {
             FashionInfoList.Clear();
-            foreach (FashionData row in ItemConfig.Instance.FashionDataList)
+            foreach (FashionData row in MonoSingleton<LocalData>.Instance.FashionDataList)
             {
                 FashionInfoList.Add(new FashionInfo(row));
             }

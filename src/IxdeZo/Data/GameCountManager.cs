@@ -2,7 +2,6 @@ namespace IxdeZo.Data
 {
 	using CodeStage.AntiCheat.ObscuredTypes;
 	using IxdeZo.AntiCheat;
-	using IxdeZo.Logic;
 	using LitJson;
 	using System.Collections.Generic;
 	using XLua;

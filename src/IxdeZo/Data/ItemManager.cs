@@ -47,7 +47,7 @@ namespace IxdeZo.Data
         public override void InitLocalData()
         {
             AllItemDic.Clear();
-            foreach (ItemData data in ItemConfig.Instance.ItemDataList)
+            foreach (ItemData data in MonoSingleton<LocalData>.Instance.ItemDataList)
             {
                 AllItemDic.Add(data.ID, new ItemInfo(data));
             }
@@ -62,7 +62,7 @@ namespace IxdeZo.Data
             get
             {
                 Dictionary<int, List<CommonRewardData>> result = new Dictionary<int, List<CommonRewardData>>();
-                foreach (ChooseRewardData row in ItemConfig.Instance.ChooseRewardDataList)
+                foreach (ChooseRewardData row in MonoSingleton<LocalData>.Instance.ChooseRewardDataList)
                 {
                     CommonRewardType type = (CommonRewardType)Enum.Parse(typeof(CommonRewardType), row.RewardType);
                     CommonRewardData reward = RewardHelper.GetCommonReward(type, row.RewardId, row.Value);

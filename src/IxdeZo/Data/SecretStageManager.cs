@@ -410,7 +410,7 @@ namespace IxdeZo.Data
                 var item = GetRewardItem(data);
                 if (item != null)
                 {
-                    rewardList.Add(new CommonRewardData(CommonRewardType.Item, item));
+                    rewardList.Add(new CommonRewardData(CommonRewardType.Item, item, 1));
                 }
             }
 

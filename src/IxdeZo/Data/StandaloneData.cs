@@ -1,6 +1,5 @@
 namespace IxdeZo.Data
 {
-    using IxdeZo.Battle;
     using IxdeZo.Stage;
     using IxdeZo.Utils;
     using System;
@@ -174,7 +173,7 @@ namespace IxdeZo.Data
             }
             else
             {
-                Singleton<MessageManager>.Instance.AddListener(new MessageDelegate(this.DataEventHandler), new string[] { "Stage" });
+                Singleton<MessageManager>.Instance.AddListener(new MessageDelegate(this.DataEventHandler), "Stage");
             }
         }
 

@@ -1,7 +1,6 @@
 namespace IxdeZo.Data
 {
     using CodeStage.AntiCheat.ObscuredTypes;
-    using IxdeZo.Battle;
     using IxdeZo.Utils;
     using UnityEngine;
 

@@ -4,7 +4,6 @@ using System.Collections;
 namespace IxdeZo.UI
 {
   using Data;
-  using FensaVel.DataMessageV3;
   using UnityEngine;
 
   [XLua.LuaCallCSharp(XLua.GenFlag.No)]

@@ -245,7 +245,7 @@ namespace IxdeZo.UI
         /// </summary>
         private void CheckBinding(GameObject button)
         {
-            if (CheckGuestLoginTime() && (int)MMSDKBrige.LoginType == (int)MMSDKBrige.UserLoginType.Guest)
+            if (CheckGuestLoginTime() && (int)MMSDKBrige.LoginType == (int)MMSDKBrige.SDKLoginType.Guest)
             {
                 var content = "您的账号还是游客账号，是否要绑定账号？";
                 System.Action actionYes = delegate()
