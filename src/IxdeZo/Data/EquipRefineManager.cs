@@ -14,7 +14,7 @@ namespace IxdeZo.Data
         private readonly Dictionary<EquipPos, SortedDictionary<int, RefineData>> curTable = new Dictionary<EquipPos, SortedDictionary<int, RefineData>>();
 
         /// <summary>
-        /// Fills the table of this class from the rows of ItemConfig.
+        /// Fills the table of this class from LocalData.RefineDataList.
         /// </summary>
         public void SetRefineTableToUseBasedOnCurHero(HeroType type)
         {

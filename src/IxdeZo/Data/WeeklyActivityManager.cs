@@ -146,6 +146,11 @@ namespace IxdeZo.Data
         /// </summary>
         public static DateTime GetWeekStart(DateTime time)
         {
+            // The server time is unset until the first refresh: no week starts before it.
+            if (time < DateTime.MinValue.AddDays(7))
+            {
+                return DateTime.MinValue;
+            }
             DateTime shifted = time.AddHours(-5);
             int sinceMonday = ((int)shifted.DayOfWeek + 6) % 7;
             DateTime monday = shifted.Date.AddDays(-sinceMonday);
