@@ -21,16 +21,10 @@ namespace Tests
         /// <summary>What the game logs as an error or exception since the last Reset.</summary>
         public static StringWriter Errors { get; private set; } = new StringWriter();
 
-        public static string RepoRoot
-        {
-            get
-            {
-                for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-                    if (Directory.Exists(Path.Combine(d.FullName, "Assets")) && Directory.Exists(Path.Combine(d.FullName, "src")))
-                        return d.FullName;
-                throw new DirectoryNotFoundException("project root");
-            }
-        }
+        /// <summary>The project's root: the folder above the one this file was compiled from.</summary>
+        public static string RepoRoot => Path.GetDirectoryName(Path.GetDirectoryName(SourceFile()));
+
+        static string SourceFile([System.Runtime.CompilerServices.CallerFilePath] string path = null) => path;
 
         /// <summary>Destroys every object, forgets every manager and starts a new save folder.</summary>
         public static void Reset()
@@ -48,6 +42,7 @@ namespace Tests
                     }
                 }
             }
+            typeof(LocalSaveDataManager).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             User.Me = new User();
             new GameObject("UIRoot");
             Errors = new StringWriter();

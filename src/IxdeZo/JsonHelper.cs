@@ -130,7 +130,37 @@ namespace IxdeZo
             {
                 return (T)(object)JsonMapper.ToObject(json);
             }
+            if (!json.TrimStart().StartsWith("{") && !json.TrimStart().StartsWith("["))
+            {
+                // A saved string or number: LitJson reads only an object or array at the top.
+                return JsonMapper.ToObject<T[]>("[" + json + "]")[0];
+            }
+            Type type = typeof(T);
+            if (type.IsClass && !type.IsAbstract && !typeof(IEnumerable).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) == null)
+            {
+                // No parameterless constructor (e.g. CachedOrder): a blank object gets the public fields.
+                object obj = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+                JsonData data = JsonMapper.ToObject(json);
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    if (data.IsObject && data.ContainsKey(field.Name) && data[field.Name] != null)
+                    {
+                        field.SetValue(obj, FieldValue(data[field.Name], field.FieldType));
+                    }
+                }
+                return (T)obj;
+            }
             return JsonMapper.ToObject<T>(json);
+        }
+
+        private static object FieldValue(JsonData value, Type type)
+        {
+            if (value.IsObject || value.IsArray)
+            {
+                return JsonMapper.ToObject(value.ToJson(), type);
+            }
+            object raw = value.IsString ? (object)(string)value : value.IsBoolean ? (bool)value : value.IsDouble ? (double)value : value.IsLong ? (object)(long)value : (int)value;
+            return type.IsEnum ? Enum.ToObject(type, raw) : Convert.ChangeType(raw, type, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -189,6 +189,8 @@ namespace IxdeZo
         private void OnWebSocketClosed(WebSocket webSocket, UInt16 code, string message)
         {
             Debug.LogError("socket closed : " + message);
+            if (IsReconnecting)
+                EDWebSocket.ForceOpen();
         }
 
         private void OnWebSocketError(WebSocket webSocket, Exception ex)

@@ -89,6 +89,7 @@ namespace BestHTTP
 
         private async Task RunAsync(HttpClient client, HttpRequestMessage message, TimeSpan timeout)
         {
+            int generation = UnityEngine.EngineLoop.Generation;
             HTTPResponse response = null;
             Exception failure = null;
             try
@@ -126,6 +127,8 @@ namespace BestHTTP
             }
             UnityEngine.EngineLoop.Post(() =>
             {
+                if (generation != UnityEngine.EngineLoop.Generation)
+                    return;
                 if (failure != null)
                     UnityEngine.Debug.LogWarning("HTTP request " + Uri + " failed: " + failure.Message);
                 OnRequestFinishedDelegate callback = Callback;

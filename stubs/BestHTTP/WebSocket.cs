@@ -26,6 +26,7 @@ namespace BestHTTP.WebSocket
         private Task sendChain = Task.CompletedTask;
         private bool started;
         private bool closing;
+        private readonly int generation = UnityEngine.EngineLoop.Generation;
 
         public OnWebSocketOpenDelegate OnOpen;
         public OnWebSocketMessageDelegate OnMessage;
@@ -202,7 +203,7 @@ namespace BestHTTP.WebSocket
         {
             UnityEngine.EngineLoop.Post(() =>
             {
-                if (current == socket)
+                if (current == socket && generation == UnityEngine.EngineLoop.Generation)
                     action();
             });
         }

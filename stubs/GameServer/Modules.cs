@@ -176,7 +176,7 @@ namespace GameServer
         JsonData BatchReceive(Session s, JsonData d, List<Outgoing> p)
         {
             if (!Me(s, d, out var h)) return Fail("角色未登录");
-            var list = h.Mails.Where(m => !m.IsReceived).ToList();
+            var list = h.Mails.Where(m => !m.IsReceived && m.Tag != "Purchase" && m.Tag != "Compensate").ToList();   // those two are claimed one by one
             var r = With(Ok(), "MailList", Arr(list.Select(MailJson)));
             list.ForEach(m => m.IsReceived = true);
             return r;

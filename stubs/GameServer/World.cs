@@ -601,7 +601,7 @@ namespace GameServer
                     try { h.UpgradeLevel = Int(JsonMapper.ToObject(Str(d, "UpgradeData", "{}")), "currentLevel"); } catch (JsonException) { }
                     break;
                 case "saveBlackListData":
-                    try { var bl = JsonMapper.ToObject(Str(d, "blackList", "[]")); h.BlackList = bl.IsArray ? Enumerable.Range(0, bl.Count).Select(i => bl[i].IsObject ? Str(bl[i], "uuid", Str(bl[i], "HeroUUID")) : Str(bl, i.ToString())).ToList() : h.BlackList; } catch (Exception) { }
+                    try { var bl = JsonMapper.ToObject(Str(d, "blackList", "[]")); if (bl.IsObject && bl.ContainsKey("BlackList")) bl = bl["BlackList"]; h.BlackList = bl.IsArray ? Enumerable.Range(0, bl.Count).Select(i => bl[i].IsObject ? Str(bl[i], "uuid", Str(bl[i], "HeroUUID")) : Str(bl, i.ToString())).ToList() : h.BlackList; } catch (Exception) { }
                     break;
                 case "saveTechBonus":
                     break;

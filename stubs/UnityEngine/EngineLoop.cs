@@ -43,6 +43,8 @@ namespace UnityEngine
         static bool inFrame;
 
         public static void Post(Action action) { lock (posted) posted.Enqueue(action); }
+        // Counts the Resets: a callback of work started before a Reset (a request, a socket) is dropped.
+        public static int Generation { get; private set; }
 
         public static void Frame()
         {
@@ -98,6 +100,7 @@ namespace UnityEngine
             Time.time = Time.realtimeSinceStartup = 0f; Time.frameCount = 0; Time.timeScale = 1f;
             QuitRequested = false;
             Debug.logger.logEnabled = true;
+            Generation++;
         }
 
         static List<MonoBehaviour> Behaviours()

@@ -253,10 +253,9 @@ namespace IxdeZo.AB
             bool bIsHotFix = false;
             for (int index = 0; index < 2; index++)
             {
-                if (sNewVersion[index] != sVersion[index] && 
-                    Convert.ToInt32(sNewVersion[index]) > Convert.ToInt32(sVersion[index]))
+                if (Convert.ToInt32(sNewVersion[index]) != Convert.ToInt32(sVersion[index]))
                 {
-                    bIsHotFix = true;
+                    bIsHotFix = Convert.ToInt32(sNewVersion[index]) > Convert.ToInt32(sVersion[index]);
                     break;
                 }
             }

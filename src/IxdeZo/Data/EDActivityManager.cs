@@ -337,6 +337,7 @@ namespace IxdeZo.Data
                 return;
             }
             bool firstBuyCleared = false;
+            HashSet<int> clearedDays = new HashSet<int>();
             for (int i = 0; i < rewardJson.Count; i++)
             {
                 ActivityRewardData data = JsonHelper.Deserialize<ActivityRewardData>(rewardJson[i].ToJson());
@@ -348,6 +349,11 @@ namespace IxdeZo.Data
                 {
                     FirstBuyRewardList.Clear();
                     firstBuyCleared = true;
+                }
+                // The server's rows replace a seven-day day's rewards, as they do the first top-up's.
+                if (data.ActivityName == sevenDayActivity.ActivityName && SevenDayLogInActivityDic.ContainsKey(data.ID) && clearedDays.Add(data.ID))
+                {
+                    SevenDayLogInActivityDic[data.ID].RewardList.Clear();
                 }
                 SetRewardData(data);
             }
@@ -405,7 +411,9 @@ namespace IxdeZo.Data
             {
                 if (FirstBuyActivity == null)
                 {
+                    // Its constructor already adds this row's reward to FirstBuyRewardList.
                     FirstBuyActivity = new FirstBuyActivityInfo(row);
+                    continue;
                 }
                 CommonRewardType type = (CommonRewardType)Enum.Parse(typeof(CommonRewardType), row.RewardType);
                 CommonRewardData reward = RewardHelper.GetCommonReward(type, row.RewardID, row.RewardNum);

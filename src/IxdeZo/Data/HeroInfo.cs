@@ -566,9 +566,10 @@ namespace IxdeZo.Data
                 {
                     continue;
                 }
+                // A fashion bonus is a fraction (the windows show 0.1 as "+10%").
                 foreach (KeyValuePair<SLAttri, float> bonus in fashion.BonusDic)
                 {
-                    sl.SetAttri(bonus.Key, sl.GetAttri(bonus.Key) + bonus.Value);
+                    sl.SetAttri(bonus.Key, sl.GetAttri(bonus.Key) * (1f + bonus.Value));
                 }
             }
             foreach (var artifact in ArtifactList)
@@ -1087,15 +1088,8 @@ namespace IxdeZo.Data
             {
                 return;
             }
-            int left = (int)ItemInfoList[key] - num;
-            if (left > 0)
-            {
-                ItemInfoList[key] = left;
-            }
-            else
-            {
-                ItemInfoList.Remove(key);
-            }
+            // The key stays at 0: windows and cost checks index every catalogue item directly.
+            ItemInfoList[key] = Math.Max((int)ItemInfoList[key] - num, 0);
             if (IsCurrentHero)
             {
                 Singleton<GameCountManager>.Instance.CostItem(item.ID, num);
@@ -1626,6 +1620,11 @@ namespace IxdeZo.Data
                 GeniusSlotInfo.Add(i, null);
             }
             GeniusFragList.Clear();
+            // Every rune at 0: rewards and windows index the list by any rune's id.
+            foreach (var genius in Singleton<GeniusManager>.Instance.AllGeniusList)
+            {
+                GeniusFragList[genius.Id] = 0;
+            }
             ChestGeniusList = new List<ChestGenuisInfo>();
         }
 
@@ -1980,6 +1979,10 @@ namespace IxdeZo.Data
         public void InitItemData()
         {
             ItemInfoList.Clear();
+            foreach (var item in Singleton<ItemManager>.Instance.AllItemDic.Values)
+            {
+                ItemInfoList[item] = 0;
+            }
         }
 
         /// <summary>
@@ -2014,7 +2017,7 @@ namespace IxdeZo.Data
 
         private void LoadItemData(string itemData)
         {
-            ItemInfoList.Clear();
+            InitItemData();
             foreach (var pair in ParseIntDic(itemData))
             {
                 var item = Singleton<ItemManager>.Instance.GetItemInfoByID(pair.Key);

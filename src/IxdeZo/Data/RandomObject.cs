@@ -3,9 +3,11 @@ namespace IxdeZo.Data
     /// <summary>
     /// One entry of a weighted draw: its id and its relative weight.
     /// </summary>
+    [System.Serializable]
     public class RandomObject
     {
-        public int Id { get; set; }
-        public int Weight { get; set; }
+        // Fields, so the config tables' rows (serialized like Unity's) fill them.
+        public int Id;
+        public int Weight;
     }
 }

@@ -229,7 +229,7 @@ namespace IxdeZo.Data
                 if ((bool) data["isSuccess"])
                 {
                     var encourageCostData = new EncourageCostDataObscured(
-                        MonoSingleton<LocalData>.Instance.GuildBossEncourageCostDataList[EncourageCount]);
+                        MonoSingleton<LocalData>.Instance.WorldBossEncourageCostDataList[EncourageCount]);
                     HeroInfo curUser = User.Me.CurHero;
                     curUser.Diamond -= encourageCostData.CurCost;
                     EncourageCount += 1;

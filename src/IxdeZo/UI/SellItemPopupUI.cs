@@ -200,6 +200,7 @@ namespace IxdeZo.UI
             // The gold is worked out after the items are removed, from the same curNum. Five items
             // at a price of 20 gives 100 gold.
             int gold = (int)thisItemInfo.SellPrice * (int)curNum;
+            User.Me.CurHero.Gold += gold;
 
             MessageHelper.ShowShortMessage(new string[]{MMUIHelper.BuildString(new object[]{Localization.Get("getSth"), Localization.Get("gold"), " x", gold})});
 

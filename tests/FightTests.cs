@@ -1,0 +1,766 @@
+using System.Collections;
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
+using IxdeZo.Role;
+using LitJson;
+using UnityEngine;
+
+namespace Tests
+{
+    /// <summary>Set-up shared by the fight tests: a hero made locally or through the server's login and createHero.</summary>
+    static class Fights
+    {
+        /// <summary>The analytics object the scene holds; stage, dungeon and arena clears report to it.</summary>
+        static void SceneObjects()
+        {
+            if (GameObject.Find("DataAnalysisManager") == null)
+            {
+                new GameObject("DataAnalysisManager").AddComponent<DataAnalysisManager>();
+            }
+        }
+
+        /// <summary>Data phase plus a hero made locally (the server knows no hero for this session).</summary>
+        public static HeroInfo LocalHero(Action tables = null)
+        {
+            TestGame.Load();
+            tables?.Invoke();
+            SceneObjects();
+            return TestGame.NewHero();
+        }
+
+        /// <summary>Data phase, then login and createHero through AccountManager, so the server holds the hero.</summary>
+        public static HeroInfo ServerHero(Action tables = null)
+        {
+            TestGame.Load();
+            tables?.Invoke();
+            SceneObjects();
+            TestGame.Connect();
+            DistrictManager.CurDistrict = new DistrictData { DisId = 1, DisName = "test", DisUrl = "ws://127.0.0.1:" + TestGame.ServerPort + "/ws" };
+            AccountManager.Instance.Login("fight-" + Guid.NewGuid().ToString("N"));
+            Assert.True(TestGame.RunUntil(() => !string.IsNullOrEmpty(User.Me.UserId)), "login: " + TestGame.Errors);
+            AccountManager.Instance.CreateHero(HeroType.Warrior, "F" + Guid.NewGuid().ToString("N").Substring(0, 10));
+            Assert.True(TestGame.RunUntil(() => User.Me.CurHero != null), "createHero: " + TestGame.Errors);
+            return User.Me.CurHero;
+        }
+
+        /// <summary>Another player on the server (another account), as other clients would have made him.</summary>
+        public static GameServer.Hero OtherPlayer(int pvpRank, string type = "Mage", int power = 10)
+        {
+            var world = GameServer.Program.World;
+            lock (world)
+            {
+                var other = new GameServer.Hero
+                {
+                    UUID = Guid.NewGuid().ToString("N"), Name = "Other" + Guid.NewGuid().ToString("N").Substring(0, 6), Type = type,
+                    Owner = new GameServer.Account { UserId = Guid.NewGuid().ToString("N") }, Level = 5, Power = power,
+                    Created = DateTime.UtcNow, LastTime = DateTime.UtcNow, LastDaily = DateTime.Now.Date,
+                };
+                other.PvpRank = other.TopPvpRank = pvpRank;
+                world.Heroes[other.UUID] = other;
+                return other;
+            }
+        }
+
+        public static GameServer.Hero OnServer(HeroInfo hero) => GameServer.Program.World.Heroes[hero.HeroUUID];
+
+        /// <summary>The current hero put on the scene as the fight puts him (with the floating-text layer hits need).</summary>
+        public static Hero HeroOnScene()
+        {
+            if (GameObject.Find("UHUDText") == null)
+            {
+                new GameObject("UHUDText").AddComponent<UHUD.UHUDText>();
+            }
+            User.Me.CurHero.UpdateFinalAttribute();
+            Hero hero = new GameObject("hero").AddComponent<Hero>();
+            hero.RoleBehaviorData = RoleDataManager.Instance.GiveMeAHero();
+            RoleManager.Instance.AllRoles.Add(hero);
+            return hero;
+        }
+
+        /// <summary>Waits until the server stand-in has handled what was sent so far (a round trip).</summary>
+        public static bool ServerSaved(HeroInfo hero, string eventName, Func<JsonData, bool> check)
+        {
+            MonoSingleton<ServerManager>.Instance.SendCachedEventToServer();
+            return TestGame.RunUntil(() =>
+            {
+                lock (GameServer.Program.World)
+                {
+                    return OnServer(hero).Saves.TryGetValue(eventName, out var saved) && check(saved);
+                }
+            }, 5);
+        }
+
+        /// <summary>
+        /// Registry rows for windows the Assets don't list yet (MMUIManager throws on an unknown key); a window whose
+        /// prefab is missing opens as a BareFightWindow that keeps what it was opened with.
+        /// </summary>
+        public static void Windows(params string[] keys)
+        {
+            foreach (string key in keys)
+            {
+                if (!MonoSingleton<LocalData>.Instance.UIWindowDataList.Exists(w => w.KeyName == key))
+                {
+                    MonoSingleton<LocalData>.Instance.UIWindowDataList.Add(new UIWindowData { KeyName = key, ParKeyName = "UIRoot", RootPath = key, AssetName = key, ObjName = key, UIModule = "Other", WindowType = "PopUp" });
+                }
+            }
+            MMUIManager.Instance.InitLocalData();
+            foreach (string key in keys)
+            {
+                MMUIWindowInfo info = MMUIManager.Instance.AllUIWindowInfo[key];
+                info.LoadAssetPrefab();
+                if (info.LoadedAsset == null)
+                {
+                    GameObject bare = new GameObject(key);
+                    bare.AddComponent<BareFightWindow>();
+                    bare.SetActive(false);
+                    typeof(MMUIWindowInfo).GetProperty("LoadedAsset").SetValue(info, bare);
+                }
+            }
+        }
+
+        /// <summary>What a bare window was last opened with; null if it never opened.</summary>
+        public static Hashtable Shown(string key)
+        {
+            GameObject window = MMUIManager.Instance.AllUIWindowInfo[key].WindowObject;
+            return window != null ? window.GetComponent<BareFightWindow>()?.Opened : null;
+        }
+
+        public static int Items(HeroInfo hero, int itemId)
+        {
+            ItemInfo item = ItemManager.Instance.AllItemDic[itemId];
+            return hero.ItemInfoList.TryGetValue(item, out var n) ? (int)n : 0;
+        }
+    }
+
+    /// <summary>Stands in for a window prefab the Assets lack.</summary>
+    public class BareFightWindow : MMUIBaseWindow
+    {
+        public Hashtable Opened;
+
+        public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
+        {
+            Opened = hash ?? new Hashtable();
+        }
+    }
+
+    /// <summary>J6: stage fights, the stage chest, sweeps and the hit rule.</summary>
+    public class StageFightTests
+    {
+        static void RichStages()
+        {
+            foreach (StageData row in MonoSingleton<LocalData>.Instance.StageDataList)
+            {
+                row.ClearGoldBonus = 100 * row.ID;
+                row.ClearExpBonus = 10;
+                row.BossDropMetalNum = 2;
+            }
+            StageManager.Instance.StageInfoList.Clear();
+            StageManager.Instance.StageChestRewardList.Clear();
+            StageManager.Instance.InitLocalData();
+            Fights.Windows("OfflineBonusPopup", "MeltWindow", "StoreWindow", "CommonRewardPopup");
+        }
+
+        [Fact]
+        public void BossKillClearsTheStageIntoAChestThatPaysWhenOpened()
+        {
+            HeroInfo hero = Fights.ServerHero(RichStages);
+            StageManager stages = StageManager.Instance;
+            Assert.Equal(1, stages.CurrentStage.ID);
+            float gold = hero.Gold;
+            int metal = Fights.Items(hero, 2);
+
+            stages.OnStageClear();   // what the fight does when the stage boss dies
+
+            Assert.Equal(2, (int)hero.CurMaxStage);
+            Assert.Equal(2, stages.CurrentStage.ID);
+            EDStageChestInfo chest = Assert.Single(EDStageChestManager.Instance.CurrentStageChestInfo);
+            Assert.True(Fights.ServerSaved(hero, "edStageChestData", d => ((string)d["EDStageChestData"]).Contains("ID")), "the chest was not saved to the server");
+            Assert.Equal(gold, (float)hero.Gold);   // nothing paid before the chest is opened
+
+            EDStageChestManager.Instance.UseStageChest(chest);
+
+            Assert.Empty(EDStageChestManager.Instance.CurrentStageChestInfo);
+            Assert.True(Fights.ServerSaved(hero, "edStageChestData", d => (string)d["EDStageChestData"] == "[]"), "the opened chest is still saved on the server");
+            Assert.Equal(gold + 100, (float)hero.Gold);
+            Assert.Equal(metal + 2, Fights.Items(hero, 2));
+            Assert.Contains(chest.RewardList, r => r.RewardType == CommonRewardType.Equip);   // stage 1 gives a fixed armour
+        }
+
+        [Fact]
+        public void ReplayedStagesPayAtOnceAndSweepsSpendADailyRush()
+        {
+            HeroInfo hero = Fights.LocalHero(RichStages);
+            StageManager stages = StageManager.Instance;
+            // A hero who had reached stage 5 before (e.g. before a rebirth) plays stage 1 again.
+            hero.CurMaxStage = 5;
+            Assert.Equal(5, (int)GameStatisticsData.Instance.MaxStage);
+            hero.CurMaxStage = 1;
+            stages.Refresh();
+            float gold = hero.Gold;
+
+            stages.OnStageClear();
+
+            Assert.Empty(EDStageChestManager.Instance.CurrentStageChestInfo);
+            Assert.Equal(gold + 100, (float)hero.Gold);
+            Assert.Equal(2, (int)hero.CurMaxStage);
+
+            // Sweep of stage 1 while standing on stage 2.
+            int rushes = DailyDataManager.Instance.LeftStageRushTime;
+            int metal = Fights.Items(hero, 2);
+            gold = hero.Gold;
+            stages.OnRush(stages.StageInfoList.Find(s => s.ID == 1));
+            Assert.Equal(rushes - 1, (int)DailyDataManager.Instance.LeftStageRushTime);
+            Assert.Equal(metal + 2, Fights.Items(hero, 2));
+            Assert.Equal(gold + 200, (float)hero.Gold);   // the gold of the current stage, as the code means
+            Assert.Equal(2, (int)hero.CurMaxStage);
+        }
+
+        [Fact]
+        public void ABossStageChestRollsTheStagesDropTables()
+        {
+            HeroInfo hero = Fights.LocalHero(() =>
+            {
+                LocalData data = MonoSingleton<LocalData>.Instance;
+                data.SecretDropDataList.Add(new SecretDropData { GroupId = 9001, Type = "Item", RealId = 1, RewardNum = 3, ChanceInGroup = 1f });
+                data.SecretDropDataList.Add(new SecretDropData { GroupId = 9002, Type = "Item", RealId = 3, RewardNum = 1, ChanceInGroup = 1f });
+                data.SecretStageDropDataList.Add(new SecretStageDropData { SSId = 9007, GDropData = "9001#1" });
+                data.SecretStageDropDataList.Add(new SecretStageDropData { SSId = 9008, GDropData = "9002#1" });
+                data.SecretStageDropDataList.Add(new SecretStageDropData { SSId = 9009, GDropData = "9001#0.3,9002#0.7" });
+                EDDropManager.Instance.StageDropTable.Clear();
+                EDDropManager.Instance.InitLocalData();
+                StageData four = data.StageDataList.Find(r => r.ID == 4);
+                four.DropRewardID1 = 9007;
+                four.DropRewardID2 = 9008;
+                RichStages();
+            });
+            hero.CurMaxStage = 4;
+            StageManager.Instance.Refresh();
+            int first = Fights.Items(hero, 1), third = Fights.Items(hero, 3);
+
+            StageManager.Instance.OnStageClear();
+            EDStageChestManager.Instance.UseStageChest(Assert.Single(EDStageChestManager.Instance.CurrentStageChestInfo));
+
+            Assert.Equal(first + 3, Fights.Items(hero, 1));
+            Assert.Equal(third + 1, Fights.Items(hero, 3));
+
+            // A table of 30% group 1 and 70% group 2.
+            int ones = Enumerable.Range(0, 2000).Count(i => EDDropManager.Instance.GetRandomDrop(9009).Item.ID == 1);
+            Assert.InRange(ones, 500, 700);
+        }
+
+        [Fact]
+        public void AHitTakesArmourOffTheAttack()
+        {
+            Fights.LocalHero();
+            Hero attacker = Fights.HeroOnScene();
+            // The target: another player's hero, as in the arena.
+            HeroInfo other = HeroManager.Instance.HeroTypeDic[HeroType.Knight].GetCopy();
+            other.UpdateFinalAttribute();
+            Hero target = new GameObject("other").AddComponent<Hero>();
+            target.RoleBehaviorData = new RoleData(other);
+            RoleData from = attacker.RoleData, to = target.RoleData;
+            float before = to.CurHPRatio;
+            float attack = from.Mydata.DamageType == DamageType.MagicDamage ? from.CurrentMagAttack : from.CurrentPhyAttack;
+            float defence = from.Mydata.DamageType == DamageType.MagicDamage ? to.CurrentMagicRes - from.Mydata.Mgp : to.CurrentArmour - from.Mydata.Arp;
+            defence = Math.Max(0f, defence);
+            float reduced = attack * (1f - defence / (defence + RoleDataManager.Instance.CalculateLevelCoefficient(other.RoleLevel)));
+            float expected = reduced * to.LessHurtRatio * from.AtkDamageRatio * to.AtkHurtRatio / (to.Mydata.MaxHP * to.GameModeMaxHPRatio * to.CurMaxHPRatio);
+            Assert.True(defence > 0f && expected > 0f, $"attack {attack} defence {defence} maxhp {to.Mydata.MaxHP} {to.LessHurtRatio} {from.AtkDamageRatio} {to.AtkHurtRatio} {to.GameModeMaxHPRatio} {to.CurMaxHPRatio}");
+
+            // A hit can be dodged by chance; the first hit that lands must follow the rule.
+            for (int i = 0; i < 20 && to.CurHPRatio == before; i++)
+            {
+                RoleDataManager.Instance.ProcessHit(new HitMessage("attack", attacker, target, null, false, 1f));
+            }
+            Assert.Equal(before - expected, to.CurHPRatio, 4);
+        }
+    }
+
+    /// <summary>J7: the dungeon tower and its sweep.</summary>
+    public class DungeonFightTests
+    {
+        static void Tower()
+        {
+            var rows = MonoSingleton<LocalData>.Instance.DungeonDataList;
+            rows.Clear();
+            for (int level = 1; level <= 3; level++)
+            {
+                rows.Add(new DungeonData { DungeonId = 1, LevelId = level, Name = "Tower 1-" + level, UnlockStageId = 10, SceneName = "Dungeon1", BossId = 1, BossLevel = 10, ClearExp = 50, ClearGold = 300, ItemDropChance = "" });
+            }
+            DungeonManager.Instance.AllDungeonList.Clear();
+            DungeonManager.Instance.InitLocalData();
+        }
+
+        [Fact]
+        public void ClearingATowerLevelOpensTheNextAndSavesProgress()
+        {
+            HeroInfo hero = Fights.ServerHero(Tower);
+            DungeonManager dungeons = DungeonManager.Instance;
+            hero.CurMaxStage = 10;
+            Assert.False(dungeons.IsDungeonUnlocked(1));   // opens only past stage 10
+            hero.CurMaxStage = 11;
+            Assert.True(dungeons.IsDungeonUnlocked(1));
+            Assert.Equal(1, hero.DungeonPassList[1]);
+            float gold = hero.Gold;
+
+            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
+            dungeons.OnDungeonStageClear();   // the dungeon boss died
+
+            Assert.Equal(2, hero.DungeonPassList[1]);
+            Assert.Equal(gold + 300, (float)hero.Gold);
+            Assert.True(Fights.ServerSaved(hero, "heroDungeonData", d => d.IsArray && d.Count == 1 && (int)d[0]["PassStageId"] == 2),
+                "the server got no heroDungeonData with the new pass level");
+
+            // Replaying level 1 pays again but never moves the progress back.
+            dungeons.CurSelect = dungeons.AllDungeonList[1][1];
+            dungeons.OnDungeonStageClear();
+            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
+            dungeons.OnDungeonStageClear();
+            Assert.Equal(3, hero.DungeonPassList[1]);
+            Assert.Equal(gold + 900, (float)hero.Gold);
+        }
+
+        [Fact]
+        public void ASweepPaysButLeavesTheProgress()
+        {
+            HeroInfo hero = Fights.LocalHero(Tower);
+            DungeonManager dungeons = DungeonManager.Instance;
+            int rushes = DailyDataManager.Instance.LeftDungeonStageRushTime;
+            float gold = hero.Gold;
+            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
+
+            dungeons.OnDungeonRush();
+
+            Assert.Equal(rushes - 1, (int)DailyDataManager.Instance.LeftDungeonStageRushTime);
+            Assert.Equal(gold + 300, (float)hero.Gold);
+            Assert.Equal(1, hero.DungeonPassList[1]);
+        }
+    }
+
+    /// <summary>J8: the secret realm fought beside a teammate.</summary>
+    public class SecretStageTests
+    {
+        static void Realm()
+        {
+            LocalData data = MonoSingleton<LocalData>.Instance;
+            data.TeamStageDataList.Clear();
+            data.TeamStageDataList.Add(new TeamStageData { ID = 1, SecretTitle = "Realm", TotalLayer = 10, OpenLevel = 1, EggDropId = 1, GiftDropId = 1 });
+            data.SecretStageDataList.Clear();
+            for (int layer = 1; layer <= 10; layer++)
+            {
+                data.SecretStageDataList.Add(new SecretStageData { ID = 1, LayerID = layer, BossIDArray = "101#102", MonsterID1 = 1, MonsterID2 = 2, MonsterLevel = layer, RewardGoldNum = 10 * layer, RewardItemID = 1, ItemChance = 0, RewardItemNum = 1 });
+            }
+            SecretStageManager.Instance.InitLocalData();
+            Fights.Windows("NormalTextPopup", "CommonRewardPopup", "FriendApplyPopup");
+        }
+
+        [Fact]
+        public void ATeammateJoinsAndEachBossClearClimbsALayer()
+        {
+            HeroInfo hero = Fights.ServerHero(Realm);
+            GameServer.Hero mate = Fights.OtherPlayer(1000, "Archer");
+            SecretStageManager secret = SecretStageManager.Instance;
+
+            secret.SelectTeamMate(new FriendInfo { UUID = mate.UUID });
+            Assert.True(TestGame.RunUntil(() => secret.CurrentTeamMate != null), "no chooseTeammate reply handled: " + TestGame.Errors);
+            Assert.Equal(mate.UUID, secret.MyTeammate.UUID);
+            Assert.Equal(mate.Name, secret.CurrentTeamMate.UserHeroName);
+            Assert.Equal(10, secret.MyTeammate.Power);   // a known power: StartSecret accepts the team
+
+            TeamSecretInfo realm = secret.AllSecretInfoList[0];
+            secret.GoSecretFight(realm);
+            Assert.Equal(1, secret.CurrentSecretInfo.ID);
+            Assert.Equal(1, (int)secret.CurrentSecretInfo.CurrentLayer);
+            Assert.Contains(secret.CurrentSecretInfo.CurrentBossID, new[] { 101, 102 });
+
+            float gold = hero.Gold;
+            secret.OnSecretBossClear();
+            Assert.Equal(gold + 10, (float)hero.Gold);   // layer 1's gold
+            Assert.Equal(2, (int)secret.CurrentSecretInfo.CurrentLayer);
+            Assert.Equal(2, secret.CurrentSecretInfo.CurrentBossLevel);
+            Assert.True(Fights.ServerSaved(hero, "teamSecretData", d => ((string)d["TeamSecretData"]).Contains(mate.UUID)
+                && JsonMapper.ToObject((string)d["TeamSecretData"])["currentData"]["CurrentLayer"].ToString() == "2"),
+                "the climb and the teammate were not saved to the server");
+        }
+
+        [Fact]
+        public void AfterTheDailyResetARunStartsBelowYesterdaysLayerWithTheSkippedGold()
+        {
+            HeroInfo hero = Fights.LocalHero(Realm);
+            SecretStageManager secret = SecretStageManager.Instance;
+            TeamSecretInfo realm = secret.AllSecretInfoList[0];
+            secret.GoSecretFight(realm);
+            secret.CurrentSecretInfo.CurrentLayer = 8;
+
+            secret.ResetSecretData();   // the server's daily refresh
+            Assert.Equal(0, secret.CurrentSecretInfo.ID);
+            Assert.Equal(8, (int)secret.LastTimeSecretInfo.CurrentLayer);
+
+            secret.GoSecretFight(realm);   // the same realm again: it jumps ahead of layer 1
+            int layer = secret.CurrentSecretInfo.CurrentLayer;
+            Assert.InRange(layer, 3, 7);
+            float gold = hero.Gold;
+            StageStateManager.Instance.InvokeStageStateEvent("EnterSecret");
+            int skipped = 0;
+            for (int l = 1; l < layer; l++) skipped += 10 * l;
+            Assert.Equal(gold + skipped, (float)hero.Gold);
+            Assert.Null(secret.ShowJumpToReward);   // paid once only
+            GameObject notice = MMUIManager.Instance.AllUIWindowInfo["NormalTextPopup"].WindowObject;
+            Assert.Contains(layer.ToString(), MMUIHelper.FindDeepChild<UILabel>(notice, "label_content").text);
+        }
+    }
+
+    /// <summary>J9: invasions: another player's ghost attacked on the map.</summary>
+    public class InvadeTests
+    {
+        [Fact]
+        public void AGhostFromTheServerIsFoughtAndTheLossScored()
+        {
+            HeroInfo hero = Fights.ServerHero();
+            // The server picks among the five players nearest in power: five of a power no one else has.
+            int power = 900000000 + new System.Random().Next(1000000);
+            lock (GameServer.Program.World) Fights.OnServer(hero).Power = power;
+            var near = Enumerable.Range(0, 5).Select(i => Fights.OtherPlayer(1000, "Knight", power).UUID).ToList();
+            InvadeDataManager invade = InvadeDataManager.Instance;
+
+            invade.AskServerForAnInvade();
+            Assert.True(TestGame.RunUntil(() => invade.CurInvadeHeroInfo != null), "no ghost from askInvade: " + TestGame.Errors);
+            Assert.Contains(invade.CurInvadeHeroInfo.HeroUUID, near);
+            Assert.False(string.IsNullOrEmpty(invade.CurInvadeUserName));
+            Assert.Null(invade.CurInvaderHeroInfo);   // a hero on stage 1 is never invaded
+
+            // The hero dies attacking the ghost.
+            invade.FightLose();
+            Assert.Null(invade.CurInvadeHeroInfo);
+            Assert.True(TestGame.RunUntil(() => invade.LastResult != null), "no invadeResult reply handled: " + TestGame.Errors);
+            Assert.False(invade.LastResult.IsDefend);
+            Assert.False(invade.LastResult.IsSuccess);
+            Assert.True(invade.LastResult.DeltaScore <= 0);
+            Assert.Equal(Fights.OnServer(hero).InvadeScore, invade.LastResult.MyScore);
+        }
+    }
+
+    /// <summary>J10: the arena.</summary>
+    public class PvpTests
+    {
+        [Fact]
+        public void BeatingAnOpponentAboveTakesHisRank()
+        {
+            HeroInfo hero = Fights.ServerHero();
+            GameServer.Hero me = Fights.OnServer(hero);
+            GameServer.Hero rival = Fights.OtherPlayer(me.PvpRank - 1);
+            int myRank = me.PvpRank;
+            PvpManager pvp = PvpManager.Instance;
+
+            pvp.EnterPvp();
+            Assert.True(TestGame.RunUntil(() => pvp.OpponentList.Count > 0), "no enterPvp reply handled: " + TestGame.Errors);
+            Assert.Equal(myRank, hero.CurrentPvpRank);
+            PvpSimpleInfo target = pvp.OpponentList.Find(o => o.HeroUUID == rival.UUID);
+            Assert.NotNull(target);
+
+            int fights = DailyDataManager.Instance.LeftPvpRushTime;
+            pvp.StartPvp(target);
+            Assert.True(TestGame.RunUntil(() => pvp.CurrentOpponent != null), "no chooseOpponent reply handled: " + TestGame.Errors);
+            Assert.Equal(rival.UUID, pvp.CurrentOpponent.HeroUUID);
+
+            pvp.EndPvp(pvp.CurrentOpponent, true);   // the fight was won
+            Assert.Equal(fights - 1, (int)DailyDataManager.Instance.LeftPvpRushTime);
+            Assert.True(TestGame.RunUntil(() => hero.CurrentPvpRank == myRank - 1), "the won rank was not taken: " + TestGame.Errors);
+            lock (GameServer.Program.World) Assert.Equal(myRank, rival.PvpRank);
+
+            pvp.GetPvpRecord();
+            Assert.True(TestGame.RunUntil(() => pvp.RecordList.Count == 1), "no getBattleRecord reply handled: " + TestGame.Errors);
+            Assert.Equal(rival.UUID, pvp.RecordList[0].UUID);
+            Assert.True(pvp.RecordList[0].IsWin);
+        }
+
+        [Fact]
+        public void NoChallengeIsSentWithoutFightsLeft()
+        {
+            HeroInfo hero = Fights.ServerHero();
+            GameServer.Hero rival = Fights.OtherPlayer(1);
+            DailyDataManager.Instance.LeftPvpRushTime = 0;
+            PvpManager.Instance.StartPvp(new PvpSimpleInfo(rival.UUID, 10, rival.Name, HeroType.Mage, 5, 1, 0, 0, 0, 1, 0));
+            TestGame.RunUntil(() => false, 1);
+            Assert.Null(PvpManager.Instance.CurrentOpponent);
+            lock (GameServer.Program.World) Assert.Empty(Fights.OnServer(hero).PvpBattleList);
+        }
+
+        [Fact]
+        public void TheRankListIsAskedAtMostOnceAMinute()
+        {
+            HeroInfo hero = Fights.ServerHero();
+            PvpManager pvp = PvpManager.Instance;
+            pvp.GetPvpRank();
+            Assert.True(TestGame.RunUntil(() => pvp.RankList.Count > 0), "no getPvpRank reply handled: " + TestGame.Errors);
+            Assert.Equal(Fights.OnServer(hero).PvpRank, hero.CurrentPvpRank);
+            // the list holds the top fifty: the hero is on it unless fifty others stand above it
+            Assert.True(pvp.RankList.Exists(r => r.HeroUUID == hero.HeroUUID) || pvp.RankList.Count == 50);
+
+            pvp.RankList.Clear();
+            bool cast = false;
+            MessageManager.Instance.AddListener((key, hash) => cast |= key == "getPvpRank", "Data");
+            pvp.GetPvpRank();   // again within the minute: the cached list is shown
+            Assert.True(cast);
+            TestGame.RunUntil(() => pvp.RankList.Count > 0, 1);
+            Assert.Empty(pvp.RankList);
+        }
+    }
+
+    /// <summary>J11: the world boss.</summary>
+    public class WorldBossTests
+    {
+        static void Boss()
+        {
+            LocalData data = MonoSingleton<LocalData>.Instance;
+            data.WorldBossDataList.Clear();
+            data.WorldBossDataList.Add(new WorldBossData { LevelID = 1, BossIDInAllList = 101, BossLevel = 50, PrizeType1 = "Gold", PrizeValue1 = 100, PrizeType2 = "Diamond", PrizeValue2 = 10 });
+            data.WorldBossAttendRewardDataList.Clear();
+            data.WorldBossAttendRewardDataList.Add(new WorldBossAttendRewardData { RewardID = 1, NeedValue = 0, PrizeType1 = "Gold", PrizeValue1 = 100 });
+            data.WorldBossAttendRewardDataList.Add(new WorldBossAttendRewardData { RewardID = 2, NeedValue = 1000, PrizeType1 = "Gold", PrizeValue1 = 500, PrizeType2 = "Diamond", PrizeValue2 = 5 });
+            data.WorldBossAttendRewardDataList.Add(new WorldBossAttendRewardData { RewardID = 3, NeedValue = 100000, PrizeType1 = "Gold", PrizeValue1 = 9000 });
+            data.WorldBossEncourageCostDataList.Clear();
+            data.GuildBossEncourageCostDataList.Clear();
+            for (int i = 0; i < 10; i++)
+            {
+                data.WorldBossEncourageCostDataList.Add(new WorldBossEncourageCostData { CurEncourageTime = i + 1, CurCost = 20 * (i + 1) });
+                data.GuildBossEncourageCostDataList.Add(new WorldBossEncourageCostData { CurEncourageTime = i + 1, CurCost = 50 * (i + 1) });
+            }
+            Fights.Windows("WorldBossAttendRewardPopup", "WorldBossWindow", "WorldBossDamagePopup");
+        }
+
+        [Fact]
+        public void AFightUploadsItsDamageAndPaysTheTierReached()
+        {
+            HeroInfo hero = Fights.ServerHero(Boss);
+            WorldBossManager boss = WorldBossManager.Instance;
+            boss.GetWorldBossModuleData();
+            Assert.True(TestGame.RunUntil(() => boss.CurSelectWorldBoss != null), "no getWorldBossModuleData reply handled: " + TestGame.Errors);
+            Assert.Equal(3, (int)boss.ChallengeChanceRemain);
+            Assert.Equal(GameServer.Program.World.WorldBossTotalHp, (double)boss.CurWorldBossData.totalHP);
+
+            boss.StartWorldBossFight(boss.CurSelectWorldBoss.LevelID);
+            Assert.True(TestGame.RunUntil(() => (int)boss.ChallengeChanceRemain == 2), "the fight did not start: " + TestGame.Errors);
+
+            Hero onScene = Fights.HeroOnScene();
+            MessageManager.Instance.CastEvent("Stage", "CreateWorldBoss");   // the boss is on the scene
+            Assert.NotNull(RoleBuffManager.Instance.GetAnExistBuff(RoleBuffEffect.GuildExtraDMG, onScene));
+            float gold = hero.Gold;
+            int diamond = hero.Diamond;
+            boss.LastFightDamageCount = 1500;   // dealt in the fight
+            boss.EndWorldBossFight();
+            Assert.Null(RoleBuffManager.Instance.GetAnExistBuff(RoleBuffEffect.GuildExtraDMG, onScene));
+            Assert.Equal(gold + 500, (float)hero.Gold);   // the 1000 tier, not the first nor the 100000 one
+            Assert.Equal(diamond + 5, (int)hero.Diamond);
+            Assert.Equal(0d, (double)boss.LastFightDamageCount);
+            Assert.Equal(2, ((List<CommonRewardData>)Fights.Shown("WorldBossAttendRewardPopup")["RewardList"]).Count);
+            GameServer.Hero me = Fights.OnServer(hero);
+            Assert.True(TestGame.RunUntil(() => { lock (GameServer.Program.World) return me.WorldBossDamage == 1500; }), "the damage was not uploaded");
+        }
+
+        [Fact]
+        public void ABossKillRenewsTheKillRewards()
+        {
+            HeroInfo hero = Fights.ServerHero(Boss);
+            WorldBossManager boss = WorldBossManager.Instance;
+            boss.BossKillPrizeRecordList[0] = true;   // the kill reward taken
+            boss.SaveWorldBossModuleCommonData();
+            Assert.True(Fights.ServerSaved(hero, "saveWorldBossData", d => ((string)d["killRewardRecord"]).Contains("\"IsGet\":true")));
+
+            // Pushed by the server when the boss falls.
+            MonoSingleton<ServerManager>.Instance.OnServerMessage("needRefreshWorldBossReward", JsonMapper.ToObject("{\"isSuccess\":true}"));
+
+            Assert.Equal(new List<bool> { false }, boss.BossKillPrizeRecordList);
+            Assert.True(Fights.ServerSaved(hero, "saveWorldBossData", d => ((string)d["killRewardRecord"]).Contains("\"IsGet\":false")),
+                "the renewed kill rewards were not saved to the server");
+        }
+
+        [Fact]
+        public void EncouragingCostsWhatTheWindowShows()
+        {
+            HeroInfo hero = Fights.ServerHero(Boss);
+            WorldBossManager boss = WorldBossManager.Instance;
+            hero.Diamond = 1000;
+            int shown = MonoSingleton<LocalData>.Instance.WorldBossEncourageCostDataList[(int)boss.EncourageCount].CurCost;   // WorldBossWindowUI's label and check
+
+            boss.EncourageWorldBossFight();
+            Assert.True(TestGame.RunUntil(() => (int)boss.EncourageCount == 1), "no encourageWorldBossFight reply handled: " + TestGame.Errors);
+            Assert.Equal(1000 - shown, (int)hero.Diamond);
+        }
+    }
+
+    /// <summary>J12: the adventure board.</summary>
+    public class AdventureTests
+    {
+        static void Board()
+        {
+            LocalData data = MonoSingleton<LocalData>.Instance;
+            data.AdventureMapDataList.Clear();
+            for (int map = 1; map <= 2; map++)
+            {
+                for (int grid = 1; grid <= 100; grid++)
+                {
+                    data.AdventureMapDataList.Add(new AdventureMapData { MapId = map, MapName = "Map" + map, MapBgName = "bg" + map, GridId = grid, GridType = "Diamond" });
+                }
+            }
+            AdventureManager.Instance.MapList.Clear();
+            AdventureManager.Instance.InitLocalData();
+            UniData.Instance.GridDiamondReward = 5;
+            UniData.Instance.SpecialThrowPrice = 30;
+            UniData.Instance.MaxThrowTime = 10;
+        }
+
+        [Fact]
+        public void AThrowCountedByTheServerMovesTheHeroAndPaysTheGrid()
+        {
+            HeroInfo hero = Fights.ServerHero(Board);
+            AdventureManager adv = AdventureManager.Instance;
+            int diamond = hero.Diamond;
+            int left;
+            lock (GameServer.Program.World) left = Fights.OnServer(hero).Adv.LeftThrowTime;
+
+            adv.Server_SingleThrow();
+            Assert.True(TestGame.RunUntil(() => adv.CachedSingleResult != null), "no singleThrow reply handled: " + TestGame.Errors);
+
+            int moved = adv.CachedSingleResult.DiceNum;
+            Assert.InRange(moved, 1, 6);
+            Assert.Equal(1 + moved, (int)adv.CurGridId);
+            Assert.Equal(left - 1, (int)adv.LeftThrowTime);
+            Assert.Equal(1, (int)adv.ThrowTimeToday);
+            Assert.Equal(diamond + 5, (int)hero.Diamond);
+            Assert.True(Fights.ServerSaved(hero, "adventureData", d => ((string)d["AdventureData"]).Contains("\"GridId\":" + (1 + moved))),
+                "the new grid was not saved to the server");
+        }
+
+        [Fact]
+        public void ASpecialThrowIsPaidAndStopsAtTheLastGridThenTheNextMapBegins()
+        {
+            HeroInfo hero = Fights.ServerHero(Board);
+            AdventureManager adv = AdventureManager.Instance;
+            hero.Diamond = 100;
+            adv.CurGridId = 97;
+
+            adv.Server_SpecialThrow(6);
+            Assert.True(TestGame.RunUntil(() => adv.CachedSingleResult != null), "no specialThrow reply handled: " + TestGame.Errors);
+            Assert.Equal(3, adv.CachedSingleResult.DiceNum);   // never past grid 100
+            Assert.Equal(100, (int)adv.CurGridId);
+            Assert.Equal(100 - 30 + 5, (int)hero.Diamond);
+
+            adv.SingleThrow();   // the next throw first ends the map
+            Assert.Equal(2, (int)adv.CurMapId);
+            Assert.Equal(1, (int)adv.CurGridId);
+        }
+
+        static void Questions()
+        {
+            LocalData data = MonoSingleton<LocalData>.Instance;
+            data.AdventureMapDataList.Clear();
+            for (int grid = 1; grid <= 100; grid++)
+            {
+                data.AdventureMapDataList.Add(new AdventureMapData { MapId = 1, MapName = "Map1", MapBgName = "bg1", GridId = grid, GridType = grid == 1 ? "Empty" : "Question" });
+            }
+            data.AdvQuestionDataList.Add(new AdvQuestionData { ID = 1, Question = "2+2?", Answer_A = "3", Answer_B = "4", Answer_C = "5", RightAnswer = "B" });
+            AdvEventManager.Instance.InitLocalData();
+            AdventureManager.Instance.MapList.Clear();
+            AdventureManager.Instance.InitLocalData();
+            UniData.Instance.MaxThrowTime = 10;
+            UniData.Instance.MissEventBaseCost = 10;
+            UniData.Instance.MissEventDeltaCost = 5;
+        }
+
+        [Fact]
+        public void ATenThrowKeepsTheEventsItLandsOnAndSellsThoseItPassed()
+        {
+            HeroInfo hero = Fights.ServerHero(Questions);
+            AdventureManager adv = AdventureManager.Instance;
+            hero.Diamond = 100;
+            int left;
+            lock (GameServer.Program.World) left = Fights.OnServer(hero).Adv.LeftThrowTime;
+
+            adv.Server_TenThrow();
+            Assert.True(TestGame.RunUntil(() => adv.CachedTenResultList.Count > 0), "no tenThrow reply handled: " + TestGame.Errors);
+
+            int throws = Math.Min(10, left);
+            Assert.Equal(throws, adv.CachedTenResultList.Count);
+            Assert.Equal(left - throws, (int)adv.LeftThrowTime);
+            int end = 1 + adv.GetTenThrowNums().Sum();
+            Assert.Equal(end, (int)adv.CurGridId);
+            // Every grid from 2 to the end is a question: the landed ones are free, the passed ones cost.
+            Assert.Equal(end - 1, adv.CachedEventList.Count);
+            List<CachedAdvEvent> paid = adv.CachedEventList.FindAll(e => e.NeedDiamond);
+            Assert.Equal(end - 1 - throws, paid.Count);
+            Assert.All(paid, e => Assert.Equal(10, (int)e.Price));
+            Assert.NotEmpty(paid);   // ten dice all showing one: about once in 60 million runs
+
+            adv.BuyMissEvent(paid[0]);
+            Assert.Equal(90, (int)hero.Diamond);
+            Assert.False(paid[0].NeedDiamond);
+            Assert.All(paid.Skip(1), e => Assert.Equal(15, (int)e.Price));   // each purchase makes the rest dearer
+        }
+    }
+
+    /// <summary>J13: totems.</summary>
+    public class TotemTests
+    {
+        static void Totems()
+        {
+            LocalData data = MonoSingleton<LocalData>.Instance;
+            data.ItemDataList.Add(new ItemData { ID = 9046, Name = "Totem stone", ItemType = "Normal", FromType = "InCommonStage", SmallIcon = "item_9046" });
+            data.ItemDataList.Add(new ItemData { ID = 9047, Name = "HP stone", ItemType = "Normal", FromType = "InCommonStage", SmallIcon = "item_9047" });
+            ItemManager.Instance.InitLocalData();
+            data.TotemDataList.Clear();
+            data.TotemDataList.Add(new TotemData { TotemId = 1, TotemName = "HP totem", GridType = "Totem_HP", BonusAttriType = "HP", LevelUpItemId = 9047, RankUpItemId = 9046 });
+            data.TotemAttriGrowthList.Clear();
+            data.TotemAttriGrowthList.Add(new TotemAttriGrowth { TotemId = 1, CorresLevel = 10, DeltaValue = 20 });
+            data.TotemAttriGrowthList.Add(new TotemAttriGrowth { TotemId = 1, CorresLevel = 20, DeltaValue = 30 });
+            data.TotemLevelUpDataList.Clear();
+            data.TotemRankUpDataList.Clear();
+            for (int i = 0; i < 20; i++)
+            {
+                data.TotemLevelUpDataList.Add(new TotemLevelUpCostData { Level = i, MatNum = i + 1 });
+                data.TotemRankUpDataList.Add(new TotemRankUpCostData { Rank = i, MatNum = 5 * (i + 1) });
+            }
+            UniData.Instance.TotemPetSlotUnlock1 = 1;
+            UniData.Instance.TotemPetSlotUnlock2 = 10;
+            UniData.Instance.TotemPetSlotUnlock3 = 20;
+            TotemManager totems = TotemManager.Instance;
+            totems.AllTotemInfoList.Clear();
+            totems.TotemLevelUpCostInfo.Clear();
+            totems.TotemRankUpCostInfo.Clear();
+            totems.SlotUnlockLevel.Clear();
+            totems.InitLocalData();
+        }
+
+        [Fact]
+        public void LevelAndRankUpSpendStonesAndGrowTheBonus()
+        {
+            HeroInfo hero = Fights.ServerHero(Totems);
+            TotemInfo totem = Assert.Single(TotemManager.Instance.MyTotemList);
+            ItemInfo stone = ItemManager.Instance.GetItemInfoByID(9047), rankStone = ItemManager.Instance.GetItemInfoByID(9046);
+            hero.AddNewItem(stone, 100);
+            hero.AddNewItem(rankStone, 10);
+            Assert.Equal(0, totem.UnlockedSlotNum);
+
+            totem.LevelUp();
+            Assert.Equal(1, (int)totem.CurLevel);
+            Assert.Equal(99, (int)hero.ItemInfoList[stone]);   // the cost of level 0
+            Assert.Equal(20f, (float)totem.GetCurBonusAttri().HP);
+            Assert.Equal(1, totem.UnlockedSlotNum);
+
+            for (int i = 1; i < 10; i++) totem.LevelUp();
+            Assert.Equal(100 - 55, (int)hero.ItemInfoList[stone]);   // 1 + 2 + ... + 10
+            Assert.Equal(200f, (float)totem.GetCurBonusAttri().HP);
+            Assert.True(totem.IsRankLevel);
+            Assert.Equal(2, totem.UnlockedSlotNum);
+
+            totem.RankUp();
+            Assert.Equal(1, (int)totem.CurRank);
+            Assert.Equal(5, (int)hero.ItemInfoList[rankStone]);
+            Assert.Equal(220f, (float)totem.GetCurBonusAttri().HP);   // a rank adds the level-10 step again
+            Assert.False(totem.IsRankLevel);
+            Assert.True(Fights.ServerSaved(hero, "totemData", d => ((string)d["TotemData"]).Contains("\"CurRank\":1")),
+                "the ranked totem was not saved to the server");
+        }
+    }
+}

@@ -1,0 +1,826 @@
+using IxdeZo;
+using IxdeZo.Data;
+
+namespace Tests
+{
+    /// <summary>Stands in for a window prefab the Assets lack.</summary>
+    public class BareItemWindow : FensaVel.UI.MMUIBaseWindow
+    {
+        public System.Collections.Hashtable Opened;
+
+        public override void OnWindowOpen(System.Collections.Hashtable hash, FensaVel.UI.MMUIWindowInfo windowInfoData)
+        {
+            Opened = hash ?? new System.Collections.Hashtable();
+        }
+    }
+
+    static class ItemGame
+    {
+        /// <summary>TestGame.Load, plus window rows the bag and store events look up (missing from the Assets).</summary>
+        public static void Load()
+        {
+            TestGame.Load();
+            List<FensaVel.UI.UIWindowData> rows = MonoSingleton<LocalData>.Instance.UIWindowDataList;
+            foreach (string key in new[] { "OfflineBonusPopup", "MeltWindow", "StoreWindow", "ChangeEquipPopup", "EDCommonTipsPopup", "PetDrawingRewardPopup", "NormalPurchasePopup", "EDPurchasePopup", "CommonRewardPopup" })
+            {
+                if (!rows.Exists(r => r.KeyName == key))
+                {
+                    rows.Add(new FensaVel.UI.UIWindowData { KeyName = key, ParKeyName = "UIRoot", RootPath = key, AssetName = key, ObjName = key, UIModule = "Other", WindowType = "PopUp" });
+                }
+            }
+            Singleton<FensaVel.UI.MMUIManager>.Instance.InitLocalData();
+            // A window whose prefab the Assets lack opens as a bare window.
+            foreach (FensaVel.UI.MMUIWindowInfo info in Singleton<FensaVel.UI.MMUIManager>.Instance.AllUIWindowInfo.Values)
+            {
+                info.LoadAssetPrefab();
+                if (info.LoadedAsset == null)
+                {
+                    UnityEngine.GameObject bare = new UnityEngine.GameObject(info.WindowKeyName);
+                    bare.AddComponent<BareItemWindow>();
+                    bare.SetActive(false);
+                    typeof(FensaVel.UI.MMUIWindowInfo).GetProperty("LoadedAsset").SetValue(info, bare);
+                }
+            }
+            // The analytics object of the start's scene, which every diamond spend reports to.
+            new UnityEngine.GameObject("DataAnalysisManager").AddComponent<DataAnalysisManager>();
+        }
+
+        /// <summary>A hero the server stand-in knows: login and createHero through AccountManager, as the windows send them.</summary>
+        public static HeroInfo ServerHero()
+        {
+            TestGame.Connect();
+            DistrictManager.CurDistrict = new DistrictData { DisId = 1, DisName = "test" };
+            string id = Guid.NewGuid().ToString("N");
+            AccountManager.Instance.Login("testsC-" + id);
+            Assert.True(TestGame.RunUntil(() => !string.IsNullOrEmpty(User.Me.UserId)), "no login reply");
+            AccountManager.Instance.CreateHero(HeroType.Warrior, "C" + id.Substring(0, 10));
+            Assert.True(TestGame.RunUntil(() => User.Me.CurHero != null && !MonoSingleton<ServerManager>.Instance.IsWaiting), "no createHero reply");
+            return User.Me.CurHero;
+        }
+
+        /// <summary>Two runes (9201 rare physical, 9202 legend), their level costs, and draw tables that give rune 9201's fragments.</summary>
+        public static void Runes()
+        {
+            LocalData config = MonoSingleton<LocalData>.Instance;
+            config.GeniusDataList.RemoveAll(g => g.Id >= 9200);
+            config.GeniusDataList.Add(new GeniusData { Id = 9201, Name = "r1", QualityLevel = "RARE", GeniusType = "Spine", GeniusOccupationType = "Physical", InitLevel = 1, Weight = 1, ChangeFragNum = 5, BonusBaseValue = 0.1f, BonusDeltaValue = 0.02f });
+            config.GeniusDataList.Add(new GeniusData { Id = 9202, Name = "r2", QualityLevel = "LEGEND", GeniusType = "Cruelty", GeniusOccupationType = "Universe", InitLevel = 1, Weight = 0, ChangeFragNum = 20, BonusBaseValue = 0.1f, BonusDeltaValue = 0.02f });
+            config.GeniusUpgradeDataList.RemoveAll(u => u.Quality == 1 || u.Quality == 3);
+            for (int level = 1; level <= 3; level++)
+            {
+                config.GeniusUpgradeDataList.Add(new GeniusUpgradeData { Quality = 1, Level = level, FragNeed = 10 * level });
+                config.GeniusUpgradeDataList.Add(new GeniusUpgradeData { Quality = 3, Level = level, FragNeed = 30 * level });
+            }
+            config.AllRandomDataList.Clear();
+            config.AllRandomDataList.Add(new AllRandomData { ThisRandomType = (int)CommonRewardType.GeniusFrag, GoldOnce = 1, GoldTence = 1, SilverOnce = 1, SilverTence = 1 });
+            config.GeniusRandomList.Clear();
+            config.GeniusRandomList.Add(new GeniusRandomClass { ThisRandomType = 9201, GoldOnceWeight = 1, GoldTenceWeight = 1, SilverOnceWeight = 1, SilverTenceWeight = 1, StoreWeight = 1 });
+            config.PhysicalSR.Clear();
+            config.PhysicalSR.Add(new RandomObject { Id = 9202, Weight = 1 });
+            config.PhysicalFirstList.Clear();
+            config.PhysicalFirstList.Add(new RandomObject { Id = 9202, Weight = 1 });
+            Singleton<GeniusManager>.Instance.AllGeniusList.Clear();
+            Singleton<GeniusManager>.Instance.InitLocalData();
+        }
+
+        /// <summary>Writes the save cache to PlayerPrefs, as its timer does once the game has started.</summary>
+        public static void Flush()
+        {
+            bool started = GameManager.IsGameStart;
+            GameManager.IsGameStart = true;
+            MonoSingleton<LocalCacheDataManager>.Instance.SaveImmediately();
+            GameManager.IsGameStart = started;
+        }
+    }
+
+    /// <summary>J17: equipment (wear/change, refine, melt, make, sell) and the item bag.</summary>
+    public class EquipTests
+    {
+        static EquipInfo Piece(EquipPos pos, EquipColor color)
+        {
+            EquipInfo equip = Singleton<EquipManager>.Instance.CreateEquip(1, color, false, pos);
+            Assert.NotNull(equip);
+            User.Me.CurHero.AddNewEquipToBag(equip, true);
+            return equip;
+        }
+
+        [Fact]
+        public void WearingAPieceSwapsTheOldOneBackToTheBagAndSaves()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            EquipInfo first = Piece(EquipPos.Weapon, EquipColor.White);
+            EquipInfo second = Piece(EquipPos.Weapon, EquipColor.Green);
+
+            first.OnEquiped();
+            Assert.Same(first, hero.EquipedList[EquipPos.Weapon]);
+            Assert.DoesNotContain(first, hero.BagEquipList);
+
+            second.OnEquiped();
+            Assert.Same(second, hero.EquipedList[EquipPos.Weapon]);
+            Assert.False(first.IsEquiped);
+            Assert.Contains(first, hero.BagEquipList);
+            Assert.DoesNotContain(second, hero.BagEquipList);
+
+            // What is saved is what a reload restores.
+            ItemGame.Flush();
+            hero.LoadEquipData();
+            Assert.Equal(EquipColor.Green, hero.EquipedList[EquipPos.Weapon].EquipColor);
+
+            hero.EquipedList[EquipPos.Weapon].OnGetOff();
+            Assert.Null(hero.EquipedList[EquipPos.Weapon]);
+            Assert.Equal(2, hero.BagEquipList.FindAll(e => e.EquipPosition == EquipPos.Weapon).Count);
+            Assert.Equal("", TestGame.Errors.ToString());
+        }
+
+        [Fact]
+        public void QuickRefineStepsEveryPositionItCanPayForAndNoMore()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            hero.Gold = 0;
+            Assert.False(hero.HaveAnyNormalRefine());
+            hero.QuickRefine();
+            Assert.All(hero.PosRefineData.Values, r => Assert.Equal(0, r.CurLevel + r.CurRank));
+
+            hero.Gold = MonoSingleton<LocalData>.Instance.RefineDataList.Where(r => r.Level == 1).Min(r => r.GoldCost);  // one step only
+            Assert.True(hero.HaveAnyNormalRefine());
+            hero.QuickRefine();
+            Assert.Equal(0f, (float)hero.Gold);
+            Assert.Equal(1, hero.PosRefineData.Values.Count(r => r.CurLevel + r.CurRank > 0));
+
+            ItemGame.Flush();
+            hero.LoadRefineData();
+            Assert.Equal(1, hero.PosRefineData.Values.Count(r => r.CurLevel + r.CurRank > 0));
+        }
+
+        [Fact]
+        public void MeltingGivesForgePointsAndTheForgeOffersArePricedAndSaved()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            int before = hero.MeltValue;
+            EquipInfo worn = Piece(EquipPos.Helmet, EquipColor.White);
+            worn.OnEquiped();
+            List<EquipInfo> melt = new List<EquipInfo> { Piece(EquipPos.Glove, EquipColor.Blue), Piece(EquipPos.Weapon, EquipColor.White), worn };
+            int value = melt[0].MeltValue + melt[1].MeltValue;
+            Assert.True(value > 0);
+
+            List<EquipInfo> gained = Singleton<EquipManager>.Instance.MeltSomeEquip(melt);
+            Assert.Equal(before + value, (int)hero.MeltValue);
+            Assert.DoesNotContain(melt[0], hero.BagEquipList);
+            Assert.Same(worn, hero.EquipedList[EquipPos.Helmet]);  // a worn piece is not melted
+            Assert.All(gained, e => Assert.Contains(e, hero.BagEquipList));
+
+            MakeEquipInfo offer = Singleton<EquipManager>.Instance.CreateEquipToMake(2);
+            Assert.NotNull(offer.EquipToMake);
+            Assert.True(offer.MeltValueCost > 0);
+            Assert.Same(offer.EquipToMake, hero.MakeEquipList[2]);
+            Assert.Equal(offer.MeltValueCost, (int)hero.MakeEquipMeltCost[2]);
+        }
+
+        [Fact]
+        public void AFullBagMeltsNewPiecesUntilItIsEnlargedForDiamonds()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            CommonData common = Singleton<CommonData>.Instance;
+            hero.BagCapacity = hero.BagEquipList.Count;
+            int capacity = hero.BagCapacity;
+            int melt = hero.MeltValue;
+
+            EquipInfo piece = Singleton<EquipManager>.Instance.CreateEquip(1, EquipColor.Green, false, EquipPos.Boots);
+            hero.AddNewEquipToBag(piece, true);
+            Assert.DoesNotContain(piece, hero.BagEquipList);
+            Assert.Equal(melt + piece.MeltValue, (int)hero.MeltValue);
+
+            common.EnlargeBagCost.Clear();
+            common.EnlargeBagCost[capacity] = 100;
+            hero.Diamond = 99;
+            hero.EnlargeBagCap();
+            Assert.Equal(capacity, (int)hero.BagCapacity);
+            hero.Diamond = 100;
+            hero.EnlargeBagCap();
+            Assert.Equal(0, (int)hero.Diamond);
+            Assert.Equal(capacity + 10, (int)hero.BagCapacity);
+            hero.AddNewEquipToBag(piece, true);
+            Assert.Contains(piece, hero.BagEquipList);
+            hero.EnlargeBagCap();  // no price at this size: the bag is at its largest
+            Assert.Equal(capacity + 10, (int)hero.BagCapacity);
+        }
+
+        [Fact]
+        public void SellingAPieceGivesItsPriceOnlyFromTheBag()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            EquipInfo worn = Piece(EquipPos.Ring, EquipColor.White);
+            worn.OnEquiped();
+            EquipInfo loose = Piece(EquipPos.Ring, EquipColor.White);
+            float gold = hero.Gold;
+
+            worn.Sell();
+            Assert.Same(worn, hero.EquipedList[EquipPos.Ring]);
+            Assert.Equal(gold, (float)hero.Gold);
+
+            loose.Sell();
+            Assert.DoesNotContain(loose, hero.BagEquipList);
+            Assert.Equal(gold + loose.SellPrice, (float)hero.Gold);
+        }
+
+        [Fact]
+        public void ItemCostsAreRefusedUntilEnoughItemsAreHeld()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            ItemInfo feather = Singleton<ItemManager>.Instance.AllItemDic[1];  // fashion costs are paid in item 1
+
+            // Never held: refused, not a crash.
+            Assert.False(RewardHelper.IsCostAvailable(UsedItemType.Fashion, 5));
+            hero.AddNewItem(feather, 5);
+            Assert.True(RewardHelper.IsCostAvailable(UsedItemType.Fashion, 5));
+            Assert.Equal(0, Singleton<ItemManager>.Instance.GetItemNumById(1));
+            // Used up: refused again.
+            Assert.False(RewardHelper.IsCostAvailable(UsedItemType.Fashion, 1));
+
+            hero.AddNewItem(feather, 3);
+            Singleton<ItemManager>.Instance.UseItem(1, 2);
+            ItemGame.Flush();
+            hero.LoadItemData();
+            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(1));
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>J18: jewels socketed into worn equipment, merged three into one, and jewel boxes.</summary>
+    public class JewelTests
+    {
+        static JewelManager Jewels => Singleton<JewelManager>.Instance;
+
+        static JewelBaseInfo Common(int level)
+        {
+            return Jewels.AllJewelList.Values.Where(j => j.ThisJewelType == JewelType.Common && j.Level == level)
+                .OrderBy(j => (int)j.Id).First();
+        }
+
+        [Fact]
+        public void AJewelGoesIntoAWornPieceAndBackToTheBagWhenThePieceComesOff()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            JewelBaseInfo jewel = Common(1);
+            Jewels.GainNewJewel(jewel, 2);
+
+            // Nothing worn at the ring: refused, the bag unchanged.
+            Assert.False(Jewels.EquipJewel(EquipPos.Ring, jewel, 1));
+            Assert.Equal(2, (int)Jewels.JewelsBag[jewel.Id]);
+
+            EquipInfo weapon = Singleton<EquipManager>.Instance.CreateEquip(1, EquipColor.White, false, EquipPos.Weapon);
+            hero.AddNewEquipToBag(weapon, false);
+            weapon.OnEquiped();
+            Assert.True(weapon.JewelNum >= 1);
+            Assert.True(Jewels.EquipJewel(EquipPos.Weapon, jewel, 1));
+            Assert.Same(jewel, Jewels.EquipJewelDic[EquipPos.Weapon][1]);
+            Assert.Equal(1, (int)Jewels.JewelsBag[jewel.Id]);
+            Assert.Equal(1, (int)Jewels.EquipedJewelList[jewel.Id]);
+            Assert.True(Jewels.GetJewelPosAttribute(EquipPos.Weapon).GetNonEmptyAttriList().Count > 0);
+
+            ItemGame.Flush();
+            Assert.Equal(1, (int)LocalSaveDataManager.Instance.LoadHeroData<LitJson.JsonData>("JewelBag")[((int)jewel.Id).ToString()]);
+            EquipJewelSaveData saved = LocalSaveDataManager.Instance.LoadHeroDataList<EquipJewelSaveData>("JewelEquiped").Find(d => d.EquipPos == "Weapon");
+            Assert.Equal((int)jewel.Id, (int)JsonHelper.Deserialize<LitJson.JsonData>(saved.JewelIDs)["1"]);
+
+            weapon.OnGetOff();
+            Assert.Equal(2, (int)Jewels.JewelsBag[jewel.Id]);
+            Assert.Equal(0, (int)Jewels.EquipedJewelList[jewel.Id]);
+            Assert.Empty(Jewels.EquipedJewelRecords);
+        }
+
+        [Fact]
+        public void ThreeJewelsMergeIntoOneOfTheNextLevelForGold()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            JewelBaseInfo jewel = Common(1);
+            Jewels.GainNewJewel(jewel, 2);
+            Jewels.AddJewelToMeltList(jewel);
+            Assert.Empty(Jewels.MeltJewelList);  // two are not enough
+
+            Jewels.GainNewJewel(jewel, 1);
+            Jewels.AddJewelToMeltList(jewel);
+            Assert.Equal(3, Jewels.MeltJewelList.Count);
+            hero.Gold = (int)jewel.Price - 1;
+            Jewels.JewelLevelUp();
+            Assert.Equal(3, (int)Jewels.JewelsBag[jewel.Id]);  // no gold, nothing spent
+
+            hero.Gold = (int)jewel.Price;
+            Jewels.JewelLevelUp();
+            Assert.Equal(0f, (float)hero.Gold);
+            Assert.Equal(0, (int)Jewels.JewelsBag[jewel.Id]);
+            Assert.Equal(1, (int)Jewels.JewelsBag[jewel.Id + 1]);
+            Assert.Empty(Jewels.MeltJewelList);
+
+            // The top level of a kind merges no further.
+            JewelBaseInfo top = Jewels.AllJewelList.Values.Where(j => j.JewelEffectlType == jewel.JewelEffectlType).OrderBy(j => (int)j.Level).Last();
+            Jewels.GainNewJewel(top, 3);
+            Jewels.AddJewelToMeltList(top);
+            Assert.Empty(Jewels.MeltJewelList);
+        }
+
+        [Fact]
+        public void AJewelBoxFromTheBagGivesItsDrawsOfJewels()
+        {
+            ItemGame.Load();
+            LocalData config = MonoSingleton<LocalData>.Instance;
+            JewelBaseInfo jewel = Common(1);
+            config.ItemDataList.Add(new ItemData { ID = 9101, Name = "box", ItemType = "JewelBox", FromType = "InCommonStage" });
+            config.JewelBoxDataList.Add(new JewelBoxData { HeroType = "Warrior", UpgradeLevel = 0, HeroLevel = 1, JewelNum = 3, JewelGroupId = 91, BoxType = "Rare" });
+            config.JewelBoxDropData.Add(new JewelDropData { GroupId = 91, Type = "Jewel", RealId = jewel.Id, RewardNum = 1, ChanceInGroup = 1 });
+            Singleton<ItemManager>.Instance.InitLocalData();
+            Singleton<JewelDropManager>.Instance.InitLocalData();
+            HeroInfo hero = TestGame.NewHero(HeroType.Warrior);
+            ItemInfo box = Singleton<ItemManager>.Instance.GetItemInfoByID(9101);
+            hero.AddNewItem(box, 2);
+
+            Singleton<ItemManager>.Instance.UseItem(box, 1);
+            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(9101));
+            Assert.Equal(3, (int)Jewels.JewelsBag[jewel.Id]);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>J19: runes (gained, levelled with fragments, slotted) and the rune draw store.</summary>
+    public class GeniusTests
+    {
+        static GeniusStoreManager Store => Singleton<GeniusStoreManager>.Instance;
+
+        [Fact]
+        public void AGoldDrawRunsAfterTheServerHandshakeAndEveryEleventhGivesARune()
+        {
+            ItemGame.Load();
+            ItemGame.Runes();
+            HeroInfo hero = ItemGame.ServerHero();
+            bool drawn = false;
+
+            // A refused handshake draws nothing.
+            Store.ShakeHand(btn => { drawn = true; Store.GoldOnce(); }, new UnityEngine.GameObject("btn"));
+            MonoSingleton<ServerManager>.Instance.OnServerMessage("shakeHand", LitJson.JsonMapper.ToObject("{\"isSuccess\":false}"));
+            Assert.False(drawn);
+
+            Assert.True(TestGame.RunUntil(() => drawn && !MonoSingleton<ServerManager>.Instance.IsWaiting), "no shakeHand reply");
+            Assert.Equal(1, (int)Store.GoldOnceTimes);
+            CommonRewardData reward = Assert.Single(Store.CurrentRewardList);
+            Assert.Equal(CommonRewardType.GeniusFrag, reward.RewardType);
+            Assert.Equal(1, (int)hero.GeniusFragList[9201]);
+            ItemGame.Flush();
+            Assert.Equal(1, (int)LocalSaveDataManager.Instance.LoadHeroData<GeniusStoreSaveData>("_GeniusStoreData").goldOnceTimes);
+
+            Store.GoldOnceTimes = 10;
+            Store.GoldOnce();
+            Assert.Equal(CommonRewardType.Genius, Assert.Single(Store.CurrentRewardList).RewardType);
+            Assert.True(hero.ContainsGenius(Store.CurrentRewardList[0].Genius));
+            Assert.Equal(11, (int)Store.GoldOnceTimes);
+        }
+
+        [Fact]
+        public void TheFirstTwoTenDrawsGiveTheClassRuneThenMissesRaiseTheLuck()
+        {
+            ItemGame.Load();
+            ItemGame.Runes();
+            MonoSingleton<UniData>.Instance.GoldTenceLuckWeightDelta = 100;
+            HeroInfo hero = TestGame.NewHero(HeroType.Warrior);
+
+            Store.GoldTence();
+            Assert.Equal(10, Store.CurrentRewardList.Count);
+            Assert.Equal(9202, Store.CurrentRewardList.Single(r => r.RewardType == CommonRewardType.Genius).Genius.Id);
+            Assert.True(hero.ContainsGenius(Singleton<GeniusManager>.Instance.GetGeniusInfoById(9202)));
+            Assert.Equal(9, (int)hero.GeniusFragList[9201]);
+            Store.GoldTence();  // the class rune again: its fragments
+            Assert.Equal(20 + 30, (int)hero.GeniusFragList[9202]);
+            Assert.Equal(2, (int)Store.GoldTenceTimes);
+
+            Store.GoldTence();  // a plain rune: a miss, the luck weight grows
+            Assert.Equal(3, (int)Store.GoldTenceTimes);
+            ItemGame.Flush();
+            GeniusStoreSaveData saved = LocalSaveDataManager.Instance.LoadHeroData<GeniusStoreSaveData>("_GeniusStoreData");
+            Assert.Equal(3, saved.GoldTenceTimes);
+            Assert.Equal(100, saved.GoldTenceLuckWeight);
+        }
+
+        [Fact]
+        public void ARuneLevelsUpWithItsFragmentsAndMovesBetweenSlots()
+        {
+            ItemGame.Load();
+            ItemGame.Runes();
+            HeroInfo hero = TestGame.NewHero();
+            GeniusInfo template = Singleton<GeniusManager>.Instance.GetGeniusInfoById(9201);
+            RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Genius, template, 1));
+            GeniusInfo rune = hero.GeniusList.Single(g => g.Id == 9201);
+            Assert.Equal(1, (int)rune.CurrentLevel);
+            int held = hero.GeniusFragList[9201];
+
+            // Level 2 needs 20 fragments.
+            hero.GainGeniusFrag(9201, 19 - held);
+            Assert.False(rune.IsLevelUpAvailable);
+            rune.LevelUp();
+            Assert.Equal(1, (int)rune.CurrentLevel);
+            hero.GainGeniusFrag(9201, 1);
+            rune.LevelUp();
+            Assert.Equal(2, (int)rune.CurrentLevel);
+            Assert.Equal(0, (int)hero.GeniusFragList[9201]);
+
+            // Gaining the same rune again gives its fragments instead.
+            RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Genius, template, 1));
+            Assert.Single(hero.GeniusList, g => g.Id == 9201);
+            Assert.Equal(5, (int)hero.GeniusFragList[9201]);
+
+            hero.EquipGenius(1, rune);
+            hero.EquipGenius(2, rune);
+            Assert.Null(hero.GeniusSlotInfo[1]);
+            Assert.Same(rune, hero.GeniusSlotInfo[2]);
+
+            ItemGame.Flush();
+            hero.LoadGeniusData();
+            Assert.Equal(9201, hero.GeniusSlotInfo[2].Id);
+            Assert.Equal(2, (int)hero.GeniusSlotInfo[2].CurrentLevel);
+            Assert.Equal(5, (int)hero.GeniusFragList[9201]);
+            Assert.Equal(0, (int)hero.GeniusFragList[9202]);  // every rune is listed, at 0 when none are held
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>J20: artifacts, whose attribute levels open with the refine levels of the equipment positions.</summary>
+    public class ArtifactTests
+    {
+        [Fact]
+        public void ClearingADungeonGivesItsArtifactAndRefinesActivateItsLevels()
+        {
+            ItemGame.Load();
+            LocalData config = MonoSingleton<LocalData>.Instance;
+            config.ArtifactDataList.Add(new ArtifactData { Id = 9301, Name = "relic", DungeonId = 9301,
+                AttriLv1 = "PhyAttack#10", AttriLv1NeedValue = 1, AttriLv2 = "HP#100$Armour#5", AttriLv2NeedValue = 1,
+                AttriLv3 = "PhyAttack#30", AttriLv3NeedValue = 2, AttriLv4 = "PhyAttack#40", AttriLv4NeedValue = 3 });
+            Singleton<ArtifactManager>.Instance.ArtifactDic.Clear();
+            Singleton<ArtifactManager>.Instance.InitLocalData();
+            HeroInfo hero = TestGame.NewHero();
+            hero.DungeonPassList[9301] = 1;
+
+            hero.UnlockArtifact(9301);
+            hero.UnlockArtifact(9301);
+            ArtifactInfo relic = Assert.Single(hero.ArtifactList);
+            Assert.False(relic.CanActivate);  // nothing refined yet
+
+            hero.Gold = 1000000;
+            hero.QuickRefine();  // every position to refine level 1
+            Assert.True(relic.CanActivate);
+            Assert.False(relic.CanDouble);  // the dungeon not passed more than 5 times
+            relic.ActivateAttribute();
+            Assert.Equal(new[] { true, true, false, false }, relic.ActivateAttriList.OrderBy(p => p.Key).Select(p => p.Value));
+            Assert.False(relic.CanActivate);
+            SLAttribute bonus = relic.GetFinalAttribute();
+            Assert.Equal(10f, (float)bonus.PhyAttack);
+            Assert.Equal(100f, (float)bonus.HP);
+
+            hero.DungeonPassList[9301] = 6;
+            Assert.True(relic.CanDouble);
+            relic.ActivateAttribute();
+            Assert.Equal(20f, (float)relic.GetFinalAttribute().PhyAttack);
+
+            ItemGame.Flush();
+            hero.LoadArtifactData();
+            ArtifactInfo loaded = Assert.Single(hero.ArtifactList);
+            Assert.True(loaded.DoubledAttriList[2]);
+            Assert.False(loaded.ActivateAttriList[3]);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>J21: fashion bought in the dress store with feathers (item 1) and worn for its bonus.</summary>
+    public class FashionTests
+    {
+        [Fact]
+        public void AFashionBoughtWithFeathersIsWornForItsPercentBonus()
+        {
+            ItemGame.Load();
+            LocalData config = MonoSingleton<LocalData>.Instance;
+            config.FashionDataList.RemoveAll(f => f.Position == "Helmet");
+            config.FashionDataList.Add(new FashionData { FashionId = 9401, Name = "hat", Position = "Helmet", PosId = 1, RewardId = 9401, Price = 30, MatchedType = "", Des = "", BonusAttri = "HP#0.1" });
+            Singleton<FashionManager>.Instance.InitLocalData();
+            HeroInfo hero = TestGame.NewHero();
+            StoreItemInfo offer = Singleton<DressStoreManager>.Instance.AllDressItemDic[(int)FashionPos.Helmet];
+            Assert.Equal(9401, offer.Dress.FasionId);
+            Assert.Equal(30, (int)offer.Price);
+
+            Singleton<DressStoreManager>.Instance.BuyFashion(offer);  // no feathers
+            Assert.False(offer.IsSoldOut);
+            Assert.Empty(hero.BagFashionList);
+
+            hero.AddNewItem(Singleton<ItemManager>.Instance.AllItemDic[1], 30);
+            Singleton<DressStoreManager>.Instance.BuyFashion(offer);
+            Assert.True(offer.IsSoldOut);
+            Assert.Equal(0, Singleton<ItemManager>.Instance.GetItemNumById(1));
+            FashionInfo hat = Assert.Single(hero.BagFashionList);
+            ItemGame.Flush();
+            Assert.True(LocalSaveDataManager.Instance.LoadHeroDataList<NormalStoreItemSaveData>("_FashionStoreList").Find(s => s.ID == (int)FashionPos.Helmet).IsSoldOut);
+
+            // The change button of the fashion list wears it.
+            hero.UpdateFinalAttribute();
+            float hp = hero.FinalAttribute.HP;
+            var item = new UnityEngine.GameObject("item").AddComponent<IxdeZo.UI.ChangeFashionItemUI>();
+            typeof(IxdeZo.UI.ChangeFashionItemUI).GetField("thisFashionInfo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(item, hat);
+            typeof(IxdeZo.UI.ChangeFashionItemUI).GetMethod("Wear", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(item, null);
+            Assert.Same(hat, hero.BodyFashionList[FashionPos.Helmet]);
+            Assert.Empty(hero.BagFashionList);
+            Assert.Equal(hp * 1.1f, (float)hero.FinalAttribute.HP, 2);  // shown as "+10%"
+
+            ItemGame.Flush();
+            hero.LoadFashionData();
+            Assert.Equal(9401, hero.BodyFashionList[FashionPos.Helmet].FasionId);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>J22: pets hatched from fragments, sent to a fighting slot and fed to level up.</summary>
+    public class PetTests
+    {
+        static PetManager Pets => Singleton<PetManager>.Instance;
+
+        [Fact]
+        public void APetHatchesFromItsFragmentsFightsInASlotAndLevelsUpOnFeed()
+        {
+            ItemGame.Load();
+            LocalData config = MonoSingleton<LocalData>.Instance;
+            config.AllPetData.Add(new PetData { PetID = 9501, PetName = "cat", Quality = "Rare", BaseHp = 100, BaseAttack = 10, HpGrowth = 10, AttackGrowth = 1, ChangeFragNum = 5 });
+            config.PetStarUpList.RemoveAll(r => r.Id == (int)PetQualityType.Rare);
+            config.PetStarUpList.Add(new PetUpData { Id = (int)PetQualityType.Rare, CurLevel = 1, NeedNum = 10 });
+            config.PetStarUpList.Add(new PetUpData { Id = (int)PetQualityType.Rare, CurLevel = 2, NeedNum = 20 });
+            config.PetLevelUpList.RemoveAll(r => r.Id == 0);
+            config.PetLevelUpList.Add(new PetUpData { Id = 0, CurLevel = 1, NeedNum = 10 });
+            config.PetLevelUpList.Add(new PetUpData { Id = 0, CurLevel = 2, NeedNum = 30 });
+            config.ItemDataList.Add(new ItemData { ID = 9502, Name = "feed", ItemType = "Normal", UsedValue = 15, FromType = "InCommonStage" });
+            Singleton<ItemManager>.Instance.InitLocalData();
+            Pets.InitLocalData();
+            HeroInfo hero = TestGame.NewHero();
+            PetInfo cat = Pets.AllPetList[9501];
+
+            RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, cat, 9));
+            Assert.False(Pets.GeneratePet(cat));  // 9 of 10 fragments
+            Assert.Empty(Pets.CurrentPetList);
+            RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, cat, 1));
+            Assert.True(Pets.GeneratePet(cat));
+            Assert.Equal(1, (int)cat.CurrentStar);
+            Assert.Equal(0, (int)Pets.GetPetFragNum(9501));
+            Assert.Contains(cat, Pets.CurrentPetList);
+
+            Pets.UpPet(cat);
+            Assert.Same(cat, Pets.CurrentPetSlot[1]);
+            Assert.Equal(PetState.Fighting, cat.CurrentPetState);
+            Assert.Contains(cat, hero.MyPetList);
+
+            ItemInfo feed = Singleton<ItemManager>.Instance.GetItemInfoByID(9502);
+            Pets.PetLevelUp(cat, feed);  // none held
+            Assert.Equal(1, (int)cat.CurrentLevel);
+            hero.AddNewItem(feed, 2);
+            Pets.PetLevelUp(cat, feed);  // 15 exp: level 2 with 5 over
+            Assert.Equal(2, (int)cat.CurrentLevel);
+            Assert.Equal(5, (int)cat.CurrentExp);
+            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(9502));
+
+            ItemGame.Flush();
+            Pets.InitNewHeroData();
+            Pets.LoadPetSaveData();
+            Pets.LoadPetFragData();
+            Pets.LoadPetSlotSaveData();
+            PetInfo loaded = Pets.AllPetList[9501];
+            Assert.Equal(2, (int)loaded.CurrentLevel);
+            Assert.Same(loaded, Pets.CurrentPetSlot[1]);
+        }
+
+        [Fact]
+        public void ThePetDrawIsFreeOnceADayThenCostsDiamonds()
+        {
+            ItemGame.Load();
+            LocalData config = MonoSingleton<LocalData>.Instance;
+            if (!config.ItemDataList.Exists(i => i.ID == 22))
+            {
+                config.ItemDataList.Add(new ItemData { ID = 22, Name = "pet coin", ItemType = "Normal", FromType = "InCommonStage" });
+                Singleton<ItemManager>.Instance.InitLocalData();
+            }
+            config.PetDropDataList.Add(new PetDropData { Id = 9701, EventId = 9701, Type = "Gold", RewardNum = 100, Weight = 1, DrawingWeight = 1 });
+            config.PetDrawingItemDataList.Clear();
+            config.PetDrawingItemDataList.Add(new PetDrawingItemData { ID = 1, RandomEvent = 9701 });
+            config.PetDrawingItemDataList.Add(new PetDrawingItemData { ID = 2, RandomEvent = 9701 });
+            Singleton<PetDropManager>.Instance.InitLocalData();
+            Singleton<PetDrawingManager>.Instance.InitLocalData();
+            MonoSingleton<UniData>.Instance.PetOncePrice = 20;
+            HeroInfo hero = TestGame.NewHero();
+            PetDrawingManager draw = Singleton<PetDrawingManager>.Instance;
+            hero.Gold = 0;
+            hero.Diamond = 0;
+
+            Assert.True(draw.IsDrawingOnceFree);
+            Assert.NotNull(draw.PurchaseOnce());
+            Assert.False(draw.IsDrawingOnceFree);
+            Assert.Equal(100f, (float)hero.Gold);
+            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(22));  // a pet coin per draw
+
+            Assert.Null(draw.PurchaseOnce());  // no diamonds
+            Assert.Equal(100f, (float)hero.Gold);
+            hero.Diamond = 20;
+            Assert.NotNull(draw.PurchaseOnce());
+            Assert.Equal(0, (int)hero.Diamond);
+            Assert.Equal(200f, (float)hero.Gold);
+
+            MonoSingleton<ServerManager>.Instance.OnServerMessage("needRefreshCommonData", LitJson.JsonMapper.ToObject("{}"));
+            Assert.True(draw.IsDrawingOnceFree);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>J23: the pet activity draw (diamonds for score and rewards) and its score ranking from the server.</summary>
+    public class PetActivityTests
+    {
+        static PetActivityManager Activity => Singleton<PetActivityManager>.Instance;
+
+        [Fact]
+        public void ActivityDrawsCostDiamondsAddScoreAndTheServerRanksIt()
+        {
+            ItemGame.Load();
+            LocalData config = MonoSingleton<LocalData>.Instance;
+            if (!config.ItemDataList.Exists(i => i.ID == 32))
+            {
+                config.ItemDataList.Add(new ItemData { ID = 32, Name = "pet coin", ItemType = "Normal", FromType = "InCommonStage" });
+                Singleton<ItemManager>.Instance.InitLocalData();
+            }
+            config.PetRewardList.Clear();
+            config.PetRewardList.Add(new PetActivityRewardData { Id = 1, RewardType = "Gold", RewardNum = 100, Weight = 1, ActivityType = 0 });
+            config.SuperRewardList.Clear();
+            config.SuperRewardList.Add(new PetActivityRewardData { Id = 2, RewardType = "Gold", RewardNum = 1000, Weight = 1, ActivityType = 0 });
+            Activity.PetRewardList.Clear();
+            Activity.SuperRewardList.Clear();
+            Activity.AllPetChestInfo.Clear();
+            Activity.InitLocalData();
+            MonoSingleton<UniData>.Instance.PetActivityOncePrice = 10;
+            MonoSingleton<UniData>.Instance.PetActivityTencePrice = 90;
+            HeroInfo hero = ItemGame.ServerHero();
+            ServerManager server = MonoSingleton<ServerManager>.Instance;
+            Assert.False(Activity.IsDrawingFree);
+            float gold = hero.Gold;
+
+            hero.Diamond = 9;
+            Activity.PurchaseOnce();
+            Assert.Equal(0, (int)Activity.AllScore);
+            Assert.Equal(9, (int)hero.Diamond);
+
+            hero.Diamond = 10;
+            Activity.PurchaseOnce();
+            Assert.Equal(0, (int)hero.Diamond);
+            Assert.Equal(1, (int)Activity.AllScore);
+            Assert.Equal(gold + 100, (float)hero.Gold);
+            Assert.True(TestGame.RunUntil(() => !server.IsWaiting), "no recordPetActivity reply");
+
+            hero.Diamond = 90;
+            Activity.PurchaseTence();
+            Assert.Equal(0, (int)hero.Diamond);
+            Assert.Equal(11, (int)Activity.AllScore);
+            Assert.Equal(gold + 100 + 900 + 1000, (float)hero.Gold);
+            Assert.Equal(11, Singleton<ItemManager>.Instance.GetItemNumById(32));
+            Assert.True(TestGame.RunUntil(() => !server.IsWaiting), "no recordPetActivity reply");
+
+            Activity.GetPetActivityRank();
+            Assert.True(TestGame.RunUntil(() => Activity.PetActivityScoreRank.Exists(r => r.HeroUUID == hero.HeroUUID)), "no getPetActivityRank reply");
+            PetActivityRankInfo mine = Activity.PetActivityScoreRank.Find(r => r.HeroUUID == hero.HeroUUID);
+            Assert.Equal(11, mine.Score);
+            Assert.Equal(Activity.MyRank, mine.Rank);
+            Assert.True(Activity.MyRank >= 1);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>J24: the mystery store (bought with its currency, restocked by the server) and buying gold with diamonds.</summary>
+    public class StoreTests
+    {
+        static StoreManager Store => Singleton<StoreManager>.Instance;
+
+        [Fact]
+        public void AMysteryStoreItemIsPaidForSoldOutSavedAndRestockedOnTheServerPush()
+        {
+            ItemGame.Load();
+            HeroInfo hero = TestGame.NewHero();
+            Assert.Equal(6, Store.AllStoreItemInfo.Count);
+            StoreItemInfo item = Store.AllStoreItemInfo.Values.First(i => i.RewardType == CommonRewardType.Equip && i.Price > 0);
+            hero.Diamond = 0;
+            hero.Gold = 0;
+            int bag = hero.BagEquipList.Count;
+
+            // The purchase button: the item's price in its currency, then the store hands it over.
+            Assert.False(RewardHelper.IsCostAvailable(item.ThisUsedItemType, item.Price, "黑店购买", IxviVexDataLog.ConsumeChangeType.BlackStorePurchase));
+            if (item.ThisUsedItemType == UsedItemType.Diamond) hero.Diamond = item.Price; else hero.Gold = (int)item.Price;
+            Assert.True(RewardHelper.IsCostAvailable(item.ThisUsedItemType, item.Price, "黑店购买", IxviVexDataLog.ConsumeChangeType.BlackStorePurchase));
+            Store.PurchaseItem(item);
+            Assert.Equal(0, (int)hero.Diamond);
+            Assert.Equal(0f, (float)hero.Gold);
+            Assert.True(item.IsSoldOut);
+            Assert.Equal(bag + 1, hero.BagEquipList.Count);
+            Store.PurchaseItem(item);  // sold out: nothing more
+            Assert.Equal(bag + 1, hero.BagEquipList.Count);
+
+            ItemGame.Flush();
+            Store.LoadCommonSotreData();
+            Assert.True(Store.AllStoreItemInfo[item.ID].IsSoldOut);
+
+            MonoSingleton<ServerManager>.Instance.OnServerMessage("needRefreshStore", LitJson.JsonMapper.ToObject("{}"));
+            Assert.Equal(6, Store.AllStoreItemInfo.Count);
+            Assert.DoesNotContain(Store.AllStoreItemInfo.Values, i => i.IsSoldOut);
+        }
+
+        [Fact]
+        public void GoldIsBoughtWithDiamondsUpToTheDailyLimit()
+        {
+            ItemGame.Load();
+            LocalData config = MonoSingleton<LocalData>.Instance;
+            config.PrivilegeDataList.RemoveAll(p => p.ID == 0);
+            config.PrivilegeDataList.Add(new PrivilegeData { ID = 0, PurchaseGoldTime = 2 });
+            Singleton<PrivilegeManager>.Instance.InitLocalData();
+            CommonData common = Singleton<CommonData>.Instance;
+            common.PurchaseTimesPriceList.RemoveAll(p => p.PurchaseType == PurchaseTimesType.PurchaseGold);
+            common.PurchaseTimesPriceList.Add(new TimesPriceInfo(new RefreshTimesPriceData { PurchaseType = "PurchaseGold", PurchaseTime = 0, Price = 10 }));
+            common.PurchaseTimesPriceList.Add(new TimesPriceInfo(new RefreshTimesPriceData { PurchaseType = "PurchaseGold", PurchaseTime = 1, Price = 20 }));
+            HeroInfo hero = TestGame.NewHero();
+            PurchaseGoldManager buy = Singleton<PurchaseGoldManager>.Instance;
+            DailyDataManager daily = Singleton<DailyDataManager>.Instance;
+            hero.Gold = 0;
+            float once = buy.RewardGoldOnce;
+            Assert.True(once > 0);
+
+            hero.Diamond = 9;
+            buy.BuyOnce();
+            Assert.Equal(0f, (float)hero.Gold);
+            Assert.Equal(0, (int)daily.PurchaseGoldTime_Num);
+
+            hero.Diamond = 100;
+            buy.BuyOnce();
+            Assert.Equal(90, (int)hero.Diamond);
+            Assert.Equal(once, (float)hero.Gold);
+            Assert.Equal(1, (int)daily.PurchaseGoldTime_Num);
+            Assert.Equal(20, (int)buy.BuyOncePrice);
+
+            buy.BuyFive();  // one purchase left today
+            Assert.Equal(90, (int)hero.Diamond);
+            buy.BuyOnce();
+            Assert.Equal(70, (int)hero.Diamond);
+            buy.BuyOnce();  // limit reached
+            Assert.Equal(70, (int)hero.Diamond);
+            Assert.Equal(2, (int)daily.PurchaseGoldTime_Num);
+        }
+
+        [Fact]
+        public void AWorldStoreItemSellsForCourageUpToItsLimitUntilTheDailyReset()
+        {
+            ItemGame.Load();
+            MonoSingleton<LocalData>.Instance.WorldStoreDataList.Add(new GuildStoreData { ID = 9601, RewardType = "Item", RewardID = 1, Value = 2, Price = 50, MaxPurchaseTimes = 2 });
+            WorldStoreManager world = Singleton<WorldStoreManager>.Instance;
+            world.InitLocalData();
+            HeroInfo hero = TestGame.NewHero();
+            WorldBossManager boss = Singleton<WorldBossManager>.Instance;
+            WorldStoreItemInfo item = world.AllWorldStoreInfo[9601];
+
+            boss.MyCourageEssenceNumber = 60;
+            world.PurchaseItem(item);
+            Assert.Equal(10, (int)boss.MyCourageEssenceNumber);
+            Assert.Equal(2, Singleton<ItemManager>.Instance.GetItemNumById(1));
+            world.PurchaseItem(item);  // 10 of 50
+            Assert.Equal(1, (int)item.PurchaseTimes);
+
+            boss.MyCourageEssenceNumber = 100;
+            world.PurchaseItem(item);
+            Assert.True(item.IsSoldOut);
+            world.PurchaseItem(item);  // the limit of 2
+            Assert.Equal(50, (int)boss.MyCourageEssenceNumber);
+            Assert.Equal(4, Singleton<ItemManager>.Instance.GetItemNumById(1));
+
+            ItemGame.Flush();
+            item.PurchaseTimes = 0;
+            world.Load();
+            Assert.Equal(2, (int)item.PurchaseTimes);
+
+            MonoSingleton<ServerManager>.Instance.OnServerMessage("needRefreshCommonData", LitJson.JsonMapper.ToObject("{}"));
+            Assert.Equal(0, (int)item.PurchaseTimes);
+            Assert.False(item.IsSoldOut);
+        }
+    }
+}
