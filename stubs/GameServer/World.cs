@@ -634,6 +634,14 @@ namespace GameServer
             // loaders that read a save's field at the top level
             if (h.Saves.TryGetValue("totemData", out var t) && t.IsObject && t.ContainsKey("TotemData")) r["TotemData"] = Copy(t["TotemData"]);
             if (h.Saves.TryGetValue("adventureData", out var adv) && adv.IsObject && adv.ContainsKey("AdventureData")) r["CommonAdventureData"] = Copy(adv["AdventureData"]);
+            // modules the hero never saved come back empty, in the shape of their saves (their loaders read them)
+            if (!r.ContainsKey("magicCardData")) { var m = Obj(); m["MagicCardData"] = "[]"; r["magicCardData"] = m; }
+            if (!r.ContainsKey("guildBossSaveData"))
+            {
+                var g = Obj(); g["guildRankRewardRecord"] = "False"; g["totalDamageRewardRecord"] = "[]"; g["killRewardRecord"] = "[]";
+                r["guildBossSaveData"] = g;
+            }
+            if (!r.ContainsKey("worldBossSaveData")) { var w = Obj(); w["myCourageEssence"] = "0"; w["killRewardRecord"] = "[]"; r["worldBossSaveData"] = w; }
             r["HeroUUID"] = h.UUID;
             r["HeroType"] = h.Type;
             r["UserHeroName"] = h.Name;

@@ -277,6 +277,66 @@ namespace IxdeZo.Data
         {
             IsReceived = data.IsReceived;
         }
+
+        /// <summary>
+        /// A goal of the list is reached and not taken.
+        /// </summary>
+        internal static bool HasClaimable<T>(IEnumerable<T> list) where T : BaseActivityInfo
+        {
+            foreach (var info in list)
+            {
+                if (info.IsCompleted && !info.IsReceived)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Builds the goals of the rows, one per ID (further rows of an ID add rewards).
+        /// </summary>
+        internal static void Fill<T>(Dictionary<int, T> dic, List<EDActivityData> rows, Func<EDActivityData, T> make) where T : BaseActivityInfo
+        {
+            dic.Clear();
+            foreach (var row in rows)
+            {
+                if (dic.ContainsKey(row.ID))
+                {
+                    dic[row.ID].AddReward(row);
+                }
+                else
+                {
+                    dic.Add(row.ID, make(row));
+                }
+            }
+        }
+
+        internal static List<EDActivitySaveData> SaveList<T>(IEnumerable<T> list) where T : BaseActivityInfo
+        {
+            var result = new List<EDActivitySaveData>();
+            foreach (var info in list)
+            {
+                result.Add(info.GetSaveData());
+            }
+            return result;
+        }
+
+        internal static void LoadList<T>(Dictionary<int, T> dic, List<EDActivitySaveData> list) where T : BaseActivityInfo
+        {
+            if (list == null)
+            {
+                return;
+            }
+            foreach (var saved in list)
+            {
+                T info;
+                if (dic.TryGetValue(saved.ID, out info))
+                {
+                    info.RefreshSaveData(saved);
+                }
+            }
+        }
     }
 
     /// <summary>

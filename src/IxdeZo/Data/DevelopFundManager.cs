@@ -55,10 +55,7 @@ namespace IxdeZo.Data
             fundActivity = new ActivityInfo();
             fundActivity.ButtonName = "btn_fund";
             fundActivity.ActivityName = "成长基金";
-            if (!Singleton<EDActivityManager>.Instance.AllActivityDic.ContainsKey(fundActivity.ButtonName))
-            {
-                Singleton<EDActivityManager>.Instance.AllActivityDic.Add(fundActivity.ButtonName, fundActivity);
-            }
+            Singleton<EDActivityManager>.Instance.AddActivity(fundActivity);
         }
 
         public bool IsFundPurchase { get; private set; }
@@ -75,17 +72,7 @@ namespace IxdeZo.Data
         /// </summary>
         public bool HasNewFund
         {
-            get
-            {
-                foreach (var info in AllDevelopFundInfo.Values)
-                {
-                    if (info.IsCompleted && !info.IsReceived)
-                    {
-                        return true;
-                    }
-                }
-                return false;
-            }
+            get { return BaseActivityInfo.HasClaimable(AllDevelopFundInfo.Values); }
         }
 
         [SingletonData("InitEventListener")]
@@ -109,18 +96,7 @@ namespace IxdeZo.Data
             "IxdeZo.Data.PetManager.InitLocalData")]
         public override void InitLocalData()
         {
-            AllDevelopFundInfo.Clear();
-            foreach (var row in MonoSingleton<LocalData>.Instance.DevelopFundList)
-            {
-                if (AllDevelopFundInfo.ContainsKey(row.ID))
-                {
-                    AllDevelopFundInfo[row.ID].AddReward(row);
-                }
-                else
-                {
-                    AllDevelopFundInfo.Add(row.ID, new DevelopFundInfo(row));
-                }
-            }
+            BaseActivityInfo.Fill(AllDevelopFundInfo, MonoSingleton<LocalData>.Instance.DevelopFundList, row => new DevelopFundInfo(row));
         }
 
         [SingletonData("NewHeroData")]
@@ -177,11 +153,7 @@ namespace IxdeZo.Data
         public void Save()
         {
             FundSaveClass common = new FundSaveClass() { IsFundPurchase = IsFundPurchase };
-            List<EDActivitySaveData> list = new List<EDActivitySaveData>();
-            foreach (var info in AllDevelopFundInfo.Values)
-            {
-                list.Add(info.GetSaveData());
-            }
+            List<EDActivitySaveData> list = BaseActivityInfo.SaveList(AllDevelopFundInfo.Values);
             LocalSaveDataManager.Instance.SaveHeroData("_CommonFundData", common);
             LocalSaveDataManager.Instance.SaveHeroData("_CommonFundDataList", list);
             Singleton<ServerDataManager>.Instance.SaveDevelopFundData(common, list);
@@ -193,17 +165,7 @@ namespace IxdeZo.Data
             {
                 IsFundPurchase = common.IsFundPurchase;
             }
-            if (list != null)
-            {
-                foreach (var saved in list)
-                {
-                    DevelopFundInfo info;
-                    if (AllDevelopFundInfo.TryGetValue(saved.ID, out info))
-                    {
-                        info.RefreshSaveData(saved);
-                    }
-                }
-            }
+            BaseActivityInfo.LoadList(AllDevelopFundInfo, list);
         }
 
         [SingletonData("LoadData")]

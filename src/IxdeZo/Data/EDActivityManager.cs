@@ -60,7 +60,7 @@ namespace IxdeZo.Data
             AddActivity(new ActivityInfo() { ButtonName = "btn_makeDiscount", ActivityName = "打造折扣" });
         }
 
-        private void AddActivity(ActivityInfo activity)
+        internal void AddActivity(ActivityInfo activity)
         {
             if (!AllActivityDic.ContainsKey(activity.ButtonName))
             {
@@ -213,15 +213,9 @@ namespace IxdeZo.Data
         {
             get
             {
-                if (sevenDayActivity.IsInActivity || !sevenDayActivity.IsOpenByServer)
+                if ((sevenDayActivity.IsInActivity || !sevenDayActivity.IsOpenByServer) && BaseActivityInfo.HasClaimable(SevenDayLogInActivityDic.Values))
                 {
-                    foreach (var info in SevenDayLogInActivityDic.Values)
-                    {
-                        if (info.IsCompleted && !info.IsReceived)
-                        {
-                            return true;
-                        }
-                    }
+                    return true;
                 }
                 if (FirstBuyActivity != null && FirstBuyActivity.IsCompleted && !IsFirstBuyGet)
                 {
@@ -393,18 +387,7 @@ namespace IxdeZo.Data
         public override void InitLocalData()
         {
             LocalData local = MonoSingleton<LocalData>.Instance;
-            SevenDayLogInActivityDic.Clear();
-            foreach (var row in local.SevenDayLoginList)
-            {
-                if (SevenDayLogInActivityDic.ContainsKey(row.ID))
-                {
-                    SevenDayLogInActivityDic[row.ID].AddReward(row);
-                }
-                else
-                {
-                    SevenDayLogInActivityDic.Add(row.ID, new EDActivityInfo(row));
-                }
-            }
+            BaseActivityInfo.Fill(SevenDayLogInActivityDic, local.SevenDayLoginList, row => new EDActivityInfo(row));
             FirstBuyRewardList.Clear();
             FirstBuyActivity = null;
             foreach (var row in local.FirstBuyList)
@@ -684,17 +667,7 @@ namespace IxdeZo.Data
                 purchase.SetDailySumUpValue(common.DailyPurchaseSumValue);
                 SetActivityValue(common.ActivityDay);
             }
-            if (list != null)
-            {
-                foreach (var saved in list)
-                {
-                    EDActivityInfo info;
-                    if (SevenDayLogInActivityDic.TryGetValue(saved.ID, out info))
-                    {
-                        info.RefreshSaveData(saved);
-                    }
-                }
-            }
+            BaseActivityInfo.LoadList(SevenDayLogInActivityDic, list);
         }
 
         /// <summary>
@@ -704,11 +677,7 @@ namespace IxdeZo.Data
         public void Save()
         {
             EDActivityCommonSaveData common = GetCommonSaveData();
-            List<EDActivitySaveData> list = new List<EDActivitySaveData>();
-            foreach (var info in SevenDayLogInActivityDic.Values)
-            {
-                list.Add(info.GetSaveData());
-            }
+            List<EDActivitySaveData> list = BaseActivityInfo.SaveList(SevenDayLogInActivityDic.Values);
             LocalSaveDataManager.Instance.SaveHeroData("_EDActivityCommon", common);
             LocalSaveDataManager.Instance.SaveHeroData("_EDActivityInfo", list);
             Singleton<ServerDataManager>.Instance.SaveEDActivityData(common, list);

@@ -41,13 +41,9 @@ namespace IxdeZo.Data
             dailyActivity = new ActivityInfo();
             dailyActivity.ButtonName = "btn_dailyDiamond";
             dailyActivity.ActivityName = "每日充值";
-            var all = Singleton<EDActivityManager>.Instance.AllActivityDic;
             foreach (var activity in new ActivityInfo[] { sumUpActivity, plateActivity, dailyActivity })
             {
-                if (!all.ContainsKey(activity.ButtonName))
-                {
-                    all.Add(activity.ButtonName, activity);
-                }
+                Singleton<EDActivityManager>.Instance.AddActivity(activity);
             }
         }
 
@@ -84,29 +80,17 @@ namespace IxdeZo.Data
 
         public bool HasNewSumUp
         {
-            get { return IsInSumUpDiamond && HasClaimable(SumUpAcitvityList.Values); }
+            get { return IsInSumUpDiamond && BaseActivityInfo.HasClaimable(SumUpAcitvityList.Values); }
         }
 
         public bool HasNewDailyDiamond
         {
-            get { return dailyActivity.IsInActivity && HasClaimable(DailyDiamondList.Values); }
+            get { return dailyActivity.IsInActivity && BaseActivityInfo.HasClaimable(DailyDiamondList.Values); }
         }
 
         public bool HasNewPrivilegePlate
         {
             get { return plateActivity.IsInActivity && LeftTime > 0 && CurrentRewardInfoList.Count > 0; }
-        }
-
-        private static bool HasClaimable<T>(IEnumerable<T> list) where T : BaseActivityInfo
-        {
-            foreach (var info in list)
-            {
-                if (info.IsCompleted && !info.IsReceived)
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         /// <summary>
@@ -253,30 +237,8 @@ namespace IxdeZo.Data
         public override void InitLocalData()
         {
             LocalData local = MonoSingleton<LocalData>.Instance;
-            SumUpAcitvityList.Clear();
-            foreach (var row in local.SumUpDiamondList)
-            {
-                if (SumUpAcitvityList.ContainsKey(row.ID))
-                {
-                    SumUpAcitvityList[row.ID].AddReward(row);
-                }
-                else
-                {
-                    SumUpAcitvityList.Add(row.ID, new PurchaseActivityInfo(row));
-                }
-            }
-            DailyDiamondList.Clear();
-            foreach (var row in local.DailyDiamondList)
-            {
-                if (DailyDiamondList.ContainsKey(row.ID))
-                {
-                    DailyDiamondList[row.ID].AddReward(row);
-                }
-                else
-                {
-                    DailyDiamondList.Add(row.ID, new DailyDiamondActivityInfo(row));
-                }
-            }
+            BaseActivityInfo.Fill(SumUpAcitvityList, local.SumUpDiamondList, row => new PurchaseActivityInfo(row));
+            BaseActivityInfo.Fill(DailyDiamondList, local.DailyDiamondList, row => new DailyDiamondActivityInfo(row));
             AllSevenDayDic.Clear();
             foreach (var row in local.SevenDayActivityList)
             {
@@ -382,16 +344,8 @@ namespace IxdeZo.Data
         /// </summary>
         public void Save()
         {
-            List<EDActivitySaveData> sumUpList = new List<EDActivitySaveData>();
-            foreach (var info in SumUpAcitvityList.Values)
-            {
-                sumUpList.Add(info.GetSaveData());
-            }
-            List<EDActivitySaveData> dailyList = new List<EDActivitySaveData>();
-            foreach (var info in DailyDiamondList.Values)
-            {
-                dailyList.Add(info.GetSaveData());
-            }
+            List<EDActivitySaveData> sumUpList = BaseActivityInfo.SaveList(SumUpAcitvityList.Values);
+            List<EDActivitySaveData> dailyList = BaseActivityInfo.SaveList(DailyDiamondList.Values);
             LocalSaveDataManager.Instance.SaveHeroData("_SumUpDiamond", sumUpList);
             LocalSaveDataManager.Instance.SaveHeroData("_DailyDiamond", dailyList);
             Singleton<ServerDataManager>.Instance.SavePurchaseActivityData(sumUpList, dailyList);
@@ -407,22 +361,6 @@ namespace IxdeZo.Data
             }
             LocalSaveDataManager.Instance.SaveHeroData("_PurchaseSevenDaily", list);
             Singleton<ServerDataManager>.Instance.SaveSevenDayDiamondData(list);
-        }
-
-        private void SetListData<T>(Dictionary<int, T> dic, List<EDActivitySaveData> list) where T : BaseActivityInfo
-        {
-            if (list == null)
-            {
-                return;
-            }
-            foreach (var saved in list)
-            {
-                T info;
-                if (dic.TryGetValue(saved.ID, out info))
-                {
-                    info.RefreshSaveData(saved);
-                }
-            }
         }
 
         private void SetSevenDayData(List<SevenDayActivitySaveData> list)
@@ -444,8 +382,8 @@ namespace IxdeZo.Data
         [SingletonData("LoadData")]
         public void Load()
         {
-            SetListData(SumUpAcitvityList, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_SumUpDiamond"));
-            SetListData(DailyDiamondList, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_DailyDiamond"));
+            BaseActivityInfo.LoadList(SumUpAcitvityList, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_SumUpDiamond"));
+            BaseActivityInfo.LoadList(DailyDiamondList, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_DailyDiamond"));
             SetSevenDayData(LocalSaveDataManager.Instance.LoadHeroDataList<SevenDayActivitySaveData>("_PurchaseSevenDaily"));
         }
 
@@ -458,11 +396,11 @@ namespace IxdeZo.Data
             JsonData saved = data["purchaseActivityData"];
             if (((IDictionary)saved).Contains("SumUpDiamond"))
             {
-                SetListData(SumUpAcitvityList, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["SumUpDiamond"].ToString()));
+                BaseActivityInfo.LoadList(SumUpAcitvityList, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["SumUpDiamond"].ToString()));
             }
             if (((IDictionary)saved).Contains("DailyDiamond"))
             {
-                SetListData(DailyDiamondList, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["DailyDiamond"].ToString()));
+                BaseActivityInfo.LoadList(DailyDiamondList, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["DailyDiamond"].ToString()));
             }
         }
 

@@ -41,13 +41,9 @@ namespace IxdeZo.Data
             purchaseActivity = new TimeLimitedPurchaseActivity() { ButtonName = "btn_purchaseBack", ActivityName = "充值返利", ResetDataCallBack = ResetMoneyUse };
             pvpAccountActivity = new TimeLimitedPvpAccoutActivity() { ButtonName = "btn_pvpDamageRank", ActivityName = "比武伤害榜", ResetDataCallBack = ResetPvpAccount };
             powerRankActivity = new PowerRankAcitvity() { ButtonName = "btn_powerRank", ActivityName = "战力排行", ResetDataCallBack = ResetPowerRank };
-            var all = Singleton<EDActivityManager>.Instance.AllActivityDic;
             foreach (var activity in new ActivityInfo[] { giftActivity, loginActivity, costActivity, purchaseActivity, pvpAccountActivity, powerRankActivity })
             {
-                if (!all.ContainsKey(activity.ButtonName))
-                {
-                    all.Add(activity.ButtonName, activity);
-                }
+                Singleton<EDActivityManager>.Instance.AddActivity(activity);
             }
         }
 
@@ -96,29 +92,17 @@ namespace IxdeZo.Data
 
         public bool HasNewTotalLogin
         {
-            get { return IsInTotalLogin && HasClaimable(AllLoginInfo.Values); }
+            get { return IsInTotalLogin && BaseActivityInfo.HasClaimable(AllLoginInfo.Values); }
         }
 
         public bool HasNewTotalPurchase
         {
-            get { return IsInTotalPurchase && HasClaimable(AllPurchaseInfo.Values); }
+            get { return IsInTotalPurchase && BaseActivityInfo.HasClaimable(AllPurchaseInfo.Values); }
         }
 
         public bool HasNewTotalConsume
         {
-            get { return IsInTotalCost && HasClaimable(AllConsumeInfo.Values); }
-        }
-
-        private static bool HasClaimable<T>(IEnumerable<T> list) where T : BaseActivityInfo
-        {
-            foreach (var info in list)
-            {
-                if (info.IsCompleted && !info.IsReceived)
-                {
-                    return true;
-                }
-            }
-            return false;
+            get { return IsInTotalCost && BaseActivityInfo.HasClaimable(AllConsumeInfo.Values); }
         }
 
         public void Register(string type)
@@ -200,25 +184,9 @@ namespace IxdeZo.Data
             {
                 AllTimeLimitedGiftDic[row.ID] = new TimeLimitedGift(row);
             }
-            Fill(AllLoginInfo, local.TotalLoginList, row => new TimeLimitedLoginInfo(row));
-            Fill(AllConsumeInfo, local.TotalConsumeList, row => new TimeLimitedConsumeInfo(row));
-            Fill(AllPurchaseInfo, local.TotalPurchaseList, row => new TimeLimitedPurchaseInfo(row));
-        }
-
-        private static void Fill<T>(Dictionary<int, T> dic, List<EDActivityData> rows, Func<EDActivityData, T> make) where T : BaseActivityInfo
-        {
-            dic.Clear();
-            foreach (var row in rows)
-            {
-                if (dic.ContainsKey(row.ID))
-                {
-                    dic[row.ID].AddReward(row);
-                }
-                else
-                {
-                    dic.Add(row.ID, make(row));
-                }
-            }
+            BaseActivityInfo.Fill(AllLoginInfo, local.TotalLoginList, row => new TimeLimitedLoginInfo(row));
+            BaseActivityInfo.Fill(AllConsumeInfo, local.TotalConsumeList, row => new TimeLimitedConsumeInfo(row));
+            BaseActivityInfo.Fill(AllPurchaseInfo, local.TotalPurchaseList, row => new TimeLimitedPurchaseInfo(row));
         }
 
         [SingletonData("NewHeroData")]
@@ -376,32 +344,6 @@ namespace IxdeZo.Data
             SetTotalMoneyValue(data.TotalMoney);
         }
 
-        private static List<EDActivitySaveData> SaveList<T>(IEnumerable<T> list) where T : BaseActivityInfo
-        {
-            var result = new List<EDActivitySaveData>();
-            foreach (var info in list)
-            {
-                result.Add(info.GetSaveData());
-            }
-            return result;
-        }
-
-        private static void LoadList<T>(Dictionary<int, T> dic, List<EDActivitySaveData> list) where T : BaseActivityInfo
-        {
-            if (list == null)
-            {
-                return;
-            }
-            foreach (var saved in list)
-            {
-                T info;
-                if (dic.TryGetValue(saved.ID, out info))
-                {
-                    info.RefreshSaveData(saved);
-                }
-            }
-        }
-
         public void Save()
         {
             CommonTimeLimitedSaveClass common = GetCommonSaveData();
@@ -410,9 +352,9 @@ namespace IxdeZo.Data
             {
                 giftList.Add(gift.GetSaveData());
             }
-            List<EDActivitySaveData> loginList = SaveList(AllLoginInfo.Values);
-            List<EDActivitySaveData> consumeList = SaveList(AllConsumeInfo.Values);
-            List<EDActivitySaveData> purchaseList = SaveList(AllPurchaseInfo.Values);
+            List<EDActivitySaveData> loginList = BaseActivityInfo.SaveList(AllLoginInfo.Values);
+            List<EDActivitySaveData> consumeList = BaseActivityInfo.SaveList(AllConsumeInfo.Values);
+            List<EDActivitySaveData> purchaseList = BaseActivityInfo.SaveList(AllPurchaseInfo.Values);
             LocalSaveDataManager.Instance.SaveHeroData("_CommonTimeLimitedActivity", common);
             LocalSaveDataManager.Instance.SaveHeroData("_PrivilegeGift", giftList);
             LocalSaveDataManager.Instance.SaveHeroData("_TotalLogin", loginList);
@@ -442,9 +384,9 @@ namespace IxdeZo.Data
         {
             SetCommonSaveData(LocalSaveDataManager.Instance.LoadHeroData<CommonTimeLimitedSaveClass>("_CommonTimeLimitedActivity"));
             SetGiftData(LocalSaveDataManager.Instance.LoadHeroDataList<TimeLimitedGiftSaveData>("_PrivilegeGift"));
-            LoadList(AllLoginInfo, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_TotalLogin"));
-            LoadList(AllConsumeInfo, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_TotalConsume"));
-            LoadList(AllPurchaseInfo, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_TotalPurchase"));
+            BaseActivityInfo.LoadList(AllLoginInfo, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_TotalLogin"));
+            BaseActivityInfo.LoadList(AllConsumeInfo, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_TotalConsume"));
+            BaseActivityInfo.LoadList(AllPurchaseInfo, LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_TotalPurchase"));
         }
 
         public void LoadFromServer(JsonData data)
@@ -465,15 +407,15 @@ namespace IxdeZo.Data
             }
             if (keys.Contains("TotalLogin"))
             {
-                LoadList(AllLoginInfo, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["TotalLogin"].ToString()));
+                BaseActivityInfo.LoadList(AllLoginInfo, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["TotalLogin"].ToString()));
             }
             if (keys.Contains("TotalConsume"))
             {
-                LoadList(AllConsumeInfo, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["TotalConsume"].ToString()));
+                BaseActivityInfo.LoadList(AllConsumeInfo, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["TotalConsume"].ToString()));
             }
             if (keys.Contains("TotalPurchase"))
             {
-                LoadList(AllPurchaseInfo, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["TotalPurchase"].ToString()));
+                BaseActivityInfo.LoadList(AllPurchaseInfo, JsonHelper.JsonToClasses<EDActivitySaveData>(saved["TotalPurchase"].ToString()));
             }
         }
     }

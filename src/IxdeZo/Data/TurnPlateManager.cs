@@ -27,10 +27,7 @@ namespace IxdeZo.Data
             plateActivity.ButtonName = "btn_plate";
             plateActivity.ActivityName = "幸运转盘";
             plateActivity.ResetDataCallBack = ResetPlate;
-            if (!Singleton<EDActivityManager>.Instance.AllActivityDic.ContainsKey(plateActivity.ButtonName))
-            {
-                Singleton<EDActivityManager>.Instance.AllActivityDic.Add(plateActivity.ButtonName, plateActivity);
-            }
+            Singleton<EDActivityManager>.Instance.AddActivity(plateActivity);
         }
 
         public List<PlateRewardInfo> AllRewardInfo { get; set; }

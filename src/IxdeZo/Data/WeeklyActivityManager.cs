@@ -128,10 +128,7 @@ namespace IxdeZo.Data
             weeklyActivity = new ActivityInfo();
             weeklyActivity.ButtonName = "btn_weeklyActivity";
             weeklyActivity.ActivityName = "周活跃";
-            if (!Singleton<EDActivityManager>.Instance.AllActivityDic.ContainsKey(weeklyActivity.ButtonName))
-            {
-                Singleton<EDActivityManager>.Instance.AllActivityDic.Add(weeklyActivity.ButtonName, weeklyActivity);
-            }
+            Singleton<EDActivityManager>.Instance.AddActivity(weeklyActivity);
         }
 
         /// <summary>
