@@ -1,6 +1,6 @@
 // The start, driven in-process as `dotnet run --project start` is driven from standard input: the scenes,
 // the login, the create-hero form (an empty name is refused as CreateHeroWindowUI refuses it, then a name of
-// our own) and the main hub. Needs tests/Tests.csproj to reference ../start/Start.csproj.
+// our own) and the main hub; and a second run that selects the hero made before.
 using Start;
 using UnityEngine;
 
@@ -11,11 +11,67 @@ namespace Tests
         [Fact]
         public void LoginCreateHeroAndReachTheHub()
         {
+            Play(Directory.CreateTempSubdirectory("start-test").FullName, start =>
+            {
+                CreateHero(start);
+                Assert.DoesNotContain("[CreateHeroWindow]", start.Screen());
+            });
+        }
+
+        [Fact]
+        public void ASecondRunSelectsTheHeroMadeBefore()
+        {
+            string data = Directory.CreateTempSubdirectory("start-test").FullName;
+            string name = null;
+            Play(data, start =>
+            {
+                if (start.Find("SelectHeroWindow/startButton") == null)
+                {
+                    CreateHero(start);
+                }
+            });
+            Play(data, start =>
+            {
+                Assert.NotNull(start.Find("SelectHeroWindow/startButton"));
+                name = IxdeZo.User.Me.HeroBaseList[0].UserHeroName;
+                start.Execute("click SelectHeroWindow/startButton");
+                Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
+                Assert.Equal(name, IxdeZo.User.Me.CurHero.UserHeroName);
+            });
+        }
+
+        /// <summary>The create form: an empty name is refused, then a name of our own reaches the hub.</summary>
+        static void CreateHero(GameStart start)
+        {
+            if (start.Find("SelectHeroWindow/banner4") != null)
+            {
+                start.Execute("click SelectHeroWindow/banner4");   // the account has a hero: an empty slot opens the form
+            }
+            Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null, 5), start.Screen() + TestGame.Errors);
+
+            // refused names: empty, with a forbidden word of ForbiddenNamesInfo, wider than the name field
+            foreach ((string name, string refusal) in new[] { ("", "名字不能为空"), ("客服小王", "名字中包含敏感字符"), ("晨星晨星晨星晨星晨星晨星", "这个名字太长了") })
+            {
+                start.Execute("type CreateHeroWindow/inputNickName " + name);
+                start.Execute("click CreateHeroWindow/btn_createHero");
+                string refused = start.Screen();
+                Assert.Contains(refusal, refused);
+                Assert.Contains("[CreateHeroWindow]", refused);
+            }
+
+            start.Execute("type CreateHeroWindow/inputNickName 晨星" + UnityEngine.Random.Range(100, 1000));   // names are unique on the server
+            start.Execute("click CreateHeroWindow/btn_createHero");
+            Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
+            start.Wait(1);
+        }
+
+        /// <summary>One run of the start with its player files in data: boot, quick login, then play; no exception.</summary>
+        static void Play(string data, Action<GameStart> play)
+        {
             int port = TestGame.ServerPort;
             RuntimePlatform platform = Application.platform;   // the start plays the Android build
             TestGame.Reset();
             EngineLoop.Reset();   // the scenes make their own UIRoot
-            string data = Directory.CreateTempSubdirectory("start-test").FullName;
             Directory.SetCurrentDirectory(TestGame.RepoRoot);   // the start finds Assets/ from here
             var start = new GameStart(new StringWriter());
             start.Boot("127.0.0.1:" + port, data);
@@ -26,30 +82,12 @@ namespace Tests
                 start.Execute("click LoginWindow/btn_quickLogin");
                 Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null || start.Find("SelectHeroWindow/startButton") != null, 10),
                     start.Screen() + TestGame.Errors);
-                if (start.Find("SelectHeroWindow/banner4") != null)
-                {
-                    start.Execute("click SelectHeroWindow/banner4");   // the account has a hero: an empty slot opens the form
-                }
-                Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null, 5), start.Screen() + TestGame.Errors);
-
-                start.Execute("type CreateHeroWindow/inputNickName");
-                start.Execute("click CreateHeroWindow/btn_createHero");
-                string refused = start.Screen();
-                Assert.Contains("名字不能为空", refused);
-                Assert.Contains("[CreateHeroWindow]", refused);
-
-                start.Execute("type CreateHeroWindow/inputNickName 晨星骑士");
-                start.Execute("click CreateHeroWindow/btn_createHero");
-                Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
-                start.Wait(1);
-                string hub = start.Screen();
-                Assert.Contains("[MenuFixWindow]", hub);
-                Assert.DoesNotContain("[CreateHeroWindow]", hub);
+                play(start);
                 Assert.DoesNotContain("Exception:", TestGame.Errors.ToString());
             }
             finally
             {
-                Application.Quit();
+                Application.Quit();   // saves, as the player does on quit
                 EngineLoop.Reset();
                 Application.platform = platform;
                 IxdeZo.GameManager.IsGameStart = false;   // statics the run set, which other tests read

@@ -40,47 +40,35 @@ namespace IxdeZo
 
         public Hero GetHeroConfig(HeroType heroType)
         {
-            if (heroDic == null)
-            {
-                heroDic = new Dictionary<HeroType, Hero>();
-                foreach (Hero row in Heroes)
-                {
-                    heroDic[row.HeroType] = row;
-                }
-            }
-            Hero hero;
-            heroDic.TryGetValue(heroType, out hero);
-            return hero;
+            return Lookup(ref heroDic, Heroes, row => row.HeroType, heroType);
         }
 
         public RoleEffect GetRoleEffect(RoleBehaviourFxEnum fxEnum)
         {
-            if (roleEffectDic == null)
-            {
-                roleEffectDic = new Dictionary<RoleBehaviourFxEnum, RoleEffect>();
-                foreach (RoleEffect row in RoleEffects)
-                {
-                    roleEffectDic[row.FxEnum] = row;
-                }
-            }
-            RoleEffect effect;
-            roleEffectDic.TryGetValue(fxEnum, out effect);
-            return effect;
+            return Lookup(ref roleEffectDic, RoleEffects, row => row.FxEnum, fxEnum);
         }
 
         public SkillBehaviorData GetSkillBehaviorData(RoleSkillEffect skillEffect)
         {
-            if (skillBehaviorDic == null)
+            return Lookup(ref skillBehaviorDic, SkillBehaviors, row => row.SkillEffect, skillEffect);
+        }
+
+        /// <summary>
+        /// The row with that key; the dictionary is built from the rows on first use.
+        /// </summary>
+        private static V Lookup<K, V>(ref Dictionary<K, V> dic, List<V> rows, System.Func<V, K> keyOf, K key)
+        {
+            if (dic == null)
             {
-                skillBehaviorDic = new Dictionary<RoleSkillEffect, SkillBehaviorData>();
-                foreach (SkillBehaviorData row in SkillBehaviors)
+                dic = new Dictionary<K, V>();
+                foreach (V row in rows)
                 {
-                    skillBehaviorDic[row.SkillEffect] = row;
+                    dic[keyOf(row)] = row;
                 }
             }
-            SkillBehaviorData data;
-            skillBehaviorDic.TryGetValue(skillEffect, out data);
-            return data;
+            V value;
+            dic.TryGetValue(key, out value);
+            return value;
         }
     }
 }

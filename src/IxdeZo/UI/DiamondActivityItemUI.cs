@@ -1,43 +1,9 @@
-using FensaVel.UI;
-using IxdeZo.Data;
-using UnityEngine;
-
 namespace IxdeZo.UI
 {
     /// <summary>
-    /// A diamond prize of the diamond plate: icon and amount.
+    /// A diamond prize of the diamond plate: icon and amount (shown as CommonRewardItemUI shows it).
     /// </summary>
-    public class DiamondActivityItemUI : MonoBehaviour, IRewardSet
+    public class DiamondActivityItemUI : CommonRewardItemUI
     {
-        private UISprite icon;
-        private UISprite frame;
-        private UILabel label_num;
-        private UILabel label_name;
-
-        void Awake()
-        {
-            LoadContent();
-        }
-
-        void LoadContent()
-        {
-            icon = MMUIHelper.FindDeepChild<UISprite>(gameObject, "icon");
-            if (icon == null)
-            {
-                icon = GetComponent<UISprite>();
-            }
-            frame = MMUIHelper.FindDeepChild<UISprite>(gameObject, "frame");
-            label_num = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_num");
-            label_name = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_name");
-        }
-
-        public void SetThisRewardInfo(CommonRewardData reward)
-        {
-            if (icon == null && label_num == null)
-            {
-                LoadContent();
-            }
-            RewardViewUtil.Show(gameObject, reward, icon, frame, label_num, label_name);
-        }
     }
 }
