@@ -312,6 +312,22 @@ namespace IxdeZo.Data
             }
         }
 
+        internal static void ResetAllReceived<T>(IEnumerable<T> list) where T : BaseActivityInfo
+        {
+            foreach (var info in list)
+            {
+                info.ResetReceived();
+            }
+        }
+
+        internal static void SetAllCurrentValue<T>(IEnumerable<T> list, int value) where T : BaseActivityInfo
+        {
+            foreach (var info in list)
+            {
+                info.CurrentValue = value;
+            }
+        }
+
         internal static List<EDActivitySaveData> SaveList<T>(IEnumerable<T> list) where T : BaseActivityInfo
         {
             var result = new List<EDActivitySaveData>();

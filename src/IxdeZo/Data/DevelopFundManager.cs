@@ -115,10 +115,7 @@ namespace IxdeZo.Data
         /// </summary>
         public void SetFundValue(int level)
         {
-            foreach (var info in AllDevelopFundInfo.Values)
-            {
-                info.CurrentValue = level;
-            }
+            BaseActivityInfo.SetAllCurrentValue(AllDevelopFundInfo.Values, level);
         }
 
         /// <summary>

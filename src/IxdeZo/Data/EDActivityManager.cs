@@ -416,10 +416,7 @@ namespace IxdeZo.Data
         {
             ActivityDay = 1;
             isFirstBuyGet = false;
-            foreach (var info in SevenDayLogInActivityDic.Values)
-            {
-                info.ResetReceived();
-            }
+            BaseActivityInfo.ResetAllReceived(SevenDayLogInActivityDic.Values);
             SetActivityValue(1);
         }
 
@@ -429,10 +426,7 @@ namespace IxdeZo.Data
 
         public void SetActivityValue(int value)
         {
-            foreach (var info in SevenDayLogInActivityDic.Values)
-            {
-                info.CurrentValue = value;
-            }
+            BaseActivityInfo.SetAllCurrentValue(SevenDayLogInActivityDic.Values, value);
         }
 
         /// <summary>
@@ -441,10 +435,7 @@ namespace IxdeZo.Data
         public void ResetSevenDayLogin()
         {
             ActivityDay = 1;
-            foreach (var info in SevenDayLogInActivityDic.Values)
-            {
-                info.ResetReceived();
-            }
+            BaseActivityInfo.ResetAllReceived(SevenDayLogInActivityDic.Values);
             SetActivityValue(1);
             Save();
         }

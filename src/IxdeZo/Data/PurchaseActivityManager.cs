@@ -269,14 +269,8 @@ namespace IxdeZo.Data
             PurchaseActivitySumValue = 0;
             DailyPurchaseSumValue = 0;
             CurrentPlateTime = 0;
-            foreach (var info in SumUpAcitvityList.Values)
-            {
-                info.ResetReceived();
-            }
-            foreach (var info in DailyDiamondList.Values)
-            {
-                info.ResetReceived();
-            }
+            BaseActivityInfo.ResetAllReceived(SumUpAcitvityList.Values);
+            BaseActivityInfo.ResetAllReceived(DailyDiamondList.Values);
             foreach (var info in AllSevenDayDic.Values)
             {
                 info.RefreshSaveData(new SevenDayActivitySaveData() { ID = info.ID, IsReceived = false });
@@ -287,18 +281,12 @@ namespace IxdeZo.Data
 
         public void SetSumUpValue(int value)
         {
-            foreach (var info in SumUpAcitvityList.Values)
-            {
-                info.CurrentValue = value;
-            }
+            BaseActivityInfo.SetAllCurrentValue(SumUpAcitvityList.Values, value);
         }
 
         public void SetDailySumUpValue(int value)
         {
-            foreach (var info in DailyDiamondList.Values)
-            {
-                info.CurrentValue = value;
-            }
+            BaseActivityInfo.SetAllCurrentValue(DailyDiamondList.Values, value);
         }
 
         /// <summary>
@@ -307,10 +295,7 @@ namespace IxdeZo.Data
         public void ResetDailyData()
         {
             DailyPurchaseSumValue = 0;
-            foreach (var info in DailyDiamondList.Values)
-            {
-                info.ResetReceived();
-            }
+            BaseActivityInfo.ResetAllReceived(DailyDiamondList.Values);
             SetDailySumUpValue(0);
             Save();
         }
@@ -321,10 +306,7 @@ namespace IxdeZo.Data
         public void ResetSumUpDiamond()
         {
             PurchaseActivitySumValue = 0;
-            foreach (var info in SumUpAcitvityList.Values)
-            {
-                info.ResetReceived();
-            }
+            BaseActivityInfo.ResetAllReceived(SumUpAcitvityList.Values);
             SetSumUpValue(0);
             Save();
         }

@@ -209,44 +209,27 @@ namespace IxdeZo.Data
             SetLoginDaysValue(IsInTotalLogin ? 1 : 0);
             SetTotalCostValue(0);
             SetTotalMoneyValue(0);
-            ResetReceived(AllLoginInfo.Values);
-            ResetReceived(AllConsumeInfo.Values);
-            ResetReceived(AllPurchaseInfo.Values);
-        }
-
-        private static void ResetReceived<T>(IEnumerable<T> list) where T : BaseActivityInfo
-        {
-            foreach (var info in list)
-            {
-                info.ResetReceived();
-            }
+            BaseActivityInfo.ResetAllReceived(AllLoginInfo.Values);
+            BaseActivityInfo.ResetAllReceived(AllConsumeInfo.Values);
+            BaseActivityInfo.ResetAllReceived(AllPurchaseInfo.Values);
         }
 
         public void SetLoginDaysValue(int value)
         {
             TotalLoginDays = value;
-            foreach (var info in AllLoginInfo.Values)
-            {
-                info.CurrentValue = value;
-            }
+            BaseActivityInfo.SetAllCurrentValue(AllLoginInfo.Values, value);
         }
 
         public void SetTotalMoneyValue(int value)
         {
             TotalMoney = value;
-            foreach (var info in AllPurchaseInfo.Values)
-            {
-                info.CurrentValue = value;
-            }
+            BaseActivityInfo.SetAllCurrentValue(AllPurchaseInfo.Values, value);
         }
 
         public void SetTotalCostValue(int value)
         {
             TotalCostDiamond = value;
-            foreach (var info in AllConsumeInfo.Values)
-            {
-                info.CurrentValue = value;
-            }
+            BaseActivityInfo.SetAllCurrentValue(AllConsumeInfo.Values, value);
         }
 
         #region resets on a new activity version
