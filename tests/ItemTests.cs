@@ -168,7 +168,7 @@ namespace Tests
 
             List<EquipInfo> gained = Singleton<EquipManager>.Instance.MeltSomeEquip(melt);
             Assert.Equal(before + value, (int)hero.MeltValue);
-            Assert.DoesNotContain(melt[0], hero.BagEquipList);
+            Assert.DoesNotContain(hero.BagEquipList, e => ReferenceEquals(e, melt[0]));   // a new piece may equal it
             Assert.Same(worn, hero.EquipedList[EquipPos.Helmet]);  // a worn piece is not melted
             Assert.All(gained, e => Assert.Contains(e, hero.BagEquipList));
 
