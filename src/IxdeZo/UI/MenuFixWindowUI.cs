@@ -1,0 +1,118 @@
+using System.Collections;
+using IxdeZo.Data;
+using IxdeZo.Utils;
+using FensaVel.UI;
+using UnityEngine;
+using XLua;
+
+namespace IxdeZo.UI
+{
+    /// <summary>
+    /// The fixed menu of the hub: the hero's name, level, gold and diamond on top, and the buttons
+    /// that open the main windows.
+    /// </summary>
+    [LuaCallCSharp(GenFlag.No)]
+    [Hotfix(HotfixFlag.Stateless)]
+    public class MenuFixWindowUI : MMUIBaseWindow
+    {
+        UILabel label_name;
+
+        UILabel label_level;
+
+        UILabel label_gold;
+
+        UILabel label_diamond;
+
+        GameObject btn_castle;
+
+        GameObject btn_hero;
+
+        GameObject btn_bag;
+
+        GameObject btn_pet;
+
+        GameObject btn_map;
+
+        GameObject btn_setting;
+
+        GameObject btn_task;
+
+        // 注册
+        public void Register(string type)
+        {
+            Singleton<MessageManager>.Instance.AddListener(EventHandler, type);
+        }
+
+        public void EventHandler(string key, Hashtable hash)
+        {
+            if (key == "Gold" || key == "Diamond" || key == "LevelUp" || key == "ChangeName")
+            {
+                RefreshTop();
+            }
+        }
+
+        public override void LoadContent()
+        {
+            base.LoadContent();
+
+            label_name = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_name");
+            label_level = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_level");
+            label_gold = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_gold");
+            label_diamond = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_diamond");
+            btn_castle = MMUIHelper.FindDeepChild(gameObject, "btn_castle").gameObject;
+            btn_hero = MMUIHelper.FindDeepChild(gameObject, "btn_hero").gameObject;
+            btn_bag = MMUIHelper.FindDeepChild(gameObject, "btn_bag").gameObject;
+            btn_pet = MMUIHelper.FindDeepChild(gameObject, "btn_pet").gameObject;
+            btn_map = MMUIHelper.FindDeepChild(gameObject, "btn_map").gameObject;
+            btn_setting = MMUIHelper.FindDeepChild(gameObject, "btn_setting").gameObject;
+            btn_task = MMUIHelper.FindDeepChild(gameObject, "btn_task").gameObject;
+        }
+
+        public override void OnInitialize()
+        {
+            base.OnInitialize();
+
+            Register("Data");
+
+            UIEventListener.Get(btn_castle).onClick = OnMenuClick;
+            UIEventListener.Get(btn_hero).onClick = OnMenuClick;
+            UIEventListener.Get(btn_bag).onClick = OnMenuClick;
+            UIEventListener.Get(btn_pet).onClick = OnMenuClick;
+            UIEventListener.Get(btn_map).onClick = OnMenuClick;
+            UIEventListener.Get(btn_setting).onClick = OnMenuClick;
+            UIEventListener.Get(btn_task).onClick = OnMenuClick;
+        }
+
+        public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
+        {
+            base.OnWindowOpen(hash, windowInfoData);
+            RefreshTop();
+        }
+
+        void RefreshTop()
+        {
+            HeroInfo hero = User.Me.CurHero;
+            if (hero == null)
+            {
+                return;
+            }
+            label_name.text = hero.UserHeroName;
+            label_level.text = "Lv." + (int)hero.CurLevel;
+            label_gold.text = MMUIHelper.GetSNDisplay((float)hero.Gold);
+            label_diamond.text = ((int)hero.Diamond).ToString();
+        }
+
+        void OnMenuClick(GameObject go)
+        {
+            string key = null;
+            if (go == btn_castle) key = "CastleWindow";
+            else if (go == btn_hero) key = "HeroDetailWindow";
+            else if (go == btn_bag) key = "BagWindow";
+            else if (go == btn_pet) key = "PetWindow";
+            else if (go == btn_map) key = "BigMapWindow";
+            else if (go == btn_setting) key = "SettingPopup";
+            else if (go == btn_task) key = "EDTaskPopup";
+            Singleton<MMUIManager>.Instance.OpenWindow(key);
+        }
+    }
+}
