@@ -390,7 +390,7 @@ namespace GameServer
             a.Heroes.Add(hero);
             Heroes[hero.UUID] = hero;
             GoOnline(s, hero);
-            SendMail(hero, "欢迎", "欢迎来到游戏，" + hero.Name + "！", "系统", Arr(new[] { Reward("Gold", 0, 1000) }), null);
+            SendMail(hero, "欢迎", "欢迎来到游戏，" + hero.Name + "！", "系统", Arr(new[] { Reward("Gold", 0, 1000), Reward("Diamond", 0, 500) }), null);
             var r = Ok();
             r["HeroType"] = hero.Type;
             r["HeroUUID"] = hero.UUID;
