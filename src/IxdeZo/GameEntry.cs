@@ -13,6 +13,7 @@ namespace IxdeZo
         {
             MonoSingleton<GameManager>.Instance.Init();
             PreLoadGeneralText();
+            LoadQualitySetting();
         }
 
         // Update is called once per frame
@@ -41,7 +42,7 @@ namespace IxdeZo
         /// </summary>
         void LoadQualitySetting()
         {
-            int savedQuality = PlayerPrefs.GetInt("FJJUserQualitySettings", -1);
+            int savedQuality = PlayerPrefs.GetInt("WELLAVIAUserQualitySettings", -1);
             Debug.Log(savedQuality);
             if (savedQuality == -1)
             {

@@ -1,7 +1,7 @@
 // Stand-in only (not part of NGUI): plays the part of NGUI's UICamera for the start and the tests, which
 // have no touch screen. Click sends what a tap sends to the tapped object (OnPress true, OnPress false,
 // OnClick), so its UIEventListener, its UIButton's onClick EventDelegates and its components' OnClick run.
-// Type enters text into a UIInput and confirms it.
+// Type enters text into a UIInput and confirms it, or drags a slider to a value (0..1).
 using UnityEngine;
 
 public static class NGUIClick
@@ -34,6 +34,12 @@ public static class NGUIClick
 	public static void Type(GameObject go, string text)
 	{
 		UIInput input = go != null ? go.GetComponent<UIInput>() : null;
+		UIProgressBar bar = go != null && input == null ? go.GetComponent<UIProgressBar>() : null;
+		if (bar != null && float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float v))
+		{
+			bar.value = v;   // a slider dragged to the value (0..1)
+			return;
+		}
 		if (input == null)
 		{
 			Debug.LogWarning("NGUIClick.Type: " + (go != null ? go.name : "no object") + " has no UIInput");
