@@ -8,7 +8,7 @@ using XLua;
 namespace IxdeZo.UI
 {
     /// <summary>
-    /// The fixed menu of the hub: the hero's name, level, gold and diamond on top, and the buttons
+    /// The fixed menu of the hub: the hero's head (account details), name, level, gold and diamond on top, and the buttons
     /// that open the main windows.
     /// </summary>
     [LuaCallCSharp(GenFlag.No)]
@@ -22,6 +22,8 @@ namespace IxdeZo.UI
         UILabel label_gold;
 
         UILabel label_diamond;
+
+        GameObject headIcon;
 
         GameObject btn_castle;
 
@@ -59,6 +61,7 @@ namespace IxdeZo.UI
             label_level = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_level");
             label_gold = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_gold");
             label_diamond = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_diamond");
+            headIcon = MMUIHelper.FindDeepChild(gameObject, "headIcon").gameObject;
             btn_castle = MMUIHelper.FindDeepChild(gameObject, "btn_castle").gameObject;
             btn_hero = MMUIHelper.FindDeepChild(gameObject, "btn_hero").gameObject;
             btn_bag = MMUIHelper.FindDeepChild(gameObject, "btn_bag").gameObject;
@@ -74,6 +77,7 @@ namespace IxdeZo.UI
 
             Register("Data");
 
+            UIEventListener.Get(headIcon).onClick = OnMenuClick;
             UIEventListener.Get(btn_castle).onClick = OnMenuClick;
             UIEventListener.Get(btn_hero).onClick = OnMenuClick;
             UIEventListener.Get(btn_bag).onClick = OnMenuClick;
@@ -105,7 +109,8 @@ namespace IxdeZo.UI
         void OnMenuClick(GameObject go)
         {
             string key = null;
-            if (go == btn_castle) key = "CastleWindow";
+            if (go == headIcon) key = "AccountDetailPopup";
+            else if (go == btn_castle) key = "CastleWindow";
             else if (go == btn_hero) key = "HeroDetailWindow";
             else if (go == btn_bag) key = "BagWindow";
             else if (go == btn_pet) key = "PetWindow";
