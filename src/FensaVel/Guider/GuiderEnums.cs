@@ -8,6 +8,11 @@ namespace FensaVel.Guider
     public enum GuiderTag
     {
         Welcome,
+        Attribute,
+        Skill,
+        Refine,
+        Upgrade,
+        Artifact,
     }
 
     public enum GuiderType
