@@ -462,17 +462,19 @@ namespace Tests
         public void ClearingADungeonGivesItsArtifactAndRefinesActivateItsLevels()
         {
             ItemGame.Load();
-            LocalData config = MonoSingleton<LocalData>.Instance;
-            config.ArtifactDataList.Add(new ArtifactData { Id = 9301, Name = "relic", DungeonId = 9301,
-                AttriLv1 = "PhyAttack#10", AttriLv1NeedValue = 1, AttriLv2 = "HP#100$Armour#5", AttriLv2NeedValue = 1,
-                AttriLv3 = "PhyAttack#30", AttriLv3NeedValue = 2, AttriLv4 = "PhyAttack#40", AttriLv4NeedValue = 3 });
-            Singleton<ArtifactManager>.Instance.ArtifactDic.Clear();
-            Singleton<ArtifactManager>.Instance.InitLocalData();
+            // The shipped tower's artifact: levels 1 and 2 need every position at refine 1.
+            ArtifactData row = MonoSingleton<LocalData>.Instance.ArtifactDataList.Single(a => a.DungeonId == 1);
             HeroInfo hero = TestGame.NewHero();
-            hero.DungeonPassList[9301] = 1;
+            hero.DungeonPassList[1] = 1;
+            FensaVel.UI.MMUIManager windows = FensaVel.UI.MMUIManager.Instance;
 
-            hero.UnlockArtifact(9301);
-            hero.UnlockArtifact(9301);
+            // None yet: the hero window's artifact button opens nothing.
+            windows.OpenWindow("HeroDetailWindow");
+            NGUIClick.Click(windows.AllUIWindowInfo["HeroDetailWindow"].WindowObject.FindDeepChild("btn_artifact").gameObject);
+            Assert.False(windows.IsWindowOpen("ArtifactWindow"));
+
+            hero.UnlockArtifact(1);
+            hero.UnlockArtifact(1);
             ArtifactInfo relic = Assert.Single(hero.ArtifactList);
             Assert.False(relic.CanActivate);  // nothing refined yet
 
@@ -480,14 +482,22 @@ namespace Tests
             hero.QuickRefine();  // every position to refine level 1
             Assert.True(relic.CanActivate);
             Assert.False(relic.CanDouble);  // the dungeon not passed more than 5 times
-            relic.ActivateAttribute();
+            NGUIClick.Click(windows.AllUIWindowInfo["HeroDetailWindow"].WindowObject.FindDeepChild("btn_artifact").gameObject);
+            UnityEngine.GameObject window = windows.AllUIWindowInfo["ArtifactWindow"].WindowObject;
+            Assert.True(window.activeSelf);
+            Assert.Equal(row.Name, window.FindDeepChild<UILabel>("label_name").text);
+            Assert.Equal("+1", window.FindDeepChild<UILabel>("label_necklace").text);
+            NGUIClick.Click(window.FindDeepChild("btn_activate").gameObject);
             Assert.Equal(new[] { true, true, false, false }, relic.ActivateAttriList.OrderBy(p => p.Key).Select(p => p.Value));
             Assert.False(relic.CanActivate);
+            // The activated levels show; the ones still locked are greyed.
+            Assert.Equal("shenqi_3_1", window.FindDeepChild("attriBonus2").gameObject.FindDeepChild<UISprite>("activeState").spriteName);
+            Assert.NotEqual(UnityEngine.Color.white, window.FindDeepChild("attriBonus3").gameObject.FindDeepChild<UILabel>("label_attriDetail").color);
             SLAttribute bonus = relic.GetFinalAttribute();
             Assert.Equal(10f, (float)bonus.PhyAttack);
             Assert.Equal(100f, (float)bonus.HP);
 
-            hero.DungeonPassList[9301] = 6;
+            hero.DungeonPassList[1] = 6;
             Assert.True(relic.CanDouble);
             relic.ActivateAttribute();
             Assert.Equal(20f, (float)relic.GetFinalAttribute().PhyAttack);

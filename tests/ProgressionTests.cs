@@ -58,26 +58,50 @@ namespace Tests
             return MonoSingleton<LocalCacheDataManager>.Instance.CacheDataList.TryGetValue(User.Me.CurHero.BaseKey + key, out entry) ? entry.Value : null;
         }
 
-        /// <summary>Two warrior skills (the second follows the first) and three honour costs, for tests of skills.</summary>
+        /// <summary>The shipped warrior skills: the first, and the one learnt after it.</summary>
         public static (SkillInfo first, SkillInfo second) WarriorSkills()
         {
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.SkillDataList.Add(new SkillData { ID = 9001, SkillName = "Test1", SkillDescribe = "", SkillType = "Active", HeroType = "Warrior", RoleSkillType = Enum.GetNames(typeof(RoleSkillEffect))[0], UnlockHonour = 100 });
-            data.SkillDataList.Add(new SkillData { ID = 9002, SkillName = "Test2", SkillDescribe = "", SkillType = "Active", HeroType = "Warrior", RoleSkillType = Enum.GetNames(typeof(RoleSkillEffect))[0], UnlockHonour = 100, LastSkillId = 9001 });
-            Singleton<SkillManager>.Instance.AllSkillList.Clear();
-            Singleton<SkillManager>.Instance.InitLocalData();
-            var costs = Singleton<CommonData>.Instance.SkillLevelUpDic;
-            for (int level = 1; level <= 3; level++)
-            {
-                if (!data.SkillLevelUpList.Exists(r => r.Level == level))
-                {
-                    data.SkillLevelUpList.Add(new LevelUpHonourData { Level = level, Cost = 50 * level });
-                    costs[level] = 50 * level;
-                }
-            }
-            var all = Singleton<SkillManager>.Instance.AllSkillList;
-            return (all.Find(t => t.Id == 9001), all.Find(t => t.Id == 9002));
+            var all = Singleton<SkillManager>.Instance.GetHeroAllSkillList(HeroType.Warrior);
+            SkillInfo first = all.Find(s => s.LastSkillId == 0);
+            return (first, all.Find(s => s.LastSkillId == first.Id));
         }
+
+        /// <summary>The window's object, opened from its key if it is not open.</summary>
+        public static GameObject Window(string key)
+        {
+            if (!MMUIManager.Instance.IsWindowOpen(key))
+            {
+                MMUIManager.Instance.OpenWindow(key);
+            }
+            return MMUIManager.Instance.AllUIWindowInfo[key].WindowObject;
+        }
+
+        /// <summary>An object of an open window by its path of names below it (each anywhere under the one before).</summary>
+        public static GameObject Find(string key, string path)
+        {
+            Transform t = MMUIManager.Instance.AllUIWindowInfo[key].WindowObject.transform;
+            foreach (string name in path.Split('/'))
+            {
+                t = MMUIHelper.FindDeepChild(t.gameObject, name);
+                Assert.True(t != null, key + ": no " + path);
+            }
+            return t.gameObject;
+        }
+
+        /// <summary>A tap on an object of an open window, then a frame.</summary>
+        public static void Click(string key, string path)
+        {
+            GameObject go = Find(key, path);
+            Assert.True(go.activeInHierarchy, key + "/" + path + " is hidden");
+            NGUIClick.Click(go);
+            EngineLoop.Frame();
+        }
+
+        public static string Text(string key, string path) => Find(key, path).GetComponent<UILabel>().text;
+
+        /// <summary>The messages the short message window shows.</summary>
+        public static string Messages() => MMUIManager.Instance.IsWindowOpen("ShortPopUpWindow")
+            ? string.Join(" ", Window("ShortPopUpWindow").GetComponentsInChildren<UILabel>().Select(l => l.text)) : "";
     }
 
     /// <summary>J1: the version check and the bundle update against the update server.</summary>
@@ -243,28 +267,38 @@ namespace Tests
             TestGame.Load();
             HeroInfo hero = TestGame.NewHero();
             var power = ProgressionPlay.Listen("TotalPower");
+            ProgressionPlay.Window("HeroDetailWindow");
+            ProgressionPlay.Click("HeroDetailWindow", "btn_attri");
+            Assert.True(MMUIManager.Instance.IsWindowOpen("AddAttriWindow"));
+
+            // No free points: nothing to add, nothing to save.
+            Assert.Equal("0", ProgressionPlay.Text("AddAttriWindow", "label_leftAttri"));
+            Assert.False(ProgressionPlay.Find("AddAttriWindow", "strength/add").activeSelf);
+            Assert.False(ProgressionPlay.Find("AddAttriWindow", "btn_save").activeSelf);
 
             hero.AddExp(Singleton<CommonData>.Instance.LevelUpDic[1]);
             float strength = hero.FinalFLAttribute.Strength;
-            Assert.Equal(2, (int)hero.CurLevel);
-            Assert.Equal(HeroInfo.AttriPointsPerLevel, (int)hero.LeftAttribute);
+            Assert.Equal(HeroInfo.AttriPointsPerLevel.ToString(), ProgressionPlay.Text("AddAttriWindow", "label_leftAttri"));
 
-            // No more than the free points go on, no more than the pending ones come off.
-            hero.AddAttri(FLAttri.Strength, 3);
-            hero.AddAttri(FLAttri.Agility, 10);
-            Assert.Equal(0, (int)hero.LeftAttribute);
+            // Three on strength, the rest on agility until the add buttons go; one taken back.
+            for (int i = 0; i < 3; i++) ProgressionPlay.Click("AddAttriWindow", "strength/add");
+            while (ProgressionPlay.Find("AddAttriWindow", "agility/add").activeSelf) ProgressionPlay.Click("AddAttriWindow", "agility/add");
             Assert.Equal(2f, hero.UnSavedAttribute.GetAttriValue(FLAttri.Agility));
-            hero.MinusAttri(FLAttri.Agility, 10);
-            Assert.Equal(2, (int)hero.LeftAttribute);
+            ProgressionPlay.Click("AddAttriWindow", "agility/minus");
+            Assert.Equal("1", ProgressionPlay.Text("AddAttriWindow", "label_leftAttri"));
             Assert.Equal(strength, (float)hero.FinalFLAttribute.Strength);
 
-            hero.ConfirmUnsavedAttri();
+            ProgressionPlay.Click("AddAttriWindow", "btn_save");
             Assert.Equal(strength + 3, (float)hero.FinalFLAttribute.Strength, 3);
-            Assert.Equal(0, hero.UnSavedAttriNum);
+            Assert.Equal((strength + 3).ToString("0"), ProgressionPlay.Text("AddAttriWindow", "strength/label_value"));
             Assert.Contains("Attri", power);
             var saved = Assert.IsType<UserAttriSaveData>(ProgressionPlay.Cached("_HeroAttriData"));
             Assert.Equal(3f, (float)saved.Strength);
-            Assert.Equal(2, (int)((HeroCommonSaveData)ProgressionPlay.Cached("_HeroCommonData")).LeftAttribute);
+            Assert.Equal(1f, (float)saved.Agility);
+            Assert.Equal(1, (int)((HeroCommonSaveData)ProgressionPlay.Cached("_HeroCommonData")).LeftAttribute);
+
+            ProgressionPlay.Click("AddAttriWindow", "btn_back");
+            Assert.Equal((strength + 3).ToString("0"), ProgressionPlay.Text("HeroDetailWindow", "label_strength"));
         }
 
         [Fact]
@@ -296,9 +330,7 @@ namespace Tests
         {
             TestGame.Load();
             HeroInfo hero = TestGame.NewHero();
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.HeroAttriRecomDataList.RemoveAll(r => r.HeroType == "Warrior");
-            data.HeroAttriRecomDataList.Add(new HeroAttriRecomData { HeroType = "Warrior", Strength = 3, Agility = 1, Stamina = 1 });
+            // The shipped warrior weights: strength 3, agility 1, stamina 1.
             hero.LeftAttribute = 12;
 
             hero.RecomAddAttri();
@@ -321,34 +353,46 @@ namespace Tests
             TestGame.Load();
             HeroInfo hero = TestGame.NewHero();
             var (first, second) = ProgressionPlay.WarriorSkills();
-            var data = ProgressionPlay.Listen("Data");
+            ProgressionPlay.Window("HeroDetailWindow");
+            ProgressionPlay.Click("HeroDetailWindow", "btn_skill");
+            ProgressionPlay.Click("SkillWindow", "btn_unlock");
 
-            // Learning needs the total honour, and a follow-up skill the one before it.
-            Assert.False(first.CanUnlock);
-            hero.TotalHonour = 100;
-            Assert.True(first.CanUnlock);
-            Assert.False(second.CanUnlock);
+            // Without the honour the row stays masked and offers no unlock.
+            string row = "UnlockSkillItem(Clone)";
+            Assert.Equal(first.SkillName, ProgressionPlay.Text("UnlockSkillPopup", row + "/label_sName"));
+            Assert.False(ProgressionPlay.Find("UnlockSkillPopup", row + "/btn_unlock").activeInHierarchy);
 
-            // As the unlock button does: a copy is learnt, the list entry stays locked.
-            SkillInfo learnt = first.GetCopy();
-            learnt.Unlock();
-            hero.GainSkill(learnt);
+            hero.TotalHonour = first.UnlockHonourNum;
+            ProgressionPlay.Click("UnlockSkillPopup", "btn_close");
+            ProgressionPlay.Click("SkillWindow", "btn_unlock");
+            ProgressionPlay.Click("UnlockSkillPopup", row + "/btn_unlock");
             Assert.True(hero.ContainsSkill(first));
-            Assert.True(second.CanUnlock);
-            Assert.Contains("GainSkill", data);
+            Assert.False(hero.ContainsSkill(second));
+            // The learnt skill leaves the list; the next one needs more honour.
+            Assert.Equal(second.SkillName, ProgressionPlay.Text("UnlockSkillPopup", row + "/label_sName"));
+            Assert.False(ProgressionPlay.Find("UnlockSkillPopup", row + "/btn_unlock").activeInHierarchy);
+            ProgressionPlay.Click("UnlockSkillPopup", "btn_close");
 
-            hero.EquipSkill(1, learnt);
-            Assert.Same(learnt, hero.SkillSlotInfo[1]);
+            ProgressionPlay.Click("SkillWindow", "skill1/btn_selectSkill");
+            ProgressionPlay.Click("ChooseSkillPopup", "SkillItem(Clone)/btn_choose");
+            SkillInfo learnt = hero.SkillSlotInfo[1];
+            Assert.Equal(first.Id, learnt.Id);
             Assert.True(learnt.IsSelect);
+            Assert.False(MMUIManager.Instance.IsWindowOpen("ChooseSkillPopup"));
+            Assert.Equal(first.SkillName + "  Lv1", ProgressionPlay.Text("SkillWindow", "skill1/label_sTitle"));
 
+            // A level up costs honour and may not pass the hero's level.
             int cost = Singleton<CommonData>.Instance.SkillLevelUpDic[1];
+            ProgressionPlay.Click("SkillWindow", "skill1/btn_upgrade");
+            Assert.Contains(Localization.Get("notEnoughHonour"), ProgressionPlay.Messages());
             hero.CurrentHonour = cost;
-            Assert.True(learnt.CanLevelUp);
-            learnt.LevelUp();
+            ProgressionPlay.Click("SkillWindow", "skill1/btn_upgrade");
+            Assert.Contains("技能等级不能超过人物等级", ProgressionPlay.Messages());
+            hero.AddExp(Singleton<CommonData>.Instance.LevelUpDic[1]);
+            ProgressionPlay.Click("SkillWindow", "skill1/btn_upgrade");
             Assert.Equal(2, (int)learnt.CurrentLevel);
             Assert.Equal(0, (int)hero.CurrentHonour);
-            Assert.False(learnt.CanLevelUp);
-            Assert.Equal(175 * 2, Singleton<SkillManager>.Instance.GetAllSkillFightPower());
+            Assert.Equal(first.SkillName + "  Lv2", ProgressionPlay.Text("SkillWindow", "skill1/label_sTitle"));
 
             var saved = Assert.IsAssignableFrom<IEnumerable<SkillSaveData>>(ProgressionPlay.Cached("_HeroSkillData"));
             Assert.Contains(saved, s => s.ID == first.Id && s.CurrentLevel == 2 && s.IsSelect);
@@ -392,30 +436,38 @@ namespace Tests
             TestGame.Load();
             HeroInfo hero = ProgressionPlay.CreateHeroOnServer();
             var upgrade = Singleton<UpgradeManager>.Instance;
-            // The level the first advancement asks for must be reachable before it.
-            MonoSingleton<LocalData>.Instance.UpgradeMaxLevelList[0].MaxLevel = 100;
             var data = ProgressionPlay.Listen("Data");
+            ProgressionPlay.Window("HeroDetailWindow");
+            ProgressionPlay.Click("HeroDetailWindow", "btn_evolve");
+            int need = upgrade.CurrentUpgradeTaskList.Where(t => t.TaskTypeKey == TaskType.LevelUp).Max(t => (int)t.TargetValue);
+            Assert.Equal("1/" + need, ProgressionPlay.Text("UpgradeWindow", "UpgradeTaskItem(Clone)/label_process"));
 
-            Assert.False(upgrade.IsUpgradeAvailable);
-            ProgressionPlay.OnFrame(upgrade.GoUpgrade);
+            // Tasks not done: refused.
+            ProgressionPlay.Click("UpgradeWindow", "btn_upgrade");
+            Assert.Contains(Localization.Get("unfinishTask"), ProgressionPlay.Messages());
             Assert.Equal(0, (int)upgrade.currentLevel);
 
-            // Levelling up moves the tasks on (through the task manager's data events).
-            int need = upgrade.CurrentUpgradeTaskList.Where(t => t.TaskTypeKey == TaskType.LevelUp).Max(t => (int)t.TargetValue);
+            // Levelling up to the shipped cap does the task (through the task manager's data events).
             while (hero.CurLevel < need)
             {
                 hero.AddExp(Singleton<CommonData>.Instance.LevelUpDic[hero.CurLevel]);
             }
             Assert.True(upgrade.IsUpgradeAvailable);
             Assert.True(Singleton<NewLogicManager>.Instance.IsUpgradeAvailable);
-            Assert.Equal(UpgradeType.Upgrade, upgrade.TargetType);
+            ProgressionPlay.Click("UpgradeWindow", "btn_back");
+            ProgressionPlay.Click("HeroDetailWindow", "btn_evolve");
+            Assert.Equal(need + "/" + need, ProgressionPlay.Text("UpgradeWindow", "UpgradeTaskItem(Clone)/label_process"));
 
-            ProgressionPlay.OnFrame(upgrade.GoUpgrade);
+            ProgressionPlay.Click("UpgradeWindow", "btn_upgrade");
             Assert.Equal(1, (int)upgrade.currentLevel);
             Assert.Equal(1, (int)((UpgradeSaveData)ProgressionPlay.Cached("_Upgrade")).currentLevel);
             Assert.True(TestGame.RunUntil(() => data.Contains("Upgrade_hero")), "upgradeHero reply not handled");
             Assert.Equal(1, GameServer.Program.World.Heroes[hero.HeroUUID].UpgradeLevel);
             Assert.Equal(UpgradeType.Reborn, upgrade.TargetType);
+            // The result: the new class name and level cap.
+            Assert.True(MMUIManager.Instance.IsWindowOpen("UpgradePopup"));
+            Assert.Equal(upgrade.GetHeroNickName(HeroType.Warrior, 1), ProgressionPlay.Text("UpgradePopup", "currentOccupation"));
+            Assert.Equal(Singleton<CommonData>.Instance.MaxLevel.ToString(), ProgressionPlay.Text("UpgradePopup", "currentLimit"));
         }
     }
 
@@ -439,7 +491,6 @@ namespace Tests
                 GameManager.IsGameStart = true;
                 // After the first advancement the next step is the rebirth.
                 upgrade.currentLevel = 1;
-                data.UpgradeMaxLevelList[(int)upgrade.UpgradeLevel].MaxLevel = 100;
                 int need = upgrade.CurrentUpgradeTaskList.Where(t => t.TaskTypeKey == TaskType.LevelUp).Max(t => (int)t.TargetValue);
                 while (hero.CurLevel < need)
                 {
@@ -629,12 +680,32 @@ namespace Tests
             HeroInfo hero = ProgressionPlay.CreateHeroOnServer();
             try
             {
-                hero.Diamond = 1000;
+                GameManager.IsGameStart = true;
+                ProgressionPlay.Window("AccountDetailPopup");
+                ProgressionPlay.Click("AccountDetailPopup", "btn_changeName");
+                GameObject input = ProgressionPlay.Find("ChangeNamePopup", "inputName");
+                int price = Singleton<CommonData>.Instance.ChangeNamePrice;
+                Assert.True(price > 0);
+                Assert.Equal(price.ToString(), ProgressionPlay.Text("ChangeNamePopup", "label_price"));
+
+                // Refused: an empty name, then a name without the diamonds for it.
                 string name = "R" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                AccountManager.Instance.AskForChangeName(name);
+                NGUIClick.Type(input, " ");
+                ProgressionPlay.Click("ChangeNamePopup", "btn_confirm");
+                Assert.Contains("名字不能为空", ProgressionPlay.Messages());
+                NGUIClick.Type(input, name);
+                hero.Diamond = price - 1;
+                ProgressionPlay.Click("ChangeNamePopup", "btn_confirm");
+                Assert.Contains("元宝不足", ProgressionPlay.Messages());
+                Assert.False(MonoSingleton<ServerManager>.Instance.IsWaiting);
+
+                hero.Diamond = 1000;
+                ProgressionPlay.Click("ChangeNamePopup", "btn_confirm");
                 Assert.True(TestGame.RunUntil(() => hero.UserHeroName == name));
-                Assert.Equal(1000 - (int)Singleton<CommonData>.Instance.ChangeNamePrice, (int)hero.Diamond);
+                Assert.Equal(1000 - price, (int)hero.Diamond);
                 Assert.Equal(name, GameServer.Program.World.Heroes[hero.HeroUUID].Name);
+                Assert.False(MMUIManager.Instance.IsWindowOpen("ChangeNamePopup"));
+                Assert.Equal(name, ProgressionPlay.Text("AccountDetailPopup", "label_nameTitle"));
 
                 // A name the server refuses costs nothing.
                 int diamond = hero.Diamond;
@@ -643,8 +714,10 @@ namespace Tests
                 Assert.Equal(name, hero.UserHeroName);
                 Assert.Equal(diamond, (int)hero.Diamond);
 
-                GameManager.IsGameStart = true;
-                MonoSingleton<GameManager>.Instance.SendLogoutRequest();
+                // Logout asks first; yes logs out.
+                ProgressionPlay.Window("SettingPopup");
+                ProgressionPlay.Click("SettingPopup", "btn_quit");
+                ProgressionPlay.Click("NormalMessagePopup", "btn_yes");
                 Assert.True(TestGame.RunUntil(() => !GameManager.IsGameStart), "logout reply not handled");
                 Assert.Null(MonoSingleton<ServerManager>.Instance.PassKey);
                 Assert.True(MMUIManager.Instance.IsWindowOpen("LoginWindow"));
@@ -655,6 +728,55 @@ namespace Tests
                 GameManager.IsGameStart = false;
                 GameManager.IsReload = false;
             }
+        }
+
+        /// <summary>
+        /// The volumes and the quality level chosen on the settings page, back after a restart (J43);
+        /// the server's announcement shown on the next select and from the settings (J45).
+        /// </summary>
+        [Fact]
+        public void VolumeAndQualityAreKeptAfterARestartAndTheAnnouncementShows()
+        {
+            string data = Directory.CreateTempSubdirectory("start-test").FullName;
+            string uuid = null;
+            StartTests.Play(data, start =>
+            {
+                StartTests.CreateHero(start);
+                uuid = User.Me.CurHero.HeroUUID;
+                // the announcement waits for the end of the Welcome guide
+                Assert.True(start.WaitUntil(() => start.Find("GuiderPanel/btn_castle") != null, 5), start.Screen());
+                start.Execute("click GuiderPanel/btn_castle");
+                start.Execute("click MenuFixWindow/btn_setting");
+                start.Execute("click SettingPopup/btn_setting");
+                start.Execute("type SettingPopup/totalvolumeSlider 0.3");
+                start.Execute("type SettingPopup/backVolumeSlider 0.6");
+                start.Execute("click SettingPopup/btn_quality3");
+                Assert.Equal(3, QualitySettings.GetQualityLevel());
+                Assert.Equal(0.3f, AudioListener.volume, 3);
+            });
+            QualitySettings.SetQualityLevel(2, true);   // a new process starts at the default level
+            StartTests.Play(data, start =>
+            {
+                Assert.Equal(3, QualitySettings.GetQualityLevel());
+                // the account's heroes: this one's banner, then start
+                start.Execute("click SelectHeroWindow/banner" + (User.Me.HeroBaseList.FindIndex(h => h.HeroUUID == uuid) + 1));
+                start.Execute("click SelectHeroWindow/startButton");
+                Assert.True(start.WaitUntil(() => start.Find("AnnouncementPopup/btn_confirm") != null, 20), start.Screen() + TestGame.Errors);
+                Assert.Equal(uuid, User.Me.CurHero.HeroUUID);
+                Assert.Contains(GameServer.Program.World.AnnouncementText, start.Screen());
+                MMUIManager.Instance.CloseWindow("AnnouncementPopup");   // its button also queues the activity popups
+
+                start.Execute("click MenuFixWindow/btn_setting");
+                start.Execute("click SettingPopup/btn_announce");
+                Assert.Contains(GameServer.Program.World.AnnouncementTitle, start.Screen());
+                MMUIManager.Instance.CloseWindow("AnnouncementPopup");
+                start.Execute("click SettingPopup/btn_setting");
+                Assert.Equal(0.3f, start.Find("SettingPopup/totalvolumeSlider").GetComponent<UISlider>().value, 3);
+                Assert.Equal(0.6f, start.Find("SettingPopup/backVolumeSlider").GetComponent<UISlider>().value, 3);
+                Assert.NotNull(start.Find("SettingPopup/btn_quality3/hook"));
+                Assert.Null(start.Find("SettingPopup/btn_quality2/hook"));
+            });
+            QualitySettings.SetQualityLevel(2, true);
         }
     }
 
