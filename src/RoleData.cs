@@ -65,7 +65,25 @@ public class RoleData : IRoleBehaviorData
     #region state
 
     public float CurHPRatio { get; set; }
-    public bool IsRoleAlive { get; set; }
+    /// <summary>
+    /// False once the unit really died (RoleDataManager.DealRoleDie, DealDirectDie): its role then
+    /// plays the death (RoleCpt.Dead), which recycles a monster and revives a hero.
+    /// </summary>
+    public bool IsRoleAlive
+    {
+        get { return isRoleAlive; }
+        set
+        {
+            bool died = isRoleAlive && !value;
+            isRoleAlive = value;
+            if (died && selfRoleCpt != null)
+            {
+                selfRoleCpt.Dead();
+            }
+        }
+    }
+
+    private bool isRoleAlive;
     public bool IsUnderFakeDead { get; set; }
     public bool IsReborning { get; set; }
     public bool IsSummonedRole { get; set; }
@@ -338,6 +356,14 @@ public class RoleData : IRoleBehaviorData
         {
             return null;
         }
+        // The kill's gold and experience (MonsterInfo), then the kill is counted toward the boss (StageManager).
+        var monster = Mydata as MonsterInfo;
+        if (monster != null)
+        {
+            hero.Gold += monster.Gold;
+            hero.AddExp(monster.Exp);
+        }
+        Singleton<MessageManager>.Instance.CastEvent("Stage", "NormalMonsterKill");
         float chance = EquipDropChance * (1f + Singleton<PetManager>.Instance.AddEquipDrop);
         if (Random.Range(0f, 1f) >= chance)
         {

@@ -8,6 +8,7 @@ namespace FensaVel.Guider
     public enum GuiderTag
     {
         Welcome,
+        Combo,
     }
 
     public enum GuiderType

@@ -253,6 +253,7 @@ namespace IxdeZo.Data
                 {
                     MMUIManager.Instance.CloseWindow("CreateHeroWindow");
                     MMUIManager.Instance.OpenWindow("MenuFixWindow");
+                    MMUIManager.Instance.OpenWindow("FightWindow");
 
                 });
 

@@ -373,6 +373,11 @@ namespace IxdeZo.Data
                     TimeDebugHelper.Insert("PVPFight", "End");
                     IxviVexDataLog.LogScene(IxviVexDataLog.SceneType.PVP, 1, TimeDebugHelper.GetTime("PVPFight", "Begin", "End"));
                 }
+                // A wave of normal monsters starts the normal stage, where kills count toward its boss.
+                if (key == "CreateCommonMonster" && this.CurStageState == StageState.Normal)
+                {
+                    this.CurStageState = StageState.NormalStage;
+                }
                 if (key == "PrepareQuitSecret")
                 {
                     this.CurStageState = StageState.PrepairForQuitSecret;
