@@ -240,6 +240,7 @@ namespace IxdeZo.Data
             TaskDescribe = data.ActivityName;
             Price = data.Price;
             NeedNum = data.NeededNum;
+            TaskTypeKey = TaskType.PurchaseDiamond;
             // Enum.Parse is case-sensitive and throws if NeedType is not an ActivityNeededType
             // name.
             TheNeededType = (ActivityNeededType)Enum.Parse(typeof(ActivityNeededType), data.NeedType);
