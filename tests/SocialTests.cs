@@ -99,6 +99,32 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => !Server.IsWaiting), "no reply");
         }
 
+        /// <summary>An active object of an open window by path, as the start's click finds it: each name anywhere below the one before.</summary>
+        public static GameObject Ui(string path)
+        {
+            Transform cur = FensaVel.UI.MMUIManager.UIRoot;
+            foreach (string name in path.Split('/'))
+            {
+                cur = cur == null ? null : Deep(cur, name);
+            }
+            Assert.True(cur != null, "no active " + path);
+            return cur.gameObject;
+        }
+
+        static Transform Deep(Transform t, string name)
+        {
+            for (int i = 0; i < t.childCount; i++)
+                if (t.GetChild(i).name == name && t.GetChild(i).gameObject.activeInHierarchy) return t.GetChild(i);
+            for (int i = 0; i < t.childCount; i++)
+            {
+                Transform c = t.GetChild(i);
+                if (!c.gameObject.activeInHierarchy) continue;
+                Transform r = Deep(c, name);
+                if (r != null) return r;
+            }
+            return null;
+        }
+
         /// <summary>Runs frames until the server stand-in's state shows cond.</summary>
         public static void UntilServer(Func<GameServer.World, bool> cond, string what)
         {
@@ -127,20 +153,28 @@ namespace Tests
     public class MailTests
     {
         [Fact]
-        public void MailFromTheServerIsListedAndItsRewardCredited()
+        public void MailFromTheServerIsListedOpenedAndItsRewardTaken()
         {
             HeroInfo hero = SocialPlayers.Join("mail");
             var box = Singleton<MailBoxManager>.Instance;
-            // the createHero reply carries the welcome mail (1000 gold)
+            // the createHero reply carries the welcome mail (1000 gold, 500 diamonds)
             MailData welcome = Assert.Single(box.CurrentMailDataList);
             Assert.False(welcome.IsReceived);
-            int gold = (int)hero.Gold;
+            int gold = (int)hero.Gold, diamond = hero.Diamond;
 
-            SocialPlayers.Ask(() => box.TryReceiveAMail(welcome));
+            // the mailbox lists it (and asks for the current list); its row opens the mail
+            SocialPlayers.Ask(() => FensaVel.UI.MMUIManager.Instance.OpenWindow("MailBoxPopup"));
+            welcome = Assert.Single(box.CurrentMailDataList);
+            NGUIClick.Click(SocialPlayers.Ui("MailBoxPopup/mail_0"));
+            Assert.Equal(welcome.MailTitle, SocialPlayers.Ui("OpenMailPopup/TitleLabel").GetComponent<UILabel>().text);
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("OpenMailPopup/ReceiveButton")));
 
             Assert.Equal(gold + 1000, (int)hero.Gold);
+            Assert.Equal(diamond + 500, (int)hero.Diamond);
             Assert.True(welcome.IsReceived);
             Assert.True(SocialPlayers.OnServer(hero.HeroUUID, h => h.Mails[0].IsReceived));
+            // the row shows it taken
+            Assert.True(SocialPlayers.Ui("MailBoxPopup/mail_0/AlreadyRec").activeSelf);
             // a second try within 5 s is not sent
             box.TryReceiveAMail(welcome);
             Assert.False(SocialPlayers.Server.IsWaiting);
