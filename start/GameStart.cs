@@ -1,6 +1,6 @@
 // The engine's part of a run: the player's platform, the server setting, the scenes, the frame loop, and the
 // input and screen commands (one a line): click <object path>, type <object path> <text>, wait <seconds>,
-// screen, quit. The console program and the tests drive it the same way.
+// pause <seconds> (the app in the background), screen, quit. The console program and the tests drive it the same way.
 using System;
 using System.Collections.Generic;
 
@@ -101,6 +101,17 @@ namespace Start
             for (int i = 0; i < n && !EngineLoop.QuitRequested; i++) Frame();
         }
 
+        /// <summary>The app in the background for this many seconds of wall-clock time: OnApplicationPause(true),
+        /// no frames (game time stands still, as the game's heartbeat timer counts it; the network and the server go
+        /// on), then OnApplicationPause(false) and frames resume at the engine's pace.</summary>
+        public void Pause(float seconds)
+        {
+            EngineLoop.ApplicationPause(true);
+            Thread.Sleep(TimeSpan.FromSeconds(Math.Max(0f, seconds)));
+            EngineLoop.ApplicationPause(false);
+            frames = (long)(clock.ElapsedMilliseconds / (EngineLoop.FixedStep * 1000));   // no frames to catch up
+        }
+
         /// <summary>Runs frames until done() holds or the seconds have passed; tells whether it holds.</summary>
         public bool WaitUntil(Func<bool> done, float seconds)
         {
@@ -150,6 +161,14 @@ namespace Start
                         else Wait(seconds);
                         return !EngineLoop.QuitRequested;
                     }
+                case "pause":
+                    {
+                        float seconds;
+                        if (!float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                            output.WriteLine("pause: not a number of seconds: " + rest);
+                        else Pause(seconds);
+                        return !EngineLoop.QuitRequested;
+                    }
                 case "screen":
                     output.Write(Screen());
                     output.Flush();
@@ -158,7 +177,7 @@ namespace Start
                     Application.Quit();
                     return false;
                 default:
-                    output.WriteLine("unknown command: " + cmd + " (click, type, wait, screen, quit)");
+                    output.WriteLine("unknown command: " + cmd + " (click, type, wait, pause, screen, quit)");
                     return true;
             }
         }

@@ -1,3 +1,4 @@
+using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
 using LitJson;
@@ -7,7 +8,8 @@ namespace Tests
 {
     /// <summary>
     /// J4: the local save (cache, PlayerPrefs, key list, ticks), the check that decides whether the
-    /// server must send all data at select, and the signature of the server's messages.
+    /// server must send all data at select, the signature of the server's messages, and the start's
+    /// pause (save and switchOut, then reconnect and refresh).
     /// </summary>
     public class SaveTests
     {
@@ -153,58 +155,70 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The start's `pause`: going to the background flushes the saves and sends switchOut; coming back
+        /// reconnects, rebinds the hero (reConnect) and refreshes, and the hub goes on with the same hero.
+        /// </summary>
         [Fact]
-        public void PauseSendsTheWaitingSavesAndTakesTheHeroOffline()
+        public void PauseFromTheStartSavesSwitchesOutAndReconnectsOnResume()
         {
-            TestGame.Load();
-            HeroInfo hero = ProgressionPlay.CreateHeroOnServer();
-            GameServer.Hero onServer = GameServer.Program.World.Heroes[hero.HeroUUID];
+            int port = TestGame.ServerPort;
+            RuntimePlatform platform = Application.platform;
+            TestGame.Reset();
+            EngineLoop.Reset();   // the scenes make their own UIRoot
+            Directory.SetCurrentDirectory(TestGame.RepoRoot);
+            var start = new Start.GameStart(new StringWriter());
+            start.Boot("127.0.0.1:" + port, Directory.CreateTempSubdirectory("pause-test").FullName);
             try
             {
-                GameManager.IsGameStart = true;
-                hero.Gold = 4321f;
-                hero.SaveCommonData();
-                Assert.True(TestGame.RunUntil(() => onServer.Online != null));
-                Assert.NotEqual(4321, onServer.Gold);
-                DateTime online = onServer.LastTime;
+                Assert.True(start.WaitUntil(() => start.Find("LoginWindow/btn_quickLogin") != null && start.Screen().Contains("1区"), 20), start.Screen() + TestGame.Errors);
+                start.Wait(1);
+                start.Execute("click LoginWindow/btn_quickLogin");
+                Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null || start.Find("SelectHeroWindow/startButton") != null, 10), start.Screen() + TestGame.Errors);
+                if (start.Find("SelectHeroWindow/banner4") != null) start.Execute("click SelectHeroWindow/banner4");
+                start.Execute("type CreateHeroWindow/inputNickName 暂停" + Guid.NewGuid().ToString("N").Substring(0, 6));
+                start.Execute("click CreateHeroWindow/btn_createHero");
+                Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
+                start.Wait(1);
 
-                // The switchOut marks the time the hero left (the next request shows it online again).
-                MonoSingleton<GameManager>.Instance.gameObject.SendMessage("OnApplicationPause", true);
-                Assert.True(TestGame.RunUntil(() => onServer.LastTime > online), "no switchOut");
-                Assert.Equal(4321, onServer.Gold);
-                Assert.True(PlayerPrefs.HasKey(hero.BaseKey + "_HeroCommonData"));
-            }
-            finally
-            {
-                GameManager.IsGameStart = false;
-            }
-        }
-
-        [Fact]
-        public void ReconnectOnResumeRebindsTheHeroAndRefreshes()
-        {
-            TestGame.Load();
-            HeroInfo hero = ProgressionPlay.CreateHeroOnServer();
-            ServerManager server = MonoSingleton<ServerManager>.Instance;
-            GameServer.Hero onServer = GameServer.Program.World.Heroes[hero.HeroUUID];
-            var offline = Singleton<OfflineBonusManager>.Instance;
-            try
-            {
-                GameManager.IsGameStart = true;
-                Assert.True(TestGame.RunUntil(() => onServer.Online != null));
+                HeroInfo hero = User.Me.CurHero;
+                ServerManager server = MonoSingleton<ServerManager>.Instance;
+                GameServer.Hero onServer = GameServer.Program.World.Heroes[hero.HeroUUID];
                 GameServer.Session before = onServer.Online;
-                offline.CachedOfflineBonus = null;
+                Assert.NotNull(before);
+                int mark = onServer.Received.Count;
+                hero.Gold = 4321f;   // progress not yet sent: only in the cache
+                Singleton<OfflineBonusManager>.Instance.CachedOfflineBonus = null;
 
-                MonoSingleton<GameManager>.Instance.gameObject.SendMessage("OnApplicationPause", false);
+                start.Execute("pause 2");
                 Assert.True(server.IsReconnecting);
-                Assert.True(TestGame.RunUntil(() => !server.IsReconnecting && offline.CachedOfflineBonus != null), "no reconnect and refresh");
-                Assert.NotSame(before, onServer.Online);
-                Assert.NotNull(onServer.Online);
-                Assert.Equal(0, server.ReconnectTime);
+                Assert.True(start.WaitUntil(() => !server.IsReconnecting && onServer.Received.Skip(mark).Contains("refresh") && !server.IsWaiting, 10),
+                    string.Join(",", onServer.Received.Skip(mark)) + TestGame.Errors);
+
+                List<string> got = onServer.Received.Skip(mark).ToList();
+                int switchOut = got.IndexOf("switchOut");
+                Assert.True(got.IndexOf("heroCommonData") >= 0 && got.IndexOf("heroCommonData") < switchOut, string.Join(",", got));
+                Assert.True(switchOut < got.IndexOf("reConnect") && got.IndexOf("reConnect") < got.IndexOf("refresh"), string.Join(",", got));
+                Assert.Equal(4321, onServer.Gold);
+                Assert.Equal((int)hero.CurMaxStage, GameServer.World.Int(onServer.Saves["heroCommonData"], "CurMaxStage"));
+                Assert.NotSame(before, onServer.Online);   // the new connection carries the hero session
+                Assert.NotNull(Singleton<OfflineBonusManager>.Instance.CachedOfflineBonus);   // the refresh reply's lastTime/curTime
+
+                start.Wait(0.5f);
+                string screen = start.Screen();
+                Assert.Contains("label_name: " + hero.UserHeroName, screen);
+                Assert.Contains("label_gold: " + MMUIHelper.GetSNDisplay((float)hero.Gold), screen);
+                Assert.True(hero.Gold >= 4321f);   // kept (a fight may have added to it since)
+                Assert.Same(hero, User.Me.CurHero);
+                Assert.DoesNotContain("Exception:", TestGame.Errors.ToString());
             }
             finally
             {
-                GameManager.IsGameStart = false;
+                Application.Quit();
+                EngineLoop.Reset();
+                Application.platform = platform;
+                GameManager.IsGameStart = false;   // statics the run set, which other tests read
+                SplashSceneManager.SplashEnd = false;
             }
         }
 

@@ -315,6 +315,17 @@ namespace GameServer
             finally { sendLock.Release(); }
         }
 
+        /// <summary>Closes the connection from the server's side (the client is told by a close frame).</summary>
+        public async Task Drop(string reason)
+        {
+            if (Closed || ws.State != WebSocketState.Open) return;
+            Console.WriteLine("closing a session of " + (Hero?.Name ?? "no hero") + ": " + reason);
+            await sendLock.WaitAsync();
+            try { if (ws.State == WebSocketState.Open) await ws.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, reason, CancellationToken.None); }
+            catch (Exception ex) { Console.WriteLine("close error: " + ex.Message); }
+            finally { sendLock.Release(); }
+        }
+
         static string Short(string s) => s.Length > 300 ? s.Substring(0, 300) + "..." : s;
     }
 

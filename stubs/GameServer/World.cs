@@ -29,6 +29,7 @@ namespace GameServer
         public Dictionary<string, JsonData> Saves = new Dictionary<string, JsonData>();
         public string Tick = "";
         public List<JsonData> Records = new List<JsonData>();
+        public List<string> Received = new List<string>();   // the events its sessions sent, in order
         public bool IsRevival;
         // the parts of the saves other players see
         public int Level = 1, Power, UpgradeLevel, Gold, Diamond, Privilege, CardType;
@@ -224,6 +225,7 @@ namespace GameServer
                 // any request of a hero session after a switchOut shows the hero online again
                 if (s.Hero != null && s.Hero.Online == null && name != "switchOut" && name != "heartBeat") s.Hero.Online = s;
                 var reply = h(s, data, outs);
+                s.Hero?.Received.Add(name);
                 if (reply != null)
                     outs.Insert(0, new Outgoing(s, replyName.TryGetValue(name, out var rn) ? rn : name, reply));
             }
@@ -239,15 +241,20 @@ namespace GameServer
             }
         }
 
+        public static readonly TimeSpan HeartBeatTimeout = TimeSpan.FromSeconds(60);
+
+        /// <summary>A ping every 20 s; a session whose client has not answered one for HeartBeatTimeout is closed.</summary>
         public async Task PingLoop()
         {
-            while (true)
+            for (int tick = 1; ; tick++)
             {
-                await Task.Delay(TimeSpan.FromSeconds(20));
+                await Task.Delay(TimeSpan.FromSeconds(1));
                 List<Session> all;
                 lock (this) all = Sessions.ToList();
                 foreach (var s in all)
                 {
+                    if (Now - s.LastPong >= HeartBeatTimeout) { await s.Drop("heartbeat timeout"); continue; }
+                    if (tick % 20 != 0) continue;
                     var d = Obj(); d["type"] = "ping";
                     await s.Send("heartBeat", d);
                 }

@@ -113,6 +113,9 @@ namespace UnityEngine
         static bool Running(MonoBehaviour mb) => !mb.destroyed && mb.awoken && mb.m_enabled && mb.m_go.activeInHierarchy;
         internal static void Safe(Action a) { try { a(); } catch (Exception e) { Debug.LogException(e); } }
 
+        // The app goes to the background (true) or comes back (false), between frames (stand-in only).
+        public static void ApplicationPause(bool paused) => Broadcast("OnApplicationPause", paused);
+
         // Sends OnApplicationPause / OnApplicationQuit to every live behaviour.
         internal static void Broadcast(string message, object value)
         {
