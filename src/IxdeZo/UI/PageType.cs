@@ -1,11 +1,12 @@
 namespace IxdeZo.UI
 {
     /// <summary>
-    /// The two pages of the pet cultivate window.
+    /// The pages of the pet cultivate window: wash, refine, and levelling (feeds and stars).
     /// </summary>
     public enum PageType
     {
         Wash,
         Refine,
+        LevelUp,
     }
 }
