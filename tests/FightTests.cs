@@ -126,6 +126,14 @@ namespace Tests
             return window != null ? window.GetComponent<BareFightWindow>()?.Opened : null;
         }
 
+        /// <summary>An object of an open window, by name.</summary>
+        public static GameObject Child(string window, string name) => MMUIHelper.FindDeepChild(MMUIManager.Instance.AllUIWindowInfo[window].WindowObject, name).gameObject;
+
+        /// <summary>A tap on an object of an open window.</summary>
+        public static void Click(string window, string name) => NGUIClick.Click(Child(window, name));
+
+        public static string Label(string window, string name) => Child(window, name).GetComponent<UILabel>().text;
+
         public static int Items(HeroInfo hero, int itemId)
         {
             ItemInfo item = ItemManager.Instance.AllItemDic[itemId];
@@ -188,32 +196,43 @@ namespace Tests
         }
 
         [Fact]
-        public void ReplayedStagesPayAtOnceAndSweepsSpendADailyRush()
+        public void AClearedStageIsReplayedAndSweptFromTheBigMap()
         {
-            HeroInfo hero = Fights.LocalHero(RichStages);
+            HeroInfo hero = Fights.LocalHero(() => Fights.Windows("CommonRewardPopup"));
             StageManager stages = StageManager.Instance;
-            // A hero who had reached stage 5 before (e.g. before a rebirth) plays stage 1 again.
+            StageData one = MonoSingleton<LocalData>.Instance.StageDataList.Find(r => r.ID == 1);
+            // A hero who had reached stage 5 before (e.g. before a rebirth) plays stage 1 again: paid at once.
             hero.CurMaxStage = 5;
             Assert.Equal(5, (int)GameStatisticsData.Instance.MaxStage);
             hero.CurMaxStage = 1;
             stages.Refresh();
             float gold = hero.Gold;
-
             stages.OnStageClear();
-
             Assert.Empty(EDStageChestManager.Instance.CurrentStageChestInfo);
-            Assert.Equal(gold + 100, (float)hero.Gold);
+            Assert.Equal(gold + one.ClearGoldBonus, (float)hero.Gold);
             Assert.Equal(2, (int)hero.CurMaxStage);
 
-            // Sweep of stage 1 while standing on stage 2.
+            // The sweep of stage 1, tapped on the big map while standing on stage 2.
+            MMUIManager.Instance.OpenWindow("BigMapWindow");
+            Fights.Click("BigMapWindow", "stage1");
+            Assert.Equal("第1关", Fights.Label("StagePopup", "label_stageName"));
             int rushes = DailyDataManager.Instance.LeftStageRushTime;
             int metal = Fights.Items(hero, 2);
             gold = hero.Gold;
-            stages.OnRush(stages.StageInfoList.Find(s => s.ID == 1));
+            Fights.Click("StagePopup", "btn_rush");
             Assert.Equal(rushes - 1, (int)DailyDataManager.Instance.LeftStageRushTime);
-            Assert.Equal(metal + 2, Fights.Items(hero, 2));
-            Assert.Equal(gold + 200, (float)hero.Gold);   // the gold of the current stage, as the code means
+            Assert.Equal((rushes - 1).ToString(), Fights.Label("BigMapWindow", "label_leftTime"));
+            Assert.Equal(metal + one.BossDropMetalNum, Fights.Items(hero, 2));
+            Assert.Equal(gold + stages.CurrentStage.ClearGoldBonus, (float)hero.Gold);   // the gold of the current stage, as the code means
             Assert.Equal(2, (int)hero.CurMaxStage);
+
+            // Stage 2, not cleared yet, has no sweep, and its boss is challenged only from there.
+            Fights.Click("BigMapWindow", "stage2");
+            Assert.False(Fights.Child("StagePopup", "btn_rush").activeSelf);
+            Fights.Click("BigMapWindow", "stage3");
+            Fights.Click("StagePopup", "bossHead");
+            Assert.False(Fights.Child("ChallengeBossPopup", "btn_challenge").activeSelf);
+            Assert.Equal("通过前一关后才能挑战", Fights.Label("ChallengeBossPopup", "label_tips"));
         }
 
         [Fact]
