@@ -40,6 +40,65 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void ANewHeroFightsStageOneIntoStageTwoAndChallengesALostBossAgain()
+        {
+            Play(Directory.CreateTempSubdirectory("start-test").FullName, start =>
+            {
+                CreateHero(start);
+                IxdeZo.Data.HeroInfo hero = IxdeZo.User.Me.CurHero;
+                var stage = IxdeZo.Data.StageManager.Instance;
+                var shell = IxdeZo.Stage.StageShell.Instance;
+                string gold = start.Find("MenuFixWindow/label_gold").GetComponent<UILabel>().text;
+
+                // the fight waits for the Welcome guide: its castle button opens the castle
+                Run(() => false, 3);
+                Assert.Equal(0, stage.mKilledInStage);
+                start.Execute("click GuiderPanel/btn_castle");
+                Assert.Contains("[CastleWindow]", start.Screen());
+
+                // the hero's AI fights the stage's waves: kills count up toward the boss
+                Assert.True(Run(() => stage.mKilledInStage >= 2, 30), start.Screen() + TestGame.Errors);
+                Assert.Contains("第1关  " + stage.mKilledInStage + "/10", start.Screen());
+
+                // the boss comes after ten kills; a hero beaten by it turns auto-challenge off
+                Assert.True(Run(() => shell.m_FightingBoss, 60), start.Screen() + TestGame.Errors);
+                Assert.Equal(IxdeZo.Data.StageState.ChallengeBoss, IxdeZo.Data.StageStateManager.Instance.CurStageState);
+                IxdeZo.Role.RoleManager.Instance.MainHero().RoleData.CurHPRatio = 0.01f;   // the hero came to the boss nearly dead
+                Assert.True(Run(() => start.Find("FightWindow/btn_boss") != null, 20), start.Screen() + TestGame.Errors);
+                Assert.False(stage.isAutoChallenge);
+                Assert.Equal(1, (int)hero.CurMaxStage);
+
+                // the boss button challenges it again, and the revived hero clears stage 1
+                start.Execute("click FightWindow/btn_boss");
+                Assert.True(shell.m_PendingBoss);
+                Assert.True(Run(() => (int)hero.CurMaxStage == 2, 40), start.Screen() + TestGame.Errors);
+                Assert.True(Run(() => start.Screen().Contains("第2关"), 10), start.Screen());
+                Assert.NotEqual(gold, start.Find("MenuFixWindow/label_gold").GetComponent<UILabel>().text);
+                Assert.Single(IxdeZo.Data.EDStageChestManager.Instance.CurrentStageChestInfo);   // stage 1's chest
+                Assert.True(start.WaitUntil(() =>
+                {
+                    lock (GameServer.Program.World)
+                    {
+                        return GameServer.Program.World.Heroes[hero.HeroUUID].Saves.TryGetValue("heroCommonData", out var saved)
+                            && GameServer.World.Int(saved, "CurMaxStage") == 2;
+                    }
+                }, 5), "heroCommonData");
+
+            });
+        }
+
+        /// <summary>Frames as fast as they run (not at the start's real-time pace) until done, for at most this much game time.</summary>
+        static bool Run(Func<bool> done, float seconds)
+        {
+            for (float t = 0; t < seconds; t += EngineLoop.FixedStep)
+            {
+                if (done()) return true;
+                EngineLoop.Frame();
+            }
+            return done();
+        }
+
         /// <summary>The create form: an empty name is refused, then a name of our own reaches the hub.</summary>
         static void CreateHero(GameStart start)
         {

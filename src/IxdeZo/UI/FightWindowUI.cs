@@ -2,6 +2,7 @@ using System.Collections;
 using IxdeZo.Data;
 using IxdeZo.Stage;
 using IxdeZo.Utils;
+using FensaVel.Guider;
 using FensaVel.UI;
 using UnityEngine;
 using XLua;
@@ -12,7 +13,8 @@ namespace IxdeZo.UI
     /// The battle HUD: the current stage and its kills toward the boss (StageManager), and the boss
     /// button. A lost boss fight turns auto-challenge off, so the player challenges again by hand
     /// (StageShell.StartBossFight). Opening it starts the heroes' fight AI, which StageShell.Start
-    /// leaves stopped.
+    /// leaves stopped, once the first-run Welcome guide is done (the stage's own guides, from the
+    /// first kill on, would otherwise take over the Welcome guide's button).
     /// </summary>
     [LuaCallCSharp(GenFlag.No)]
     [Hotfix(HotfixFlag.Stateless)]
@@ -63,9 +65,23 @@ namespace IxdeZo.UI
             base.OnWindowOpen(hash, windowInfoData);
             if (Singleton<StageShell>.Instance.IsStart)
             {
-                Singleton<StageShell>.Instance.StartHeroAI();
+                // The scene's object runs the wait, as the fight goes on behind the other pages.
+                MonoSingleton<FakeOutter>.Instance.StartCoroutine(StartHeroAIAfterWelcome());
             }
             Refresh();
+        }
+
+        IEnumerator StartHeroAIAfterWelcome()
+        {
+            FirstOpenGuider welcome = Singleton<GuiderManager>.Instance.FOGuiderList.Find(g => g.Tag == GuiderTag.Welcome);
+            while (welcome != null && !welcome.IsFinished)
+            {
+                yield return null;
+            }
+            if (Singleton<StageShell>.Instance.IsStart)
+            {
+                Singleton<StageShell>.Instance.StartHeroAI();
+            }
         }
 
         void Refresh()
