@@ -90,6 +90,8 @@ namespace IxdeZo.UI
             // Registered once at initialization and never removed in OnDestroy, unlike the
             // NewLogicEvent subscription above it.
             Register("Data");
+            // The tabs' taps choose their page (ChooseButton was bound to nothing).
+            buttonList.ForEach(btn => UIEventListener.Get(btn).onClick = ChooseButton);
         }
         public override void OnDestroy()
         {
