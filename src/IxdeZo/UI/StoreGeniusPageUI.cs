@@ -80,6 +80,40 @@ namespace IxdeZo.UI
                 }
             };
             Register("Data");
+            // The draw buttons were bound to nothing: each shakes hands with the server, then pays
+            // (the day's free draw, a draw token, or diamonds) and draws.
+            UIEventListener.Get(btn_goldOnce).onClick = go => Singleton<GeniusStoreManager>.Instance.ShakeHand(DrawGold, go);
+            UIEventListener.Get(btn_gldTence).onClick = go => Singleton<GeniusStoreManager>.Instance.ShakeHand(DrawGold, go);
+        }
+
+        private void DrawGold(GameObject btn)
+        {
+            GeniusStoreManager store = Singleton<GeniusStoreManager>.Instance;
+            bool tence = btn == btn_gldTence;
+            ItemInfo token = Singleton<ItemManager>.Instance.AllItemDic[tence ? ItemType.CostItem_Gold_TenTimes : ItemType.CostItem_Gold_Once];
+            bool free = tence ? !store.IsTenFreeGet : (bool)store.IsTodayFree;
+            if (free && tence)
+            {
+                store.IsTenFreeGet = true;
+            }
+            else if (!free && Singleton<ItemManager>.Instance.GetItemNumById(token.ID) > 0)
+            {
+                Singleton<ItemManager>.Instance.UseItem(token.ID, 1);
+            }
+            else if (!free && !RewardHelper.IsCostAvailable(UsedItemType.Diamond, tence ? store.GoldTencePrice : Singleton<CommonData>.Instance.GoldOncePrice, tence ? "符文十连抽" : "符文单抽"))
+            {
+                return;
+            }
+            if (tence)
+            {
+                store.GoldTence();
+            }
+            else
+            {
+                store.GoldOnce();
+            }
+            RewardHelper.ShowCommonRewardPopup(store.CurrentRewardList);
+            Singleton<MessageManager>.Instance.CastEvent("Data", tence ? "GoldTence" : "GoldOnce");
         }
 
         void OnDestroy()
