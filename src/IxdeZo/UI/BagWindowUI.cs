@@ -8,9 +8,9 @@ using IxdeZo.Data;
 namespace IxdeZo.UI
 {
     /// <summary>
-    /// The bag (MenuFixWindow's btn_bag, MeltWindow's back button): the worn pieces and four pages,
+    /// The bag (MenuFixWindow's btn_bag, MeltWindow's back button): the worn pieces and fashions, and four pages,
     /// the bag's equipment, items, jewels and fashions. A worn slot opens its details (change,
-    /// refine, jewels); a bag piece its read-only details, or in sell mode sells it; an item opens
+    /// refine, jewels; a fashion's change); a bag piece its read-only details, or in sell mode sells it; an item opens
     /// BagItemDetailPopup, a jewel JewelDetailPopup (merge), a fashion FashionDetailPopup. The bag
     /// grows by ten places for diamonds; btn_melt opens the forge's melt page.
     /// </summary>
@@ -39,6 +39,7 @@ namespace IxdeZo.UI
         private Transform fashionGrid;
 
         private WearedEquipItemUI[] wornSlots;
+        private WearedFashionItemUI[] wornFashions;
 
         [SerializeField]
         private GameObject equipPrefab;
@@ -83,6 +84,7 @@ namespace IxdeZo.UI
 
             GameObject worn = MMUIHelper.FindDeepChild(gameObject, "EquipInfo").gameObject;
             wornSlots = worn.GetComponentsInChildren<WearedEquipItemUI>(true);
+            wornFashions = MMUIHelper.FindDeepChild(gameObject, "FashionInfo").GetComponentsInChildren<WearedFashionItemUI>(true);
         }
 
         public override void OnInitialize()
@@ -144,6 +146,8 @@ namespace IxdeZo.UI
                 case "EquipJewel":
                 case "UnEquipJewel":
                 case "GetFashion":
+                case "ChangeFashion":
+                case "BuyFashion":
                 case "QuickRefine":
                 case "Refine":
                     Refresh();
@@ -207,6 +211,10 @@ namespace IxdeZo.UI
             foreach (WearedEquipItemUI slot in wornSlots)
             {
                 slot.SetEquipInfo();
+            }
+            foreach (WearedFashionItemUI slot in wornFashions)
+            {
+                slot.SetFashionInfo();
             }
             switch (curPage)
             {
@@ -309,7 +317,7 @@ namespace IxdeZo.UI
             for (int i = 0; i < ids.Count; i++)
             {
                 JewelBaseInfo jewel = jewels.AllJewelList[ids[i]];
-                GameObject cell = NewCell(jewelPrefab, jewelGrid, "jewel", i);
+                GameObject cell = NewCell(jewelPrefab, jewelGrid, "bagJewel", i);
                 MMUIHelper.FindDeepChild<UISprite>(cell, "jewelIcon").spriteName = JewelUIUtil.GetJewelSpriteName(jewel);
                 MMUIHelper.FindDeepChild<UISprite>(cell, "frame").spriteName = JewelUIUtil.GetJewelFrameName(jewel);
                 MMUIHelper.FindDeepChild<UILabel>(cell, "label_name").text = jewel.Name;

@@ -92,6 +92,12 @@ namespace IxdeZo.UI
                 cell.transform.localPosition = new Vector3(-230f + 220f * (i / 2), 97f - 315f * (i % 2), 0f);
                 StoreItemUI cellUI = cell.GetComponent<StoreItemUI>();
                 cellUI.SetStoreInfo(item);
+                // A fashion offer shows its name; a tap on it shows it worn (FashionShowPopup).
+                MMUIHelper.FindDeepChild<UILabel>(cell, "label_name").text = item.Dress.FaName;
+                UIEventListener.Get(cell).onClick = delegate
+                {
+                    Singleton<MMUIManager>.Instance.OpenWindow("FashionShowPopup", MMUIHelper.Hash("FashionInfo", item.Dress));
+                };
                 UIEventListener.Get(MMUIHelper.FindDeepChild(cell, "btn_purchase").gameObject).onClick = delegate
                 {
                     Singleton<DressStoreManager>.Instance.BuyFashion(item);
