@@ -824,3 +824,171 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>
+    /// The start in-process with a new hero at the hub, as StartTests drives it; the jobs' windows are then
+    /// reached by clicks from MenuFixWindow and CastleWindow.
+    /// </summary>
+    static class ItemHub
+    {
+        public static void Play(Action<Start.GameStart> play)
+        {
+            int port = TestGame.ServerPort;
+            UnityEngine.RuntimePlatform platform = UnityEngine.Application.platform;
+            TestGame.Reset();
+            UnityEngine.EngineLoop.Reset();
+            Directory.SetCurrentDirectory(TestGame.RepoRoot);
+            var start = new Start.GameStart(new StringWriter());
+            start.Boot("127.0.0.1:" + port, Directory.CreateTempSubdirectory("item-test").FullName);
+            try
+            {
+                Assert.True(start.WaitUntil(() => start.Find("LoginWindow/btn_quickLogin") != null && start.Screen().Contains("1区"), 20), start.Screen() + TestGame.Errors);
+                start.Wait(1);
+                start.Execute("click LoginWindow/btn_quickLogin");
+                Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null || start.Find("SelectHeroWindow/startButton") != null, 10), start.Screen() + TestGame.Errors);
+                if (start.Find("SelectHeroWindow/startButton") != null)
+                {
+                    // The account has heroes from other tests: an empty slot opens the form.
+                    string empty = new[] { "banner2", "banner3", "banner4" }.Select(b => "SelectHeroWindow/" + b + "/empty").FirstOrDefault(p => start.Find(p) != null);
+                    Assert.True(empty != null, "no empty hero slot\n" + start.Screen());
+                    start.Execute("click " + empty.Substring(0, empty.Length - "/empty".Length));
+                    Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null, 5), start.Screen() + TestGame.Errors);
+                }
+                start.Execute("type CreateHeroWindow/inputNickName 物品" + UnityEngine.Random.Range(1000, 10000));
+                start.Execute("click CreateHeroWindow/btn_createHero");
+                Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
+                start.Wait(1);
+                play(start);
+                Assert.DoesNotContain("Exception:", TestGame.Errors.ToString());
+            }
+            finally
+            {
+                UnityEngine.Application.Quit();
+                UnityEngine.EngineLoop.Reset();
+                UnityEngine.Application.platform = platform;
+                GameManager.IsGameStart = false;
+                SplashSceneManager.SplashEnd = false;
+            }
+        }
+
+        /// <summary>A tap on an object that must be on screen.</summary>
+        public static void Click(this Start.GameStart start, string path)
+        {
+            Assert.True(start.Find(path) != null, "not on screen: " + path + "\n" + start.Screen() + TestGame.Errors);
+            start.Execute("click " + path);
+        }
+
+        /// <summary>The castle, by the guide's button on a new hero or else the menu's.</summary>
+        public static void OpenCastle(this Start.GameStart start)
+        {
+            start.Click(start.Find("GuiderPanel/btn_castle") != null ? "GuiderPanel/btn_castle" : "MenuFixWindow/btn_castle");
+            Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("CastleWindow"), 5), start.Screen() + TestGame.Errors);
+        }
+    }
+
+    /// <summary>Each job of this file from the hub through its windows, on the shipped rows.</summary>
+    public class ItemWindowTests
+    {
+        static EquipInfo Piece(EquipPos pos, EquipColor color)
+        {
+            EquipInfo equip = Singleton<EquipManager>.Instance.CreateEquip(1, color, false, pos);
+            User.Me.CurHero.AddNewEquipToBag(equip, true);
+            return equip;
+        }
+
+        [Fact]
+        public void J17_APieceIsWornFromTheBagRefinedMeltedMadeAndSold()
+        {
+            ItemHub.Play(start =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                EquipInfo first = Piece(EquipPos.Weapon, EquipColor.White);
+                EquipInfo second = Piece(EquipPos.Weapon, EquipColor.Green);
+                start.Click("MenuFixWindow/btn_bag");
+
+                // An empty slot offers the bag's pieces; the first is worn, then changed for the other.
+                start.Click("BagWindow/EquipInfo/Weapon");
+                start.Click("ChangeEquipPopup/availableEquipList/btn_change");
+                EquipInfo worn = hero.EquipedList[EquipPos.Weapon];
+                Assert.NotNull(worn);
+                start.Click("BagWindow/EquipInfo/Weapon");
+                start.Click("EquipDetailPopup/btn_changeEquip");
+                start.Click("ChangeEquipPopup/availableEquipList/btn_change");
+                Assert.NotSame(worn, hero.EquipedList[EquipPos.Weapon]);
+                Assert.Contains(worn, hero.BagEquipList);
+
+                // Refining: refused without the gold, then one step paid.
+                hero.Gold = 0;
+                start.Click("BagWindow/EquipInfo/Weapon");
+                start.Click("EquipDetailPopup/btn_refineEquip");
+                start.Click("RefinePopup/btn_refine");
+                Assert.Contains("金币不足", start.Screen());
+                Assert.Equal(0, hero.PosRefineData[EquipPos.Weapon].CurLevel + hero.PosRefineData[EquipPos.Weapon].CurRank);
+                hero.Gold = 1000;
+                start.Click("RefinePopup/btn_refine");
+                Assert.True((float)hero.Gold < 1000f);
+                Assert.Equal(1, hero.PosRefineData[EquipPos.Weapon].CurLevel);
+                start.Click("RefinePopup/btn_close");
+                start.Click("EquipDetailPopup/btn_close");
+
+                // Selling: a worn piece is refused, a bag piece pays its price.
+                start.Click("BagWindow/btn_sell");
+                start.Click("BagWindow/EquipInfo/Weapon");
+                Assert.Contains("穿戴中的装备不能出售", start.Screen());
+                Assert.NotNull(hero.EquipedList[EquipPos.Weapon]);
+                int count = hero.BagEquipList.Count;
+                float gold = hero.Gold;
+                start.Click("BagWindow/equip0/equipIcon");
+                Assert.Equal(count - 1, hero.BagEquipList.Count);
+                Assert.True((float)hero.Gold > gold);
+                start.Click("BagWindow/btn_sell");
+
+                // Melting the bag's pieces gives forge points, which make a new piece.
+                Piece(EquipPos.Ring, EquipColor.Blue);
+                Piece(EquipPos.Boots, EquipColor.White);
+                int melt = hero.MeltValue;
+                start.Click("BagWindow/btn_melt");
+                start.Click("MeltWindow/btn_startMelt");
+                Assert.True((int)hero.MeltValue > melt);
+                hero.MeltValue = 10000;
+                start.Click("MeltWindow/btn_make");
+                count = hero.BagEquipList.Count;
+                start.Click("MeltWindow/makeEquip1/btn_startMake");
+                Assert.Equal(count + 1, hero.BagEquipList.Count);
+                Assert.True((int)hero.MeltValue < 10000);
+                start.Click("MeltWindow/btn_back");
+                Assert.Contains("[BagWindow]", start.Screen());
+            });
+        }
+
+        [Fact]
+        public void J24_AnItemIsBoughtInTheMysteryStoreForItsPrice()
+        {
+            ItemHub.Play(start =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                start.OpenCastle();
+                start.Click("CastleWindow/btn_store");
+                StoreItemInfo offer = Singleton<StoreManager>.Instance.AllStoreItemInfo.Values.OrderBy(i => i.ID).First();
+                int bag = hero.BagEquipList.Count;
+
+                // Without the currency the purchase is refused.
+                hero.Gold = 0;
+                hero.Diamond = 0;
+                start.Click("StoreWindow/storePage/btn_purchase");
+                Assert.False(offer.IsSoldOut);
+                Assert.Contains(offer.ThisUsedItemType == UsedItemType.Diamond ? "元宝不足" : "金币不足", start.Screen());
+                start.Execute("click NormalMessagePopup/btn_no");
+
+                hero.Gold = 1000;
+                hero.Diamond = 1000;
+                start.Click("StoreWindow/storePage/btn_purchase");
+                Assert.True(offer.IsSoldOut);
+                Assert.Equal(1000 - (int)offer.Price, offer.ThisUsedItemType == UsedItemType.Diamond ? (int)hero.Diamond : (int)(float)hero.Gold);
+                Assert.Equal(bag + 1, hero.BagEquipList.Count);
+            });
+        }
+    }
+}
