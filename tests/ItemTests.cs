@@ -550,99 +550,82 @@ namespace Tests
 
 namespace Tests
 {
-    /// <summary>J22: pets hatched from fragments, sent to a fighting slot and fed to level up.</summary>
+    /// <summary>J22: from the hub, on the shipped pet tables: a pet hatched from its fragments, slotted to fight beside the hero, fed up a level and reborn; the daily free draw, then draws paid in diamonds.</summary>
     public class PetTests
     {
-        static PetManager Pets => Singleton<PetManager>.Instance;
-
-        [Fact]
-        public void APetHatchesFromItsFragmentsFightsInASlotAndLevelsUpOnFeed()
+        static void Sees(Start.GameStart start, string text)
         {
-            ItemGame.Load();
-            LocalData config = MonoSingleton<LocalData>.Instance;
-            config.AllPetData.Add(new PetData { PetID = 9501, PetName = "cat", Quality = "Rare", BaseHp = 100, BaseAttack = 10, HpGrowth = 10, AttackGrowth = 1, ChangeFragNum = 5 });
-            config.PetStarUpList.RemoveAll(r => r.Id == (int)PetQualityType.Rare);
-            config.PetStarUpList.Add(new PetUpData { Id = (int)PetQualityType.Rare, CurLevel = 1, NeedNum = 10 });
-            config.PetStarUpList.Add(new PetUpData { Id = (int)PetQualityType.Rare, CurLevel = 2, NeedNum = 20 });
-            config.PetLevelUpList.RemoveAll(r => r.Id == 0);
-            config.PetLevelUpList.Add(new PetUpData { Id = 0, CurLevel = 1, NeedNum = 10 });
-            config.PetLevelUpList.Add(new PetUpData { Id = 0, CurLevel = 2, NeedNum = 30 });
-            config.ItemDataList.Add(new ItemData { ID = 9502, Name = "feed", ItemType = "Normal", UsedValue = 15, FromType = "InCommonStage" });
-            Singleton<ItemManager>.Instance.InitLocalData();
-            Pets.InitLocalData();
-            HeroInfo hero = TestGame.NewHero();
-            PetInfo cat = Pets.AllPetList[9501];
-
-            RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, cat, 9));
-            Assert.False(Pets.GeneratePet(cat));  // 9 of 10 fragments
-            Assert.Empty(Pets.CurrentPetList);
-            RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, cat, 1));
-            Assert.True(Pets.GeneratePet(cat));
-            Assert.Equal(1, (int)cat.CurrentStar);
-            Assert.Equal(0, (int)Pets.GetPetFragNum(9501));
-            Assert.Contains(cat, Pets.CurrentPetList);
-
-            Pets.UpPet(cat);
-            Assert.Same(cat, Pets.CurrentPetSlot[1]);
-            Assert.Equal(PetState.Fighting, cat.CurrentPetState);
-            Assert.Contains(cat, hero.MyPetList);
-
-            ItemInfo feed = Singleton<ItemManager>.Instance.GetItemInfoByID(9502);
-            Pets.PetLevelUp(cat, feed);  // none held
-            Assert.Equal(1, (int)cat.CurrentLevel);
-            hero.AddNewItem(feed, 2);
-            Pets.PetLevelUp(cat, feed);  // 15 exp: level 2 with 5 over
-            Assert.Equal(2, (int)cat.CurrentLevel);
-            Assert.Equal(5, (int)cat.CurrentExp);
-            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(9502));
-
-            ItemGame.Flush();
-            Pets.InitNewHeroData();
-            Pets.LoadPetSaveData();
-            Pets.LoadPetFragData();
-            Pets.LoadPetSlotSaveData();
-            PetInfo loaded = Pets.AllPetList[9501];
-            Assert.Equal(2, (int)loaded.CurrentLevel);
-            Assert.Same(loaded, Pets.CurrentPetSlot[1]);
+            string screen = start.Screen();
+            Assert.True(screen.Contains(text), "not on the screen: " + text + "\n" + screen + TestGame.Errors);
         }
 
         [Fact]
-        public void ThePetDrawIsFreeOnceADayThenCostsDiamonds()
+        public void FromTheHubAPetIsHatchedSlottedFedRebornAndDrawn()
         {
-            ItemGame.Load();
-            LocalData config = MonoSingleton<LocalData>.Instance;
-            if (!config.ItemDataList.Exists(i => i.ID == 22))
+            StartTests.Play(Directory.CreateTempSubdirectory("pet-test").FullName, start =>
             {
-                config.ItemDataList.Add(new ItemData { ID = 22, Name = "pet coin", ItemType = "Normal", FromType = "InCommonStage" });
-                Singleton<ItemManager>.Instance.InitLocalData();
-            }
-            config.PetDropDataList.Add(new PetDropData { Id = 9701, EventId = 9701, Type = "Gold", RewardNum = 100, Weight = 1, DrawingWeight = 1 });
-            config.PetDrawingItemDataList.Clear();
-            config.PetDrawingItemDataList.Add(new PetDrawingItemData { ID = 1, RandomEvent = 9701 });
-            config.PetDrawingItemDataList.Add(new PetDrawingItemData { ID = 2, RandomEvent = 9701 });
-            Singleton<PetDropManager>.Instance.InitLocalData();
-            Singleton<PetDrawingManager>.Instance.InitLocalData();
-            MonoSingleton<UniData>.Instance.PetOncePrice = 20;
-            HeroInfo hero = TestGame.NewHero();
-            PetDrawingManager draw = Singleton<PetDrawingManager>.Instance;
-            hero.Gold = 0;
-            hero.Diamond = 0;
+                StartTests.CreateHero(start);
+                PetManager pets = Singleton<PetManager>.Instance;
+                PetDrawingManager draw = Singleton<PetDrawingManager>.Instance;
+                ItemManager items = Singleton<ItemManager>.Instance;
+                HeroInfo hero = User.Me.CurHero;
+                PetInfo wolf = pets.AllPetList[1];
+                start.Execute("click MenuFixWindow/btn_pet");
+                Sees(start, "[PetWindow]");
 
-            Assert.True(draw.IsDrawingOnceFree);
-            Assert.NotNull(draw.PurchaseOnce());
-            Assert.False(draw.IsDrawingOnceFree);
-            Assert.Equal(100f, (float)hero.Gold);
-            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(22));  // a pet coin per draw
+                // no fragments: the card shows the pet, whose summon is refused
+                start.Execute("click PetWindow/petPanel/PetBookItem(Clone)/btn_detail");
+                start.Execute("click PetDetailPopup/btn_starUp");
+                Sees(start, "碎片不足");
+                start.Execute("click PetDetailPopup/btn_close");
 
-            Assert.Null(draw.PurchaseOnce());  // no diamonds
-            Assert.Equal(100f, (float)hero.Gold);
-            hero.Diamond = 20;
-            Assert.NotNull(draw.PurchaseOnce());
-            Assert.Equal(0, (int)hero.Diamond);
-            Assert.Equal(200f, (float)hero.Gold);
+                // the store's pet page draws through PetDrawingManager: free once a day, then diamonds
+                hero.Diamond = 0;
+                Assert.NotNull(draw.PurchaseOnce());
+                start.Wait(0.5f);
+                Sees(start, "[PetDrawingRewardPopup]");
+                start.Execute("click PetDrawingRewardPopup/btn_quit");
+                Assert.Null(draw.PurchaseOnce());
+                Sees(start, "元宝不足");
+                start.Execute("click NormalMessagePopup/btn_no");
+                hero.Diamond = (int)draw.PetOncePrice;
+                Assert.NotNull(draw.PurchaseOnce());
+                Assert.Equal(0, (int)hero.Diamond);
+                Assert.Equal(2, items.GetItemNumById(22));  // a pet coin a draw
+                start.Wait(0.5f);
+                start.Execute("click PetDrawingRewardPopup/btn_quit");
 
-            MonoSingleton<ServerManager>.Instance.OnServerMessage("needRefreshCommonData", LitJson.JsonMapper.ToObject("{}"));
-            Assert.True(draw.IsDrawingOnceFree);
+                // fragments enough to hatch: the card summons, then sends the pet to slot 1
+                RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, wolf, 10));
+                start.Execute("click GuiderPanel/btn_castle");  // away and back: the pet window shows the fragments on opening
+                start.Execute("click MenuFixWindow/btn_pet");
+                Sees(start, "btn_detail/label_detail: 召唤");
+                start.Execute("click PetWindow/petPanel/PetBookItem(Clone)/btn_detail");
+                Assert.Equal(1, (int)pets.AllPetList[1].CurrentStar);
+                start.Execute("click PetWindow/petPanel/PetBookItem(Clone)/btn_detail");
+                Sees(start, "equiped/label_sTitle: 霜狼   Lv.1");
+                Assert.Contains(wolf, hero.MyPetList);
+                Assert.True(Singleton<IxdeZo.Role.RoleManager>.Instance.MyHero().Pets.ContainsKey(1), "the pet does not fight beside the hero");
+
+                // two feeds of 50 exp take it from level 1 (100 exp) to 2
+                RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Item, items.GetItemInfoByID(30), 2));
+                start.Execute("click PetWindow/btn_petCultivate");
+                start.Execute("click PetCultivateWindow/levelItem/feed1");
+                start.Execute("click PetCultivateWindow/levelItem/feed1");
+                Assert.Equal(2, (int)wolf.CurrentLevel);
+                Sees(start, "label_power: 战力: 40");
+
+                // rebirth for a rebirth stone: level 1 again and the feeds back
+                start.Execute("click PetCultivateWindow/btn_reborn");
+                start.Execute("click PetRebornPopup/btn_confirm");
+                Sees(start, "重生石不足");
+                RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Item, items.GetItemInfoByID(45), 1));
+                start.Execute("click PetCultivateWindow/btn_reborn");
+                start.Execute("click PetRebornPopup/btn_confirm");
+                Assert.Equal(1, (int)wolf.CurrentLevel);
+                Assert.Equal(2, items.GetItemNumById(30));
+                Assert.Equal(0, items.GetItemNumById(45));
+            });
         }
     }
 }

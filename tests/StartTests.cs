@@ -41,7 +41,7 @@ namespace Tests
         }
 
         /// <summary>The create form: an empty name is refused, then a name of our own reaches the hub.</summary>
-        static void CreateHero(GameStart start)
+        internal static void CreateHero(GameStart start)
         {
             if (start.Find("SelectHeroWindow/banner4") != null)
             {
@@ -66,7 +66,7 @@ namespace Tests
         }
 
         /// <summary>One run of the start with its player files in data: boot, quick login, then play; no exception.</summary>
-        static void Play(string data, Action<GameStart> play)
+        internal static void Play(string data, Action<GameStart> play)
         {
             int port = TestGame.ServerPort;
             RuntimePlatform platform = Application.platform;   // the start plays the Android build

@@ -350,6 +350,7 @@ namespace IxdeZo.Data
             }
             CurrentPetSlot[infoPetIndex] = null;
             SavePetSlotData();
+            UpdateHeroRole();
             Singleton<MessageManager>.Instance.CastEvent("Data", pet, null, "BackPet");
             Singleton<MessageManager>.Instance.CastEvent("TotalPower", "Pet");
         }
@@ -367,12 +368,19 @@ namespace IxdeZo.Data
                 {
                     CurrentPetSlot[key] = AllPetList[infoPet.PetID];
                     SavePetSlotData();
+                    UpdateHeroRole();
                     Singleton<MessageManager>.Instance.CastEvent("Data", null, infoPet, "UpPet");
                     Singleton<MessageManager>.Instance.CastEvent("TotalPower", "Pet");
                     return;
                 }
             }
             MessageHelper.ShowShortMessage(new[] { "没有空闲的出阵位" });
+        }
+
+        /// <summary>The hero on the stage takes the pets of the slots: a slotted pet fights beside it at once.</summary>
+        private void UpdateHeroRole()
+        {
+            Singleton<IxdeZo.Role.RoleManager>.Instance.UpdateRole(User.Me.CurHero);
         }
 
         /// <summary>Dyes the pet golden; the caller has spent the dye.</summary>
