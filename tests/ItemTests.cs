@@ -597,7 +597,7 @@ namespace Tests
 
                 // fragments enough to hatch: the card summons, then sends the pet to slot 1
                 RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, wolf, 10));
-                start.Execute("click GuiderPanel/btn_castle");  // away and back: the pet window shows the fragments on opening
+                start.Execute("click MenuFixWindow/btn_hero");  // away and back: the pet window shows the fragments on opening
                 start.Execute("click MenuFixWindow/btn_pet");
                 Sees(start, "btn_detail/label_detail: 召唤");
                 start.Execute("click PetWindow/petPanel/PetBookItem(Clone)/btn_detail");
@@ -611,19 +611,22 @@ namespace Tests
                 RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Item, items.GetItemInfoByID(30), 2));
                 start.Execute("click PetWindow/btn_petCultivate");
                 start.Execute("click PetCultivateWindow/levelItem/feed1");
+                Assert.Equal(1, (int)wolf.CurrentLevel);
                 start.Execute("click PetCultivateWindow/levelItem/feed1");
                 Assert.Equal(2, (int)wolf.CurrentLevel);
                 Sees(start, "label_power: 战力: 40");
 
                 // rebirth for a rebirth stone: level 1 again and the feeds back
+                if (items.GetItemNumById(45) > 0) items.UseItem(45, items.GetItemNumById(45));  // a draw may have given one
                 start.Execute("click PetCultivateWindow/btn_reborn");
                 start.Execute("click PetRebornPopup/btn_confirm");
                 Sees(start, "重生石不足");
                 RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Item, items.GetItemInfoByID(45), 1));
                 start.Execute("click PetCultivateWindow/btn_reborn");
+                int feeds = items.GetItemNumById(30);
                 start.Execute("click PetRebornPopup/btn_confirm");
                 Assert.Equal(1, (int)wolf.CurrentLevel);
-                Assert.Equal(2, items.GetItemNumById(30));
+                Assert.Equal(feeds + 2, items.GetItemNumById(30));
                 Assert.Equal(0, items.GetItemNumById(45));
             });
         }
