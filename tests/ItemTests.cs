@@ -21,7 +21,7 @@ namespace Tests
         {
             TestGame.Load();
             List<FensaVel.UI.UIWindowData> rows = MonoSingleton<LocalData>.Instance.UIWindowDataList;
-            foreach (string key in new[] { "OfflineBonusPopup", "MeltWindow", "StoreWindow", "ChangeEquipPopup", "EDCommonTipsPopup", "PetDrawingRewardPopup", "NormalPurchasePopup", "EDPurchasePopup", "CommonRewardPopup" })
+            foreach (string key in new[] { "OfflineBonusPopup", "MeltWindow", "StoreWindow", "ChangeEquipPopup", "EDCommonTipsPopup", "PetDrawingRewardPopup", "NormalPurchasePopup", "EDPurchasePopup", "CommonRewardPopup", "EDActivityPopup" })
             {
                 if (!rows.Exists(r => r.KeyName == key))
                 {
@@ -635,62 +635,69 @@ namespace Tests
 
 namespace Tests
 {
-    /// <summary>J23: the pet activity draw (diamonds for score and rewards) and its score ranking from the server.</summary>
+    /// <summary>J23: the pet activity page on the shipped rows: draws for diamonds (refused without), score and its chests, and the server's score rank.</summary>
     public class PetActivityTests
     {
         static PetActivityManager Activity => Singleton<PetActivityManager>.Instance;
 
         [Fact]
-        public void ActivityDrawsCostDiamondsAddScoreAndTheServerRanksIt()
+        public void ThePageDrawsForDiamondsAddsScoreOpensAChestAndTheServerRanksIt()
         {
             ItemGame.Load();
-            LocalData config = MonoSingleton<LocalData>.Instance;
-            if (!config.ItemDataList.Exists(i => i.ID == 32))
-            {
-                config.ItemDataList.Add(new ItemData { ID = 32, Name = "pet coin", ItemType = "Normal", FromType = "InCommonStage" });
-                Singleton<ItemManager>.Instance.InitLocalData();
-            }
-            config.PetRewardList.Clear();
-            config.PetRewardList.Add(new PetActivityRewardData { Id = 1, RewardType = "Gold", RewardNum = 100, Weight = 1, ActivityType = 0 });
-            config.SuperRewardList.Clear();
-            config.SuperRewardList.Add(new PetActivityRewardData { Id = 2, RewardType = "Gold", RewardNum = 1000, Weight = 1, ActivityType = 0 });
-            Activity.PetRewardList.Clear();
-            Activity.SuperRewardList.Clear();
-            Activity.AllPetChestInfo.Clear();
-            Activity.InitLocalData();
-            MonoSingleton<UniData>.Instance.PetActivityOncePrice = 10;
-            MonoSingleton<UniData>.Instance.PetActivityTencePrice = 90;
             HeroInfo hero = ItemGame.ServerHero();
             ServerManager server = MonoSingleton<ServerManager>.Instance;
-            Assert.False(Activity.IsDrawingFree);
-            float gold = hero.Gold;
+            // EDActivityPopup puts the page of btn_petActivity in its right side
+            UnityEngine.GameObject page = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(FensaVel.ResourcesGetHelper.GetResource("Activity/SecondPages/page_petActivity"));
+            page.transform.parent = UnityEngine.GameObject.Find("UIRoot").transform;
+            var ui = page.GetComponent<IxdeZo.UI.PetActivityPageUI>();
+            ui.RefreshUI();
+            UILabel Label(string name) => FensaVel.UI.MMUIHelper.FindDeepChild<UILabel>(page, name);
+            void Click(string name)
+            {
+                NGUIClick.Click(FensaVel.UI.MMUIHelper.FindDeepChild(page, name).gameObject);
+                Assert.True(TestGame.RunUntil(() => !server.IsWaiting), "no reply");  // the shakeHand, then recordPetActivity
+            }
+            Assert.Equal("30", Label("label_oncePrice").text);
+            Assert.Equal("0", Label("label_score").text);
 
-            hero.Diamond = 9;
-            Activity.PurchaseOnce();
+            hero.Diamond = 29;
+            Click("btn_once");
             Assert.Equal(0, (int)Activity.AllScore);
-            Assert.Equal(9, (int)hero.Diamond);
+            Assert.Equal(29, (int)hero.Diamond);
 
-            hero.Diamond = 10;
-            Activity.PurchaseOnce();
+            hero.Diamond = 30;
+            Click("btn_once");
             Assert.Equal(0, (int)hero.Diamond);
             Assert.Equal(1, (int)Activity.AllScore);
-            Assert.Equal(gold + 100, (float)hero.Gold);
-            Assert.True(TestGame.RunUntil(() => !server.IsWaiting), "no recordPetActivity reply");
+            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(32));
+            ui.RefreshUI();
+            Assert.Equal("1", Label("label_score").text);
 
-            hero.Diamond = 90;
-            Activity.PurchaseTence();
+            // the first chest (score 1) opens for its 500 gold
+            float gold = hero.Gold;
+            NGUIClick.Click(page.transform.Find("chests/chest1").gameObject);
+            Assert.Equal(gold + 500, (float)hero.Gold);
+            Assert.True(Activity.AllPetChestInfo[1].IsReceived);
+            Assert.False(Activity.AllPetChestInfo[2].IsCompleted);
+
+            hero.Diamond = 270;
+            Click("btn_tence");
             Assert.Equal(0, (int)hero.Diamond);
             Assert.Equal(11, (int)Activity.AllScore);
-            Assert.Equal(gold + 100 + 900 + 1000, (float)hero.Gold);
-            Assert.Equal(11, Singleton<ItemManager>.Instance.GetItemNumById(32));
-            Assert.True(TestGame.RunUntil(() => !server.IsWaiting), "no recordPetActivity reply");
+            Assert.True(Activity.AllPetChestInfo[2].IsCompleted);
 
-            Activity.GetPetActivityRank();
+            // a minute later the page asks the server again; the popup it sits in is open
+            typeof(PetActivityManager).GetField("ActivityPowerRefreshTime", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Activity, default(DateTime));
+            Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("EDActivityPopup");
+            page.SetActive(false);
+            page.SetActive(true);
             Assert.True(TestGame.RunUntil(() => Activity.PetActivityScoreRank.Exists(r => r.HeroUUID == hero.HeroUUID)), "no getPetActivityRank reply");
             PetActivityRankInfo mine = Activity.PetActivityScoreRank.Find(r => r.HeroUUID == hero.HeroUUID);
             Assert.Equal(11, mine.Score);
             Assert.Equal(Activity.MyRank, mine.Rank);
             Assert.True(Activity.MyRank >= 1);
+            Assert.Equal("第[6DF144FF]" + Activity.MyRank + "[-]名", FensaVel.UI.MMUIHelper.FindDeepChild<UILabel>(page.transform.Find("myRankBg").gameObject, "label_rank").text);
+            Assert.Contains(page.GetComponentsInChildren<PetActivityRankUI>(), row => FensaVel.UI.MMUIHelper.FindDeepChild<UILabel>(row.gameObject, "label_name").text == hero.UserHeroName);
         }
     }
 }
