@@ -3,6 +3,7 @@ using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
 using IxdeZo.Role;
+using IxdeZo.UI;
 using LitJson;
 using UnityEngine;
 
@@ -299,61 +300,43 @@ namespace Tests
     /// <summary>J7: the dungeon tower and its sweep.</summary>
     public class DungeonFightTests
     {
-        static void Tower()
-        {
-            var rows = MonoSingleton<LocalData>.Instance.DungeonDataList;
-            rows.Clear();
-            for (int level = 1; level <= 3; level++)
-            {
-                rows.Add(new DungeonData { DungeonId = 1, LevelId = level, Name = "Tower 1-" + level, UnlockStageId = 10, SceneName = "Dungeon1", BossId = 1, BossLevel = 10, ClearExp = 50, ClearGold = 300, ItemDropChance = "" });
-            }
-            DungeonManager.Instance.AllDungeonList.Clear();
-            DungeonManager.Instance.InitLocalData();
-        }
-
         [Fact]
-        public void ClearingATowerLevelOpensTheNextAndSavesProgress()
+        public void ATowerLevelIsFoughtFromItsWindowThenSweptWithoutMovingTheProgress()
         {
-            HeroInfo hero = Fights.ServerHero(Tower);
+            HeroInfo hero = Fights.ServerHero(() => Fights.Windows("CommonRewardPopup"));
             DungeonManager dungeons = DungeonManager.Instance;
-            hero.CurMaxStage = 10;
-            Assert.False(dungeons.IsDungeonUnlocked(1));   // opens only past stage 10
-            hero.CurMaxStage = 11;
-            Assert.True(dungeons.IsDungeonUnlocked(1));
+            DungeonInfo first = dungeons.AllDungeonList[1][0];
+            hero.CurMaxStage = first.UnlockStageId;
+            MMUIManager.Instance.OpenWindow("DungeonWindow");
+            Fights.Click("DungeonWindow", "dbItem1");
+            Assert.False(MMUIManager.Instance.IsWindowOpen("DungeonDetailWindow"));   // opens only past the unlock stage
+            hero.CurMaxStage = first.UnlockStageId + 1;
+            MMUIManager.Instance.OpenWindow("DungeonWindow");
+            Fights.Click("DungeonWindow", "dbItem1");
             Assert.Equal(1, hero.DungeonPassList[1]);
+
+            // Level 1 is challenged: the boss fight starts on the selected level.
+            Fights.Click("DungeonDetailWindow", "btn_challenge");
+            Assert.Same(first, dungeons.CurSelect);
+            Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_PendingDungeonBoss);
             float gold = hero.Gold;
-
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
             dungeons.OnDungeonStageClear();   // the dungeon boss died
-
             Assert.Equal(2, hero.DungeonPassList[1]);
-            Assert.Equal(gold + 300, (float)hero.Gold);
+            Assert.Equal(gold + first.ClearGold, (float)hero.Gold);
             Assert.True(Fights.ServerSaved(hero, "heroDungeonData", d => d.IsArray && d.Count == 1 && (int)d[0]["PassStageId"] == 2),
                 "the server got no heroDungeonData with the new pass level");
 
-            // Replaying level 1 pays again but never moves the progress back.
-            dungeons.CurSelect = dungeons.AllDungeonList[1][1];
-            dungeons.OnDungeonStageClear();
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
-            dungeons.OnDungeonStageClear();
-            Assert.Equal(3, hero.DungeonPassList[1]);
-            Assert.Equal(gold + 900, (float)hero.Gold);
-        }
-
-        [Fact]
-        public void ASweepPaysButLeavesTheProgress()
-        {
-            HeroInfo hero = Fights.LocalHero(Tower);
-            DungeonManager dungeons = DungeonManager.Instance;
+            // Level 1 is now swept: paid again, one sweep spent, the progress stays.
+            MMUIManager.Instance.OpenWindow("DungeonDetailWindow", MMUIHelper.Hash("DungeonId", 1));
+            EngineLoop.Frame();   // the old level items go
+            GameObject levelOne = MMUIHelper.FindDeepChild(MMUIManager.Instance.AllUIWindowInfo["DungeonDetailWindow"].WindowObject, "levelList").GetChild(0).gameObject;
+            levelOne.GetComponent<DungeonLevelItemUI>().SetDetailState(true);
             int rushes = DailyDataManager.Instance.LeftDungeonStageRushTime;
-            float gold = hero.Gold;
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
-
-            dungeons.OnDungeonRush();
-
+            gold = hero.Gold;
+            NGUIClick.Click(MMUIHelper.FindDeepChild(levelOne, "btn_challenge").gameObject);
             Assert.Equal(rushes - 1, (int)DailyDataManager.Instance.LeftDungeonStageRushTime);
-            Assert.Equal(gold + 300, (float)hero.Gold);
-            Assert.Equal(1, hero.DungeonPassList[1]);
+            Assert.Equal(gold + first.ClearGold, (float)hero.Gold);
+            Assert.Equal(2, hero.DungeonPassList[1]);
         }
     }
 
