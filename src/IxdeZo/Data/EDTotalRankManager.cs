@@ -111,15 +111,19 @@ namespace IxdeZo.Data
             {
                 case "getPowerRank":
                     PowerRank = ReadSimpleList(data, "powerRank");
+                    PowerRank.ForEach(h => h.PowerRank = h.CurrentPvpRank);
                     SetMyRank(data, r => User.Me.CurHero.PowerRank = r);
                     TotalPowerRefreshTime = Now;
                     break;
                 case "getStageRank":
                     StageRank = ReadSimpleList(data, "stageRank");
+                    StageRank.ForEach(h => h.StageRank = h.CurrentPvpRank);
+                    SetMyRank(data, r => User.Me.CurHero.StageRank = r);
                     TotalStageRefreshTime = Now;
                     break;
                 case "getBonusRank":
                     BonusRank = ReadSimpleList(data, "bonusRank");
+                    BonusRank.ForEach(h => h.BonusRank = h.CurrentPvpRank);
                     SetMyRank(data, r => User.Me.CurHero.BonusRank = r);
                     TotalBonusRefreshTime = Now;
                     break;
