@@ -25,6 +25,9 @@ namespace IxdeZo.UI
 
         GameObject btn_boss;
 
+        // Shown while magic cards (secret stage drops) wait to be flipped.
+        GameObject btn_magicCard;
+
         // 注册
         public void Register(string type)
         {
@@ -38,6 +41,10 @@ namespace IxdeZo.UI
             {
                 Refresh();
             }
+            if (key == "GetMagicCard" || key == "ReceiveMagicCard")
+            {
+                RefreshMagicCard();
+            }
         }
 
         public override void LoadContent()
@@ -46,6 +53,7 @@ namespace IxdeZo.UI
 
             label_stage = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_stage");
             btn_boss = MMUIHelper.FindDeepChild(gameObject, "btn_boss").gameObject;
+            btn_magicCard = MMUIHelper.FindDeepChild(gameObject, "btn_magicCard").gameObject;
         }
 
         public override void OnInitialize()
@@ -56,6 +64,10 @@ namespace IxdeZo.UI
             Register("Data");
 
             UIEventListener.Get(btn_boss).onClick = OnBossClick;
+            UIEventListener.Get(btn_magicCard).onClick = delegate (GameObject go)
+            {
+                Singleton<MagicCardManager>.Instance.UseNewMagicCard();
+            };
         }
 
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
@@ -88,6 +100,12 @@ namespace IxdeZo.UI
             label_stage.text = stage.CurrentStage.Name + "  " + progress;
             // The button stands in for auto-challenge while it is off (after a lost boss fight).
             btn_boss.SetActive(!stage.isAutoChallenge && !shell.m_FightingBoss && !shell.m_PendingBoss);
+            RefreshMagicCard();
+        }
+
+        void RefreshMagicCard()
+        {
+            btn_magicCard.SetActive(Singleton<MagicCardManager>.Instance.CurrentMagicCardList.Count > 0);
         }
 
         void OnBossClick(GameObject go)
