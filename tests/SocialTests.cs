@@ -217,32 +217,42 @@ namespace Tests
             string b = SocialPlayers.Join("friendB").HeroUUID;
             HeroInfo a = SocialPlayers.Join("friendA");
             var friends = Singleton<FriendsManager>.Instance;
-            SocialPlayers.Ask(() => friends.SearchFriend(b));
+            // A finds B by his ID on the add page and asks him from his card
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("FriendsWindow");
+            NGUIClick.Click(SocialPlayers.Ui("FriendsWindow/btn_add"));
+            NGUIClick.Type(SocialPlayers.Ui("FriendsWindow/input_search"), b);
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("FriendsWindow/btn_search")));
             Assert.Equal(b, friends.SearchedFriend.UUID);
-            SocialPlayers.Ask(() => friends.SendFriendRequest(friends.SearchedFriend));
+            NGUIClick.Click(SocialPlayers.Ui("FriendsWindow/friend_0/btn_apply"));
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("FriendApplyPopup/btn_apply")));
             Assert.Null(friends.SearchedFriend);
 
-            // B logs in again: the request is in the login reply; B accepts it
+            // B logs in again: the request is in the login reply; B accepts it on the request page
             SocialPlayers.Rejoin(b);
             friends = Singleton<FriendsManager>.Instance;
             FriendRequestInfo request = Assert.Single(friends.FriendRequestList);
             Assert.Equal(a.HeroUUID, request.UUID);
-            SocialPlayers.Ask(() => friends.PassFriendRequest(request));
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("FriendsWindow");
+            NGUIClick.Click(SocialPlayers.Ui("FriendsWindow/btn_apply"));
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("FriendsWindow/friend_0/btn_pass")));
             FriendInfo friendA = Assert.Single(friends.FriendsList);
             Assert.Empty(friends.FriendRequestList);
             int sends = Singleton<DailyDataManager>.Instance.LeftFriCoinSendTime;
-            SocialPlayers.Ask(() => friends.SendFriendCoin(friendA));
+            NGUIClick.Click(SocialPlayers.Ui("FriendsWindow/btn_list"));
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("FriendsWindow/friend_0/btn_send")));
             Assert.True(friendA.IsSendToday);
             Assert.Equal(1, friendA.Likability);
             Assert.Equal(sends - 1, (int)Singleton<DailyDataManager>.Instance.LeftFriCoinSendTime);
+            Assert.False(SocialPlayers.Ui("FriendsWindow/friend_0/label_likability").transform.parent.Find("btn_send").gameObject.activeSelf);
 
             // A finds B as a friend with a coin waiting and takes it
-            HeroInfo hero = SocialPlayers.Rejoin(a.HeroUUID, () => MonoSingleton<UniData>.Instance.SendFriendCoinNumOnce = 5);
+            HeroInfo hero = SocialPlayers.Rejoin(a.HeroUUID);
             friends = Singleton<FriendsManager>.Instance;
             FriendInfo friendB = Assert.Single(friends.FriendsList);
             Assert.Equal(ReceiveState.Available, friendB.ReceiveState);
             int coins = hero.FriendCoin;
-            SocialPlayers.Ask(() => friends.ReceiveFriendCoin(friendB));
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("FriendsWindow");
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("FriendsWindow/friend_0/btn_receive")));
             Assert.Equal(ReceiveState.Received, friendB.ReceiveState);
             Assert.Equal(coins + 5, (int)hero.FriendCoin);
         }
