@@ -37,6 +37,11 @@ namespace IxdeZo.UI
 
         GameObject btn_task;
 
+        GameObject btn_chat;
+
+        // the chat room: a panel of this window, shown over the hub
+        ChatRoomBaseWindowUI chatRoom;
+
         // 注册
         public void Register(string type)
         {
@@ -66,6 +71,8 @@ namespace IxdeZo.UI
             btn_map = MMUIHelper.FindDeepChild(gameObject, "btn_map").gameObject;
             btn_setting = MMUIHelper.FindDeepChild(gameObject, "btn_setting").gameObject;
             btn_task = MMUIHelper.FindDeepChild(gameObject, "btn_task").gameObject;
+            btn_chat = MMUIHelper.FindDeepChild(gameObject, "btn_chat").gameObject;
+            chatRoom = MMUIHelper.FindDeepChild<ChatRoomBaseWindowUI>(gameObject, "ChatRoom");
         }
 
         public override void OnInitialize()
@@ -81,6 +88,7 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_map).onClick = OnMenuClick;
             UIEventListener.Get(btn_setting).onClick = OnMenuClick;
             UIEventListener.Get(btn_task).onClick = OnMenuClick;
+            UIEventListener.Get(btn_chat).onClick = OpenChatRoom;
         }
 
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
@@ -100,6 +108,12 @@ namespace IxdeZo.UI
             label_level.text = "Lv." + (int)hero.CurLevel;
             label_gold.text = MMUIHelper.GetSNDisplay((float)hero.Gold);
             label_diamond.text = ((int)hero.Diamond).ToString();
+        }
+
+        void OpenChatRoom(GameObject go)
+        {
+            chatRoom.gameObject.SetActive(true);
+            chatRoom.Open();
         }
 
         void OnMenuClick(GameObject go)
