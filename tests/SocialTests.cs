@@ -324,22 +324,21 @@ namespace Tests
 
     public class ChatTests
     {
-        static ChatLineData Line(string text)
-        {
-            HeroInfo me = User.Me.CurHero;
-            return new ChatLineData(me.UserHeroName, 0, text, me.HeroUUID, DateTime.Now, false, me.HeroType);
-        }
-
         [Fact]
         public void LinesReachTheRoomAndABlackedOutSenderDisappears()
         {
             HeroInfo b = SocialPlayers.Join("chatB");
             var chat = Singleton<ChatRoomDataManager>.Instance;
             Assert.True(chat.CurrentRoomData.ID > 0, "no room entered at login");
-            string words = "hi " + Guid.NewGuid().ToString("N");
-            chat.SendAChatMessage(Line(words));
-            // the server sends the line back to the room, the sender too
+            string words = "hi " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // typed into the hub's chat panel
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("MenuFixWindow");
+            NGUIClick.Click(SocialPlayers.Ui("MenuFixWindow/btn_chat"));
+            NGUIClick.Type(SocialPlayers.Ui("MenuFixWindow/InputField"), words);
+            NGUIClick.Click(SocialPlayers.Ui("MenuFixWindow/btn_Send"));
+            // the server sends the line back to the room, the sender too, and the panel shows it
             Assert.True(TestGame.RunUntil(() => chat.CurrentChatLineDataList.Exists(l => l.Content == words)), "own line not shown");
+            Assert.Contains(words, SocialPlayers.Ui("MenuFixWindow/ChatScroll").GetComponentsInChildren<UILabel>().Select(l => l.text));
 
             int room = chat.CurrentRoomData.ID;
             SocialPlayers.Join("chatA");
@@ -408,8 +407,8 @@ namespace Tests
             SocialPlayers.Ask(() => chat.OpenRedPack(line.RedPackID));
             int share = chat.waitingPack.MyDiamondCount;
             Assert.InRange(share, 1, 9);
-            SocialPlayers.Ask(() => chat.GetRedPackDiamond(line.RedPackID, share));
-            Assert.Equal(90 + share, (int)hero.Diamond);
+            // the popup the reply opens takes the share
+            Assert.True(TestGame.RunUntil(() => !SocialPlayers.Server.IsWaiting && (int)hero.Diamond == 90 + share), "share not taken");
             // taken already: not asked again
             chat.GetRedPackDiamond(line.RedPackID, share);
             Assert.False(SocialPlayers.Server.IsWaiting);

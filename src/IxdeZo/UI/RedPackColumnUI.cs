@@ -66,6 +66,8 @@ namespace IxdeZo.UI
             // Rows are reused by the scroll view, so emotion children from the previous line are
             // removed before rebuilding.
             MMUIHelper.DestroyAllChildren(this.contentLabel.transform);
+            // and so is the previous line's red packet
+            foreach (RedPackMsgUI oldPack in contentK.GetComponentsInChildren<RedPackMsgUI>(true)) Destroy(oldPack.gameObject);
 
             //表情名字的长度 + 间距 + VIP图标宽度 + 间距
             this.senderName.GetComponent<UILabel>().text = chatData.SenderName;
