@@ -250,6 +250,28 @@ namespace Tests
         }
 
         [Fact]
+        public void KillsCountOnlyInTheNormalStageAWaveOfCreepsEnters()
+        {
+            Fights.LocalHero();
+            StageStateManager.Instance.Refresh();   // as the hero's data is loaded
+            var messages = MessageManager.Instance;
+            StageManager stages = StageManager.Instance;
+
+            messages.CastEvent("Stage", "NormalMonsterKill");   // before any wave: not counted
+            messages.CastEvent("Stage", "CreateCommonMonster");
+            Assert.Equal(StageState.NormalStage, StageStateManager.Instance.CurStageState);
+            messages.CastEvent("Stage", "NormalMonsterKill");
+            Assert.Equal(1, stages.mKilledInStage);
+
+            // a wave born while the boss is awaited keeps the boss state, and its kills don't count
+            messages.CastEvent("Stage", "PrepareForBoss");
+            messages.CastEvent("Stage", "CreateCommonMonster");
+            Assert.Equal(StageState.PrepairForBoss, StageStateManager.Instance.CurStageState);
+            messages.CastEvent("Stage", "NormalMonsterKill");
+            Assert.Equal(1, stages.mKilledInStage);
+        }
+
+        [Fact]
         public void AHitTakesArmourOffTheAttack()
         {
             Fights.LocalHero();

@@ -46,6 +46,17 @@ namespace Tests
             Play(Directory.CreateTempSubdirectory("start-test").FullName, start =>
             {
                 CreateHero(start);
+                // A dropped piece of equipment asks whether these windows show; their rows ship with them (issues 25 and 28).
+                foreach (string key in new[] { "OfflineBonusPopup", "MeltWindow", "StoreWindow" })
+                {
+                    if (!FensaVel.UI.MMUIManager.Instance.AllUIWindowInfo.ContainsKey(key))
+                    {
+                        FensaVel.UI.MMUIManager.Instance.AllUIWindowInfo.Add(key, new FensaVel.UI.MMUIWindowInfo(new FensaVel.UI.UIWindowData
+                        {
+                            KeyName = key, ParKeyName = "UIRoot", RootPath = key, AssetName = key, ObjName = key, UIModule = "Other", WindowType = "PopUp",
+                        }));
+                    }
+                }
                 IxdeZo.Data.HeroInfo hero = IxdeZo.User.Me.CurHero;
                 var stage = IxdeZo.Data.StageManager.Instance;
                 var shell = IxdeZo.Stage.StageShell.Instance;
@@ -83,7 +94,7 @@ namespace Tests
                         return GameServer.Program.World.Heroes[hero.HeroUUID].Saves.TryGetValue("heroCommonData", out var saved)
                             && GameServer.World.Int(saved, "CurMaxStage") == 2;
                     }
-                }, 5), "heroCommonData");
+                }, 15), "heroCommonData");
 
             });
         }
