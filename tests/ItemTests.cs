@@ -861,7 +861,7 @@ namespace Tests
                 Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
                 start.Wait(1);
                 play(start);
-                Assert.DoesNotContain("Exception:", TestGame.Errors.ToString());
+                Assert.True(!TestGame.Errors.ToString().Contains("Exception:"), TestGame.Errors.ToString());
             }
             finally
             {
@@ -951,6 +951,7 @@ namespace Tests
                 int melt = hero.MeltValue;
                 start.Click("BagWindow/btn_melt");
                 start.Click("MeltWindow/btn_startMelt");
+                start.Click("NormalMessagePopup/btn_no");   // new pieces: asked to wear them first; no melts anyway
                 Assert.True((int)hero.MeltValue > melt);
                 hero.MeltValue = 10000;
                 start.Click("MeltWindow/btn_make");
@@ -985,7 +986,7 @@ namespace Tests
                 hero.Gold = 1000;
                 hero.Diamond = 1000;
                 start.Click("StoreWindow/storePage/btn_purchase");
-                Assert.True(offer.IsSoldOut);
+                Assert.True(offer.IsSoldOut, start.Screen() + string.Join(",", Singleton<StoreManager>.Instance.AllStoreItemInfo.Select(p => p.Key + ":" + p.Value.ID + ":" + p.Value.IsSoldOut)));
                 Assert.Equal(1000 - (int)offer.Price, offer.ThisUsedItemType == UsedItemType.Diamond ? (int)hero.Diamond : (int)(float)hero.Gold);
                 Assert.Equal(bag + 1, hero.BagEquipList.Count);
             });
