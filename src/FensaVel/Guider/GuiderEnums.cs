@@ -14,6 +14,7 @@ namespace FensaVel.Guider
         Refine,
         Upgrade,
         Artifact,
+        BetterEquip,
     }
 
     public enum GuiderType
