@@ -380,7 +380,11 @@ namespace IxdeZo.Data
         /// <summary>The hero on the stage takes the pets of the slots: a slotted pet fights beside it at once.</summary>
         private void UpdateHeroRole()
         {
-            Singleton<IxdeZo.Role.RoleManager>.Instance.UpdateRole(User.Me.CurHero);
+            var hero = Singleton<IxdeZo.Role.RoleManager>.Instance.MyHero();
+            if (hero != null && hero.RoleData != null)
+            {
+                Singleton<IxdeZo.Role.RoleManager>.Instance.UpdateRole(hero.RoleData.Mydata);
+            }
         }
 
         /// <summary>Dyes the pet golden; the caller has spent the dye.</summary>
