@@ -3,6 +3,7 @@ using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
 using IxdeZo.Role;
+using IxdeZo.UI;
 using LitJson;
 using UnityEngine;
 
@@ -126,6 +127,14 @@ namespace Tests
             return window != null ? window.GetComponent<BareFightWindow>()?.Opened : null;
         }
 
+        /// <summary>An object of an open window, by name.</summary>
+        public static GameObject Child(string window, string name) => MMUIHelper.FindDeepChild(MMUIManager.Instance.AllUIWindowInfo[window].WindowObject, name).gameObject;
+
+        /// <summary>A tap on an object of an open window.</summary>
+        public static void Click(string window, string name) => NGUIClick.Click(Child(window, name));
+
+        public static string Label(string window, string name) => Child(window, name).GetComponent<UILabel>().text;
+
         public static int Items(HeroInfo hero, int itemId)
         {
             ItemInfo item = ItemManager.Instance.AllItemDic[itemId];
@@ -188,32 +197,43 @@ namespace Tests
         }
 
         [Fact]
-        public void ReplayedStagesPayAtOnceAndSweepsSpendADailyRush()
+        public void AClearedStageIsReplayedAndSweptFromTheBigMap()
         {
-            HeroInfo hero = Fights.LocalHero(RichStages);
+            HeroInfo hero = Fights.LocalHero(() => Fights.Windows("CommonRewardPopup"));
             StageManager stages = StageManager.Instance;
-            // A hero who had reached stage 5 before (e.g. before a rebirth) plays stage 1 again.
+            StageData one = MonoSingleton<LocalData>.Instance.StageDataList.Find(r => r.ID == 1);
+            // A hero who had reached stage 5 before (e.g. before a rebirth) plays stage 1 again: paid at once.
             hero.CurMaxStage = 5;
             Assert.Equal(5, (int)GameStatisticsData.Instance.MaxStage);
             hero.CurMaxStage = 1;
             stages.Refresh();
             float gold = hero.Gold;
-
             stages.OnStageClear();
-
             Assert.Empty(EDStageChestManager.Instance.CurrentStageChestInfo);
-            Assert.Equal(gold + 100, (float)hero.Gold);
+            Assert.Equal(gold + one.ClearGoldBonus, (float)hero.Gold);
             Assert.Equal(2, (int)hero.CurMaxStage);
 
-            // Sweep of stage 1 while standing on stage 2.
+            // The sweep of stage 1, tapped on the big map while standing on stage 2.
+            MMUIManager.Instance.OpenWindow("BigMapWindow");
+            Fights.Click("BigMapWindow", "stage1");
+            Assert.Equal("第1关", Fights.Label("StagePopup", "label_stageName"));
             int rushes = DailyDataManager.Instance.LeftStageRushTime;
             int metal = Fights.Items(hero, 2);
             gold = hero.Gold;
-            stages.OnRush(stages.StageInfoList.Find(s => s.ID == 1));
+            Fights.Click("StagePopup", "btn_rush");
             Assert.Equal(rushes - 1, (int)DailyDataManager.Instance.LeftStageRushTime);
-            Assert.Equal(metal + 2, Fights.Items(hero, 2));
-            Assert.Equal(gold + 200, (float)hero.Gold);   // the gold of the current stage, as the code means
+            Assert.Equal((rushes - 1).ToString(), Fights.Label("BigMapWindow", "label_leftTime"));
+            Assert.Equal(metal + one.BossDropMetalNum, Fights.Items(hero, 2));
+            Assert.Equal(gold + stages.CurrentStage.ClearGoldBonus, (float)hero.Gold);   // the gold of the current stage, as the code means
             Assert.Equal(2, (int)hero.CurMaxStage);
+
+            // Stage 2, not cleared yet, has no sweep, and its boss is challenged only from there.
+            Fights.Click("BigMapWindow", "stage2");
+            Assert.False(Fights.Child("StagePopup", "btn_rush").activeSelf);
+            Fights.Click("BigMapWindow", "stage3");
+            Fights.Click("StagePopup", "bossHead");
+            Assert.False(Fights.Child("ChallengeBossPopup", "btn_challenge").activeSelf);
+            Assert.Equal("通过前一关后才能挑战", Fights.Label("ChallengeBossPopup", "label_tips"));
         }
 
         [Fact]
@@ -250,6 +270,28 @@ namespace Tests
         }
 
         [Fact]
+        public void KillsCountOnlyInTheNormalStageAWaveOfCreepsEnters()
+        {
+            Fights.LocalHero();
+            StageStateManager.Instance.Refresh();   // as the hero's data is loaded
+            var messages = MessageManager.Instance;
+            StageManager stages = StageManager.Instance;
+
+            messages.CastEvent("Stage", "NormalMonsterKill");   // before any wave: not counted
+            messages.CastEvent("Stage", "CreateCommonMonster");
+            Assert.Equal(StageState.NormalStage, StageStateManager.Instance.CurStageState);
+            messages.CastEvent("Stage", "NormalMonsterKill");
+            Assert.Equal(1, stages.mKilledInStage);
+
+            // a wave born while the boss is awaited keeps the boss state, and its kills don't count
+            messages.CastEvent("Stage", "PrepareForBoss");
+            messages.CastEvent("Stage", "CreateCommonMonster");
+            Assert.Equal(StageState.PrepairForBoss, StageStateManager.Instance.CurStageState);
+            messages.CastEvent("Stage", "NormalMonsterKill");
+            Assert.Equal(1, stages.mKilledInStage);
+        }
+
+        [Fact]
         public void AHitTakesArmourOffTheAttack()
         {
             Fights.LocalHero();
@@ -280,61 +322,43 @@ namespace Tests
     /// <summary>J7: the dungeon tower and its sweep.</summary>
     public class DungeonFightTests
     {
-        static void Tower()
-        {
-            var rows = MonoSingleton<LocalData>.Instance.DungeonDataList;
-            rows.Clear();
-            for (int level = 1; level <= 3; level++)
-            {
-                rows.Add(new DungeonData { DungeonId = 1, LevelId = level, Name = "Tower 1-" + level, UnlockStageId = 10, SceneName = "Dungeon1", BossId = 1, BossLevel = 10, ClearExp = 50, ClearGold = 300, ItemDropChance = "" });
-            }
-            DungeonManager.Instance.AllDungeonList.Clear();
-            DungeonManager.Instance.InitLocalData();
-        }
-
         [Fact]
-        public void ClearingATowerLevelOpensTheNextAndSavesProgress()
+        public void ATowerLevelIsFoughtFromItsWindowThenSweptWithoutMovingTheProgress()
         {
-            HeroInfo hero = Fights.ServerHero(Tower);
+            HeroInfo hero = Fights.ServerHero(() => Fights.Windows("CommonRewardPopup"));
             DungeonManager dungeons = DungeonManager.Instance;
-            hero.CurMaxStage = 10;
-            Assert.False(dungeons.IsDungeonUnlocked(1));   // opens only past stage 10
-            hero.CurMaxStage = 11;
-            Assert.True(dungeons.IsDungeonUnlocked(1));
+            DungeonInfo first = dungeons.AllDungeonList[1][0];
+            hero.CurMaxStage = first.UnlockStageId;
+            MMUIManager.Instance.OpenWindow("DungeonWindow");
+            Fights.Click("DungeonWindow", "dbItem1");
+            Assert.False(MMUIManager.Instance.IsWindowOpen("DungeonDetailWindow"));   // opens only past the unlock stage
+            hero.CurMaxStage = first.UnlockStageId + 1;
+            MMUIManager.Instance.OpenWindow("DungeonWindow");
+            Fights.Click("DungeonWindow", "dbItem1");
             Assert.Equal(1, hero.DungeonPassList[1]);
+
+            // Level 1 is challenged: the boss fight starts on the selected level.
+            Fights.Click("DungeonDetailWindow", "btn_challenge");
+            Assert.Same(first, dungeons.CurSelect);
+            Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_PendingDungeonBoss);
             float gold = hero.Gold;
-
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
             dungeons.OnDungeonStageClear();   // the dungeon boss died
-
             Assert.Equal(2, hero.DungeonPassList[1]);
-            Assert.Equal(gold + 300, (float)hero.Gold);
+            Assert.Equal(gold + first.ClearGold, (float)hero.Gold);
             Assert.True(Fights.ServerSaved(hero, "heroDungeonData", d => d.IsArray && d.Count == 1 && (int)d[0]["PassStageId"] == 2),
                 "the server got no heroDungeonData with the new pass level");
 
-            // Replaying level 1 pays again but never moves the progress back.
-            dungeons.CurSelect = dungeons.AllDungeonList[1][1];
-            dungeons.OnDungeonStageClear();
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
-            dungeons.OnDungeonStageClear();
-            Assert.Equal(3, hero.DungeonPassList[1]);
-            Assert.Equal(gold + 900, (float)hero.Gold);
-        }
-
-        [Fact]
-        public void ASweepPaysButLeavesTheProgress()
-        {
-            HeroInfo hero = Fights.LocalHero(Tower);
-            DungeonManager dungeons = DungeonManager.Instance;
+            // Level 1 is now swept: paid again, one sweep spent, the progress stays.
+            MMUIManager.Instance.OpenWindow("DungeonDetailWindow", MMUIHelper.Hash("DungeonId", 1));
+            EngineLoop.Frame();   // the old level items go
+            GameObject levelOne = MMUIHelper.FindDeepChild(MMUIManager.Instance.AllUIWindowInfo["DungeonDetailWindow"].WindowObject, "levelList").GetChild(0).gameObject;
+            levelOne.GetComponent<DungeonLevelItemUI>().SetDetailState(true);
             int rushes = DailyDataManager.Instance.LeftDungeonStageRushTime;
-            float gold = hero.Gold;
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
-
-            dungeons.OnDungeonRush();
-
+            gold = hero.Gold;
+            NGUIClick.Click(MMUIHelper.FindDeepChild(levelOne, "btn_challenge").gameObject);
             Assert.Equal(rushes - 1, (int)DailyDataManager.Instance.LeftDungeonStageRushTime);
-            Assert.Equal(gold + 300, (float)hero.Gold);
-            Assert.Equal(1, hero.DungeonPassList[1]);
+            Assert.Equal(gold + first.ClearGold, (float)hero.Gold);
+            Assert.Equal(2, hero.DungeonPassList[1]);
         }
     }
 

@@ -8,11 +8,13 @@ namespace FensaVel.Guider
     public enum GuiderTag
     {
         Welcome,
+        Combo,
         Attribute,
         Skill,
         Refine,
         Upgrade,
         Artifact,
+        BetterEquip,
     }
 
     public enum GuiderType
