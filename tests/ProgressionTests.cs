@@ -478,11 +478,6 @@ namespace Tests
         public void ConfirmedRebirthSendsTheHeroResetsItKeepsTheGiftAndLogsOut()
         {
             TestGame.Load();
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.GeniusDataList.Add(new GeniusData { Id = 9101, Name = "Test", QualityLevel = "LEGEND", GeniusType = "Cruelty", GeniusOccupationType = "Universe", InitLevel = 1, Weight = 10, ChangeFragNum = 7 });
-            data.GeniusUpgradeDataList.Add(new GeniusUpgradeData { Quality = 3, Level = 1, FragNeed = 5 });
-            Singleton<GeniusManager>.Instance.AllGeniusList.Clear();
-            Singleton<GeniusManager>.Instance.InitLocalData();
             HeroInfo hero = ProgressionPlay.CreateHeroOnServer();
             var upgrade = Singleton<UpgradeManager>.Instance;
             var events = ProgressionPlay.Listen("Data");
@@ -505,9 +500,10 @@ namespace Tests
                 GameObject popup = MMUIManager.Instance.AllUIWindowInfo["NormalMessagePopup"].WindowObject;
                 NGUIClick.Click(popup.FindDeepChild("btn_yes").gameObject);
 
-                Assert.True(upgrade.OnReborn);
+                Assert.True(upgrade.OnReborn, TestGame.Errors.ToString());
+                // The gift: fragments of a rune of the shipped table, its next level's worth.
                 Assert.Equal(CommonRewardType.GeniusFrag, upgrade.RebornGenius.RewardType);
-                Assert.Equal(5, (int)upgrade.RebornGenius.Value);
+                Assert.Equal(upgrade.RebornGenius.Genius.unlockNextLevelHonour, (int)upgrade.RebornGenius.Value);
                 Assert.Contains("Reborn_hero", events);
                 Assert.Equal(1, (int)hero.CurLevel);
                 Assert.Equal(1, (int)hero.CurMaxStage);
