@@ -447,7 +447,7 @@ namespace Tests
     public class PvpTests
     {
         [Fact]
-        public void BeatingAnOpponentAboveTakesHisRank()
+        public void AnOpponentAboveIsChallengedFromTheArenaAndHisRankTaken()
         {
             HeroInfo hero = Fights.ServerHero();
             GameServer.Hero me = Fights.OnServer(hero);
@@ -455,26 +455,33 @@ namespace Tests
             int myRank = me.PvpRank;
             PvpManager pvp = PvpManager.Instance;
 
-            pvp.EnterPvp();
-            Assert.True(TestGame.RunUntil(() => pvp.OpponentList.Count > 0), "no enterPvp reply handled: " + TestGame.Errors);
-            Assert.Equal(myRank, hero.CurrentPvpRank);
-            PvpSimpleInfo target = pvp.OpponentList.Find(o => o.HeroUUID == rival.UUID);
-            Assert.NotNull(target);
+            pvp.EnterPvp();   // CastleWindow's arena button
+            Assert.True(TestGame.RunUntil(() => MMUIManager.Instance.IsWindowOpen("PvpWindow")), "no arena window: " + TestGame.Errors);
+            Assert.Equal("排名： " + myRank, Fights.Label("PvpWindow", "myInfoItem/label_rank"));
+            GameObject card = new[] { "playerInfoItem1", "playerInfoItem2", "playerInfoItem3" }.Select(n => Fights.Child("PvpWindow", n))
+                .First(c => MMUIHelper.FindDeepChild<UILabel>(c, "label_name").text == rival.Name);
 
             int fights = DailyDataManager.Instance.LeftPvpRushTime;
-            pvp.StartPvp(target);
+            NGUIClick.Click(MMUIHelper.FindDeepChild(card, "btn_challenge").gameObject);
             Assert.True(TestGame.RunUntil(() => pvp.CurrentOpponent != null), "no chooseOpponent reply handled: " + TestGame.Errors);
             Assert.Equal(rival.UUID, pvp.CurrentOpponent.HeroUUID);
+            Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_PendingPVPEnemey);
 
-            pvp.EndPvp(pvp.CurrentOpponent, true);   // the fight was won
+            pvp.EndPvp(pvp.CurrentOpponent, true);   // the opponent fell
             Assert.Equal(fights - 1, (int)DailyDataManager.Instance.LeftPvpRushTime);
-            Assert.True(TestGame.RunUntil(() => hero.CurrentPvpRank == myRank - 1), "the won rank was not taken: " + TestGame.Errors);
+            Assert.True(TestGame.RunUntil(() => MMUIManager.Instance.IsWindowOpen("TopPvpRankPopup")), "no new best rank shown: " + TestGame.Errors);
+            Assert.Equal(myRank - 1, hero.CurrentPvpRank);
+            Assert.True(TestGame.RunUntil(() => Fights.Label("TopPvpRankPopup", "label_currentRank") == (myRank - 1).ToString(), 3), "the new rank is not shown");
             lock (GameServer.Program.World) Assert.Equal(myRank, rival.PvpRank);
 
-            pvp.GetPvpRecord();
-            Assert.True(TestGame.RunUntil(() => pvp.RecordList.Count == 1), "no getBattleRecord reply handled: " + TestGame.Errors);
-            Assert.Equal(rival.UUID, pvp.RecordList[0].UUID);
-            Assert.True(pvp.RecordList[0].IsWin);
+            pvp.EnterPvp();   // back to the arena, whose window the fight closed
+            Assert.True(TestGame.RunUntil(() => MMUIManager.Instance.IsWindowOpen("PvpWindow")), "no arena window: " + TestGame.Errors);
+            Fights.Click("PvpWindow", "btn_record");
+            Assert.True(TestGame.RunUntil(() => MMUIManager.Instance.IsWindowOpen("PvpRecordPopup")), "no record window: " + TestGame.Errors);
+            PvpRecordInfo record = Assert.Single(pvp.RecordList);
+            Assert.Equal(rival.UUID, record.UUID);
+            Assert.True(record.IsWin);
+            Assert.Equal(rival.Name, Fights.Label("PvpRecordPopup", "label_name"));
         }
 
         [Fact]

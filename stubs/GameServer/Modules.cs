@@ -68,6 +68,7 @@ namespace GameServer
             handlers["getSimpleInfo"] = GetSimpleInfo;
             handlers["chooseTeammate"] = ChooseTeammate;
             // pvp
+            SeedArenaGuards();
             handlers["enterPvp"] = EnterPvp;
             handlers["refreshBattleList"] = (s, d, p) => Me(s, d, out var h) ? With(Ok(), "battleList", Arr(BattleList(h).Select(SimpleJson))) : Fail("角色未登录");
             handlers["chooseOpponent"] = ChooseOpponent;
@@ -409,7 +410,32 @@ namespace GameServer
 
         // ---- pvp: a rank ladder over all heroes, a win over a better-ranked hero swaps the ranks ----
 
-        IEnumerable<Hero> Ladder => Heroes.Values.OrderBy(x => x.PvpRank);
+        IEnumerable<Hero> Ladder => Heroes.Values.Concat(arenaGuards.Values).OrderBy(x => x.PvpRank);
+
+        // The ladder's first places are held by guards (NPCs: the client marks UUIDs shorter than 7
+        // characters) until players beat them; a new hero starts below them.
+        readonly Dictionary<string, Hero> arenaGuards = new Dictionary<string, Hero>();
+        static readonly string[] GuardNames = { "铁壁", "疾风", "烈焰", "寒霜", "雷鸣", "暗影", "圣光", "巨岩", "飞羽", "孤狼" };
+
+        void SeedArenaGuards()
+        {
+            var npc = new Account { UserId = "npc" };
+            for (int i = 1; i <= GuardNames.Length; i++)
+            {
+                var g = new Hero
+                {
+                    UUID = "npc" + i, Name = "守卫·" + GuardNames[i - 1], Type = HeroTypes[i % HeroTypes.Length], Owner = npc,
+                    Level = 12 - i, Power = 60 * (12 - i), Created = Now, LastTime = Now, LastDaily = Today,
+                };
+                g.PvpRank = g.TopPvpRank = i;
+                var attri = Obj();   // the snapshot a fight against him is built from: weaker further down the ladder
+                foreach (var k in new[] { "Strength", "Agility", "Intelligence", "Spirit", "Stamina", "Luck" }) attri[k] = 1.5 * (12 - i);
+                g.Saves["heroAttriData"] = attri;
+                arenaGuards[g.UUID] = g;
+            }
+        }
+
+        Hero ArenaHero(string uuid) => Heroes.TryGetValue(uuid, out var h) ? h : arenaGuards.TryGetValue(uuid ?? "", out var g) ? g : null;
 
         List<Hero> BattleList(Hero h)
         {
@@ -437,7 +463,8 @@ namespace GameServer
         JsonData ChooseOpponent(Session s, JsonData d, List<Outgoing> p)
         {
             if (!Me(s, d, out var h)) return Fail("角色未登录");
-            if (!Heroes.TryGetValue(Str(d, "opponentUUID"), out var o) || o == h) return Fail("对手不存在");
+            var o = ArenaHero(Str(d, "opponentUUID"));
+            if (o == null || o == h) return Fail("对手不存在");
             h.PvpBattleList = new List<string> { o.UUID };
             return With(Ok(), "opponent", FightJson(o));
         }
@@ -445,7 +472,8 @@ namespace GameServer
         JsonData EndPvp(Session s, JsonData d, List<Outgoing> p)
         {
             if (!Me(s, d, out var h)) return Fail("角色未登录");
-            if (!Heroes.TryGetValue(Str(d, "opponentUUID"), out var o) || !h.PvpBattleList.Contains(o.UUID)) return Fail("对战已失效");
+            var o = ArenaHero(Str(d, "opponentUUID"));
+            if (o == null || !h.PvpBattleList.Contains(o.UUID)) return Fail("对战已失效");
             h.PvpBattleList.Clear();
             bool win = Bool(d, "isWin");
             if (win) h.PvpWins++; else h.PvpLosses++;

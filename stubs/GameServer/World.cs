@@ -393,7 +393,7 @@ namespace GameServer
                 UserHeroId = a.Heroes.Count + 1, DistrictId = Int(d, "districtId", 1),
                 Created = Now, LastTime = Now, LastDaily = Today,
             };
-            hero.PvpRank = hero.TopPvpRank = Heroes.Count + 1;
+            hero.PvpRank = hero.TopPvpRank = Heroes.Count + arenaGuards.Count + 1;
             a.Heroes.Add(hero);
             Heroes[hero.UUID] = hero;
             GoOnline(s, hero);
