@@ -67,6 +67,60 @@ namespace Tests
 
         /// <summary>Runs frames until the key is cast (a server reply handled).</summary>
         public static bool RunUntilCast(List<string> keys, string key) => TestGame.RunUntil(() => keys.Contains(key));
+
+        /// <summary>The hub's castle page, as the fixed menu's castle button opens it.</summary>
+        public static void Castle()
+        {
+            Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("CastleWindow");
+            Frames(2);
+        }
+
+        /// <summary>A tap on the object at the path (a window's name, then names below it), then a few frames.</summary>
+        public static void Click(string path)
+        {
+            GameObject go = Find(path);
+            Assert.True(go != null, "no active " + path + "\n" + TestGame.Errors);
+            NGUIClick.Click(go);
+            Frames(2);
+        }
+
+        /// <summary>The active object at the path: each name is looked for among the active objects below the last.</summary>
+        public static GameObject Find(string path)
+        {
+            string[] names = path.Split('/');
+            GameObject root = GameObject.Find(names[0]);
+            Transform cur = root != null && root.activeInHierarchy ? root.transform : null;
+            for (int i = 1; i < names.Length && cur != null; i++) cur = Deep(cur, names[i]);
+            return cur != null ? cur.gameObject : null;
+        }
+
+        static Transform Deep(Transform t, string name)
+        {
+            foreach (Transform c in t) if (c.name == name && c.gameObject.activeInHierarchy) return c;
+            foreach (Transform c in t)
+            {
+                if (!c.gameObject.activeInHierarchy) continue;
+                Transform r = Deep(c, name);
+                if (r != null) return r;
+            }
+            return null;
+        }
+
+        public static string Text(string path) => Find(path).GetComponent<UILabel>().text;
+
+        public static bool IsOpen(string window) => Singleton<FensaVel.UI.MMUIManager>.Instance.IsWindowOpen(window);
+
+        /// <summary>The text of the short message popup, or null when none shows.</summary>
+        public static string ShortMessage()
+        {
+            GameObject bg = Find("ShortPopUpWindow/bg");
+            return bg == null ? null : string.Join("|", bg.GetComponentsInChildren<UILabel>().Select(l => l.text));
+        }
+
+        public static void Frames(int n)
+        {
+            for (int i = 0; i < n; i++) EngineLoop.Frame();
+        }
     }
 
     /// <summary>The billing SDK's answers, as the game's QuickSDKEventListener gets them.</summary>
@@ -102,19 +156,36 @@ namespace Tests
         }
 
         [Fact]
-        public void MonthCardPurchaseGetsAnOrderButIsNotGrantedUnpaid()
+        public void DiamondPackAskedForFromTheCastleGetsAnOrderButIsNotGrantedUnpaid()
         {
             TestGame.Load();
             HeroInfo hero = Act.ServerHero();
             int diamond = hero.Diamond;
-            // the billing stand-in answers unpaid
-            PayRecorder sdk = BuyMonthCard();
+            RuntimePlatform platform = Application.platform;
+            Application.platform = RuntimePlatform.Android;
+            var sdk = new GameObject("QuickSDKEventListener").AddComponent<PayRecorder>();
+            quicksdk.QuickSDK.getInstance().setListener(sdk);
+            try
+            {
+                // the castle's top-up button, then the first pack's buy button (the shipped 60-diamond pack)
+                Act.Castle();
+                Act.Click("CastleWindow/btn_purchase");
+                Assert.Equal("60", Act.Text("EDPurchasePopup/grid/PurchaseItem(Clone)/label_reward"));
+                Act.Click("EDPurchasePopup/grid/PurchaseItem(Clone)/btn_purchase");
+                Assert.True(TestGame.RunUntil(() => sdk.Failed + sdk.Paid > 0), "the SDK was not asked to pay");
+            }
+            finally
+            {
+                Application.platform = platform;
+                quicksdk.QuickSDK.getInstance().setListener(null);
+            }
+            // the billing stand-in answers unpaid: the order stays pending, nothing is granted
             Assert.Equal(0, sdk.Paid);
-            // the order stays pending, nothing is granted
+            Assert.Contains("支付失败", Act.ShortMessage());
             Assert.NotEmpty(PlayerPrefsX.GetString(hero.BaseKey + "_CurrentOrderId", string.Empty));
-            Assert.Equal(MonthCard.ProductID, PlayerPrefsX.GetString(hero.BaseKey + "_CurrentProductId", string.Empty));
-            Assert.False(Singleton<MonthCardManager>.Instance.IsMonthCardUser);
-            Assert.Equal(0, MonthCard.PurchaseTimes);
+            PurchaseInfo pack = Singleton<PurchaseManager>.Instance.ProductDic["com.wangzhecq.cn.do60"];
+            Assert.Equal(pack.ProductID, PlayerPrefsX.GetString(hero.BaseKey + "_CurrentProductId", string.Empty));
+            Assert.Equal(0, pack.PurchaseTimes);
             Assert.Equal(diamond, (int)hero.Diamond);
             Assert.False(Singleton<SDKPayMentManager>.Instance.HavePurchase);
         }
@@ -123,8 +194,6 @@ namespace Tests
         public void PaidOrderIsGrantedByTheServersBuyAndThePurchaseMail()
         {
             TestGame.Load();
-            Act.Local.FirstBuyList.Add(new EDActivityData { ID = 1, ActivityName = "first", TargetValue = 1, RewardType = "Diamond", RewardNum = 60 });
-            Singleton<EDActivityManager>.Instance.InitLocalData();
             HeroInfo hero = Act.ServerHero();
             quicksdk.QuickSDK.TestOnlyPaySucceeds = true;
             try
@@ -164,9 +233,12 @@ namespace Tests
             Assert.Equal(diamond + 300, (int)hero.Diamond);
             Assert.Contains("purchaseMonthCard", keys);
             Assert.Contains("FirstBuyComplete", keys);
+            float gold = hero.Gold;
             Singleton<EDActivityManager>.Instance.GetFristBuyReward();
             Assert.True(Singleton<EDActivityManager>.Instance.IsFirstBuyGet);
+            // the shipped first top-up gift: 60 diamonds and 10000 gold
             Assert.Equal(diamond + 300 + 60, (int)hero.Diamond);
+            Assert.Equal(gold + 10000, (float)hero.Gold);
         }
 
         [Fact]
@@ -216,22 +288,13 @@ namespace Tests
         static PrivilegeManager Vip => Singleton<PrivilegeManager>.Instance;
         static MonthCardManager Cards => Singleton<MonthCardManager>.Instance;
 
-        /// <summary>Tiers 0-3 and a VIP 1 gift of 100 diamonds, then the managers' own Init.</summary>
-        static void AddVipRows()
-        {
-            for (int i = 0; i <= 3; i++) Act.Local.PrivilegeDataList.Add(new PrivilegeData { ID = i, TargetDiamond = i * 60 });
-            Act.Local.VIPRewardList.Add(new VIPRewardData { VIPID = 1, RewardType = "Diamond", RewardNum = 100 });
-            Vip.InitLocalData();
-            // a daily task that pays VIP points: its claim goes through the server
-            Act.Local.DailyTaskDataList.Add(new DailyTaskData { ID = 901, TaskName = "vip", TargetValue = 1, RewardType = "VipValue", RewardNum = 60, Liveness = 0, TaskDataType = "Data", DataString = "TestVipTask", DataGetType = "AddTimes" });
-            Singleton<EDTaskManager>.Instance.InitLocalData();
-        }
+        // The shipped rows: VIP 1 at 60 points, its gift 60 diamonds and 2000 gold; the second liveness chest (70)
+        // pays 60 VIP points besides its 50 diamonds.
 
         [Fact]
         public void VipPointsConfirmedByTheServerUnlockTheVipGift()
         {
             TestGame.Load();
-            AddVipRows();
             HeroInfo hero = Act.ServerHero();
             Assert.Equal(0, (int)Vip.UserPrivilege);
             int diamond = hero.Diamond;
@@ -240,25 +303,38 @@ namespace Tests
             Assert.False(Vip.PrivilegeRewardDic[1].IsReceived);
             Assert.Equal(diamond, (int)hero.Diamond);
 
-            // the VIP task's claim waits for the server's vipValue reply, which carries the new tier
+            // the chest's claim waits for the server's vipValue reply, which carries the new tier
             var tasks = Singleton<EDTaskManager>.Instance;
-            DailyTaskInfo task = tasks.CurrentDailyTaskList.Find(t => t.ID == 901);
-            Singleton<MessageManager>.Instance.CastEvent("Data", null, 1, "TestVipTask");
-            Assert.True(task.IsCompleted);
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, 1, "GetASignUpPrize");
+            for (int i = 0; i < 3; i++) hero.AddNewEquipToBag(Singleton<EquipManager>.Instance.CreateEquip(1, EquipColor.White, true), false);
+            tasks.ReceiveTask(tasks.CurrentDailyTaskList.Find(t => t.ID == 1));
+            tasks.ReceiveTask(tasks.CurrentDailyTaskList.Find(t => t.ID == 2));
+            ChestTaskInfo chest = tasks.CurrentChestTaskList.Find(t => t.ID == 2);
+            Assert.True(chest.IsCompleted);
             var keys = Act.Listen();
-            tasks.ReceiveTaskForServer(task);
-            Assert.False(task.IsReceived);
+            tasks.ReceiveTaskForServer(chest);
+            Assert.False(chest.IsReceived);
             Assert.True(Act.RunUntilCast(keys, "vipValue"), "no vipValue reply");
-            Assert.True(task.IsReceived);
+            Assert.True(chest.IsReceived);
             Assert.Equal(1, (int)Vip.UserPrivilege);
             Assert.Equal(60, (int)Vip.CurrentMoney);
 
             // the gifts follow the tier at the next refresh (isAlive -> refresh)
             Act.Reply("isAlive", "{\"isSuccess\":true}");
             Assert.True(TestGame.RunUntil(() => Vip.PrivilegeRewardDic[1].IsCompleted), "the refresh did not reach the VIP gifts");
-            Vip.ReceiveReward(1);
+            // the VIP page, from the castle's card window: it opens on the next tier; back one to VIP 1's gift
+            Act.Castle();
+            Act.Click("CastleWindow/btn_monthcard");
+            Act.Click("MonthCardPopup/btn_vip");
+            Assert.Equal("VIP1", Act.Text("PrivilegePopup/label_CVIP"));
+            Assert.Equal("VIP2 特权信息", Act.Text("PrivilegePopup/label_Vip_title"));
+            Act.Click("PrivilegePopup/spr_left");
+            diamond = hero.Diamond;
+            float gold = hero.Gold;
+            Act.Click("PrivilegePopup/btn_get");
             Assert.True(Vip.PrivilegeRewardDic[1].IsReceived);
-            Assert.Equal(diamond + 100, (int)hero.Diamond);
+            Assert.Equal(diamond + 60, (int)hero.Diamond);
+            Assert.Equal(gold + 2000, (float)hero.Gold);
             var saved = Act.SavedList<PrivilegeRewardSaveData>("_PrivilegeData");
             Assert.Contains(saved, s => s.VIPID == 1 && s.IsReceived);
         }
@@ -312,15 +388,13 @@ namespace Tests
         public void ClosedCardFeatureOnIosCountsAsVipZero()
         {
             TestGame.Load();
-            for (int i = 0; i <= 3; i++) Act.Local.PrivilegeDataList.Add(new PrivilegeData { ID = i, PurchaseGoldTime = 10 + i });
-            Singleton<PrivilegeManager>.Instance.InitLocalData();
             TestGame.NewHero();
             var vip = Singleton<PrivilegeManager>.Instance;
             // off iOS the card feature is always open: the server's tier holds
             HandleLogin(ClosedCardLogin);
             Assert.True(Singleton<MonthCardManager>.Instance.IsCardOpen);
             Assert.Equal(3, (int)vip.UserPrivilege);
-            Assert.Equal(13, (int)vip.Privilege.PurchaseGoldTime);
+            Assert.Equal(11, (int)vip.Privilege.PurchaseGoldTime);   // the shipped VIP 3 row
             RuntimePlatform platform = Application.platform;
             Application.platform = RuntimePlatform.IPhonePlayer;
             try
@@ -333,7 +407,7 @@ namespace Tests
             }
             Assert.False(Singleton<MonthCardManager>.Instance.IsCardOpen);
             Assert.Equal(0, (int)vip.UserPrivilege);
-            Assert.Equal(10, (int)vip.Privilege.PurchaseGoldTime);
+            Assert.Equal(5, (int)vip.Privilege.PurchaseGoldTime);
             Assert.Equal(980, (int)vip.CurrentMoney);
         }
     }
@@ -342,71 +416,68 @@ namespace Tests
     {
         static EDTaskManager Tasks => Singleton<EDTaskManager>.Instance;
 
-        /// <summary>A daily task (two "TestKill" events, 50 diamonds, 30 liveness) and a chest at 30 liveness.</summary>
-        static void AddTaskRows()
-        {
-            Act.Local.DailyTaskDataList.Add(new DailyTaskData { ID = 801, TaskName = "kill", TargetValue = 2, RewardType = "Diamond", RewardNum = 50, Liveness = 30, TaskDataType = "Stage", DataString = "TestKill", DataGetType = "AddTimes" });
-            Act.Local.ChestTaskDataList.Add(new ChestTaskData { ID = 801, TargetValue = 30, RewardType = "Gold", RewardNum = 1000 });
-            Tasks.InitLocalData();
-        }
+        // The shipped rows: daily task 1 (one sign-in: 20 diamonds, 40 liveness), the first liveness chest at 40
+        // (1000 gold).
 
         [Fact]
         public void DailyTaskCountsEventsPaysOnClaimAndOpensTheLivenessChest()
         {
             TestGame.Load();
-            AddTaskRows();
             HeroInfo hero = TestGame.NewHero();
-            DailyTaskInfo task = Tasks.CurrentDailyTaskList.Find(t => t.ID == 801);
-            ChestTaskInfo chest = Tasks.CurrentChestTaskList.Find(t => t.ID == 801);
-            Singleton<MessageManager>.Instance.CastEvent("Stage", null, 1, "TestKill");
+            DailyTaskInfo task = Tasks.CurrentDailyTaskList.Find(t => t.ID == 1);
+            ChestTaskInfo chest = Tasks.CurrentChestTaskList.Find(t => t.ID == 1);
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, 1, "OtherKey");
             Assert.False(task.IsCompleted);
-            Singleton<MessageManager>.Instance.CastEvent("Stage", null, 1, "OtherKey");
-            Singleton<MessageManager>.Instance.CastEvent("Stage", null, 1, "TestKill");
+            // play: today's sign-in counts it
+            Singleton<SignUpManager>.Instance.GetASignUpPrize();
             Assert.True(task.IsCompleted);
             Assert.Equal(1, Tasks.DailyAvailableNum);
             Assert.False(chest.IsCompleted);
 
+            // the hub's task button, the task's claim button, then the chest's
+            Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("MenuFixWindow");
+            Act.Click("MenuFixWindow/btn_task");
+            Assert.Equal("1", Act.Text("EDTaskPopup/btn_daily/tips/label_tips"));
             int diamond = hero.Diamond;
-            Tasks.ReceiveTask(task);
+            Act.Click("EDTaskPopup/page_daily/contentPanel/DailyTaskItem(Clone)/btn_Get");
             Assert.True(task.IsReceived);
-            Assert.Equal(diamond + 50, (int)hero.Diamond);
-            Assert.Equal(30, Tasks.TotalLiveness);
+            Assert.Equal(diamond + 20, (int)hero.Diamond);
+            Assert.Equal(40, Tasks.TotalLiveness);
+            Assert.Equal("40/100", Act.Text("EDTaskPopup/page_daily/label_complete"));
             Assert.True(chest.IsCompleted);
             Assert.Equal(1, Tasks.DailyAvailableNum);
             float gold = hero.Gold;
-            Tasks.ReceiveTask(chest);
+            Act.Click("EDTaskPopup/page_daily/btn_chestGet");
             Assert.Equal(gold + 1000, (float)hero.Gold);
             Assert.Equal(0, Tasks.DailyAvailableNum);
+            Assert.Equal("已领", Act.Text("EDTaskPopup/page_daily/chests/chest1/Label"));
             var saved = Act.SavedList<DailyTaskSaveData>("Task_Daily");
-            Assert.Contains(saved, s => s.ID == 801 && s.IsReceived && s.CurerntValue == 2);
-            Assert.Contains(Act.SavedList<ChestTaskSaveData>("Task_Chest"), s => s.ID == 801 && s.IsReceived);
+            Assert.Contains(saved, s => s.ID == 1 && s.IsReceived && s.CurerntValue == 1);
+            Assert.Contains(Act.SavedList<ChestTaskSaveData>("Task_Chest"), s => s.ID == 1 && s.IsReceived);
         }
 
         [Fact]
         public void ServersDailyRefreshStartsDailyTasksAndChestsOver()
         {
             TestGame.Load();
-            AddTaskRows();
             TestGame.NewHero();
-            Singleton<MessageManager>.Instance.CastEvent("Stage", null, 1, "TestKill");
-            Singleton<MessageManager>.Instance.CastEvent("Stage", null, 1, "TestKill");
-            Tasks.ReceiveTask(Tasks.CurrentDailyTaskList.Find(t => t.ID == 801));
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, 1, "GetASignUpPrize");
+            Tasks.ReceiveTask(Tasks.CurrentDailyTaskList.Find(t => t.ID == 1));
             Act.Reply("needRefreshCommonData", "{}");
-            DailyTaskInfo task = Tasks.CurrentDailyTaskList.Find(t => t.ID == 801);
+            DailyTaskInfo task = Tasks.CurrentDailyTaskList.Find(t => t.ID == 1);
             Assert.False(task.IsReceived);
             Assert.Equal(0, (int)task.CurrentValue);
             Assert.Equal(0, Tasks.TotalLiveness);
-            Assert.False(Tasks.CurrentChestTaskList.Find(t => t.ID == 801).IsCompleted);
+            Assert.False(Tasks.CurrentChestTaskList.Find(t => t.ID == 1).IsCompleted);
             // the definitions keep no progress
-            Assert.Equal(0, (int)Tasks.AllDailyTaskInfo.Find(t => t.ID == 801).CurrentValue);
+            Assert.Equal(0, (int)Tasks.AllDailyTaskInfo.Find(t => t.ID == 1).CurrentValue);
             // a saved day is restored with its liveness
-            Singleton<MessageManager>.Instance.CastEvent("Stage", null, 1, "TestKill");
-            Singleton<MessageManager>.Instance.CastEvent("Stage", null, 1, "TestKill");
-            Tasks.ReceiveTask(Tasks.CurrentDailyTaskList.Find(t => t.ID == 801));
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, 1, "GetASignUpPrize");
+            Tasks.ReceiveTask(Tasks.CurrentDailyTaskList.Find(t => t.ID == 1));
             Act.Flush();
             Tasks.Load();
-            Assert.Equal(30, Tasks.TotalLiveness);
-            Assert.True(Tasks.CurrentDailyTaskList.Find(t => t.ID == 801).IsReceived);
+            Assert.Equal(40, Tasks.TotalLiveness);
+            Assert.True(Tasks.CurrentDailyTaskList.Find(t => t.ID == 1).IsReceived);
         }
     }
 
@@ -415,19 +486,14 @@ namespace Tests
         [Fact]
         public void AchievementClimbsItsStepsWithTheHerosLevel()
         {
+            // the shipped achievement 1: level 2 (20 diamonds), then level 5 (50)
             TestGame.Load();
-            foreach (var step in new[] { (1, 2, 20), (2, 5, 50) })
-            {
-                Act.Local.AchievementTaskDataList.Add(new AchievementTaskData { ID = 1, Level = step.Item1, TargetValue = step.Item2, TaskName = "level", TaskDescribe = "lv" + step.Item2,
-                    RewardType = "Diamond", RewardNum = step.Item3, TaskDataType = "Data", DataString = "TestLevel", DataGetType = "RefreshValue", TaskTypeKey = "LevelUp" });
-            }
             var tasks = Singleton<EDTaskManager>.Instance;
-            tasks.InitLocalData();
             HeroInfo hero = TestGame.NewHero();
             AchievementTaskInfo task = tasks.CurrentAchivementTaskInfo.Find(t => t.ID == 1);
             Assert.Equal(2, task.MaxLevel);
             hero.CurLevel = 2;
-            Singleton<MessageManager>.Instance.CastEvent("Data", null, 2, "TestLevel");
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, 2, "LevelUp");
             Assert.True(task.IsCompleted);
             Assert.Equal(1, tasks.AchievementAvailableNum);
             int diamond = hero.Diamond;
@@ -439,7 +505,7 @@ namespace Tests
             Assert.False(task.IsReceived);
             Assert.Equal(diamond + 20, (int)hero.Diamond);
             hero.CurLevel = 5;
-            Singleton<MessageManager>.Instance.CastEvent("Data", null, 5, "TestLevel");
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, 5, "LevelUp");
             tasks.ReceiveTask(task);
             Assert.True(task.IsReceived);
             Assert.Equal(diamond + 70, (int)hero.Diamond);
@@ -587,37 +653,34 @@ namespace Tests
     {
         static SignUpManager SignUp => Singleton<SignUpManager>.Instance;
 
-        /// <summary>Prize list 1 (10 diamonds, 100 gold), list 2 (30 diamonds); chests after 2 and 3 sign-ins.</summary>
-        static void AddSignUpRows()
-        {
-            Act.Local.SignUpPrizeDataList.Add(new SignUpPrizeData { ListID = 1, Day = 2, PrizeType = "Gold", PrizeValue = 100 });
-            Act.Local.SignUpPrizeDataList.Add(new SignUpPrizeData { ListID = 1, Day = 1, PrizeType = "Diamond", PrizeValue = 10 });
-            Act.Local.SignUpPrizeDataList.Add(new SignUpPrizeData { ListID = 2, Day = 1, PrizeType = "Diamond", PrizeValue = 30 });
-            Act.Local.TotalSignUpPrizeDataList.Add(new TotalSignUpPrizeData { ID = 1, SignUpTimeNeeded = 2, PrizeValue = 50 });
-            Act.Local.TotalSignUpPrizeDataList.Add(new TotalSignUpPrizeData { ID = 2, SignUpTimeNeeded = 3, PrizeValue = 80 });
-            SignUp.InitLocalData();
-        }
+        // The shipped rows: prize list 1 (10 diamonds, 100 gold, 20 diamonds), list 2 (30 diamonds); chests
+        // after 2 sign-ins (50 diamonds) and 3 (80).
 
         [Fact]
         public void OneSignInADayTheServersNewDayOpensTheNext()
         {
             TestGame.Load();
-            AddSignUpRows();
             HeroInfo hero = TestGame.NewHero();
             var keys = Act.Listen();
             int diamond = hero.Diamond;
-            SignUp.GetASignUpPrize();
+            Act.Castle();
+            Act.Click("CastleWindow/btn_signIn");
+            Assert.Equal("0/2", Act.Text("SignUpWindow/progressText"));
+            Act.Click("SignUpWindow/SignUpButton");
             Assert.Equal(diamond + 10, (int)hero.Diamond);
+            Assert.Equal("1/2", Act.Text("SignUpWindow/progressText"));
             Assert.Contains("GetASignUpPrize", keys);
+            Assert.True(Act.IsOpen("CommonRewardPopup"));
             Assert.False(SignUp.isSignUpAvailable);
             // the same day: refused
-            SignUp.GetASignUpPrize();
+            Act.Click("SignUpWindow/SignUpButton");
+            Assert.Contains("今天已经签到过了", Act.ShortMessage());
             Assert.Equal(diamond + 10, (int)hero.Diamond);
             Assert.Equal(1, SignUp.TotalSignUpCount);
             SignUpManagerSaveData saved = Act.Saved<SignUpManagerSaveData>("_SignUpData");
             Assert.Equal(1, saved.CurrentSignUpPositionID);
             Assert.False(saved.isSignUpAvailable);
-            // the server's daily refresh: day 2 of the list
+            // the server's daily refresh: day 2 of the list, taken by a tap on its cell
             Act.Reply("needRefreshCommonData", "{}");
             Assert.True(SignUp.isSignUpAvailable);
             float gold = hero.Gold;
@@ -630,7 +693,6 @@ namespace Tests
         public void CumulativeChestsAndTheNextPrizeList()
         {
             TestGame.Load();
-            AddSignUpRows();
             HeroInfo hero = TestGame.NewHero();
             SignUp.GetASignUpPrize();
             Assert.False(SignUp.IsTotalPrizeAvailable());
@@ -645,6 +707,13 @@ namespace Tests
             SignUp.GetATotalSignUpPrize();
             Assert.Equal(diamond + 50, (int)hero.Diamond);
             Assert.False(SignUp.IsTotalPrizeAvailable());
+            // three sign-ins: the last chest, once
+            SignUp.ChangeToANewDay();
+            diamond = hero.Diamond;
+            SignUp.GetASignUpPrize();
+            SignUp.GetATotalSignUpPrize();
+            Assert.Equal(diamond + 20 + 80, (int)hero.Diamond);
+            Assert.False(SignUp.IsTotalPrizeAvailable());
             // list 1 used up: a new day starts list 2 from its first day
             SignUp.ChangeToANewDay();
             Assert.Equal(2, SignUp.CurrentPrizeListID);
@@ -652,10 +721,6 @@ namespace Tests
             diamond = hero.Diamond;
             SignUp.GetASignUpPrize();
             Assert.Equal(diamond + 30, (int)hero.Diamond);
-            // three sign-ins: the last chest, once
-            SignUp.GetATotalSignUpPrize();
-            Assert.Equal(diamond + 30 + 80, (int)hero.Diamond);
-            Assert.False(SignUp.IsTotalPrizeAvailable());
             // after the last list comes the first again
             SignUp.ChangeToANewDay();
             Assert.Equal(1, SignUp.CurrentPrizeListID);
@@ -668,9 +733,6 @@ namespace Tests
         public void SignInStateComesBackFromTheServersCopy()
         {
             TestGame.Load();
-            Act.Local.SignUpPrizeDataList.Add(new SignUpPrizeData { ListID = 1, Day = 1, PrizeType = "Diamond", PrizeValue = 10 });
-            Act.Local.SignUpPrizeDataList.Add(new SignUpPrizeData { ListID = 1, Day = 2, PrizeType = "Diamond", PrizeValue = 10 });
-            Singleton<SignUpManager>.Instance.InitLocalData();
             HeroInfo hero = Act.ServerHero();
             var signUp = Singleton<SignUpManager>.Instance;
             signUp.GetASignUpPrize();
