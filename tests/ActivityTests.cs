@@ -523,6 +523,8 @@ namespace Tests
             HeroInfo hero = TestGame.NewHero();
             Act.Analytics();
             var cards = Singleton<MagicCardManager>.Instance;
+            Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("FightWindow");
+            Assert.Null(Act.Find("FightWindow/btn_magicCard"));
             var keys = Act.Listen();
             int level = hero.CurLevel;
             // an empty gold reward is worked out from the hero's level
@@ -531,20 +533,29 @@ namespace Tests
             Assert.Contains("GetMagicCard", keys);
             Assert.Single(Act.SavedList<MagicCardSaveData>("_MagicCardList"));
 
+            // the fight screen's magic card button takes the card and opens its popup
+            Act.Click("FightWindow/btn_magicCard");
+            Assert.True(Act.IsOpen("MagicCardPopup"));
+            Assert.Empty(cards.CurrentMagicCardList);
+            Assert.Null(Act.Find("FightWindow/btn_magicCard"));
             float gold = hero.Gold;
             hero.Diamond = 40;
-            card.OpenMagicCard();
-            Assert.Equal(gold + 5 * level * level + 700 * level + 1500, (float)hero.Gold);
+            Act.Click("MagicCardPopup/RewardCardItem1/RewardCardTurnOver");
+            int goldCard = 5 * level * level + 700 * level + 1500;
+            Assert.Equal(gold + goldCard, (float)hero.Gold);
             Assert.Equal(1, card.OpenTimes);
+            Assert.Equal("x" + goldCard, Act.Text("MagicCardPopup/RewardCardItem1/front/label_num"));
             // 40 diamonds are not enough for the second card
-            card.OpenMagicCard();
+            Act.Click("MagicCardPopup/RewardCardItem2/RewardCardTurnOver");
             Assert.Equal(1, card.OpenTimes);
             Assert.Equal(40, (int)hero.Diamond);
             hero.Diamond = 60;
-            card.OpenMagicCard();
+            Act.Click("MagicCardPopup/RewardCardItem3/RewardCardTurnOver");
             Assert.Equal(2, card.OpenTimes);
             Assert.Equal(60 - 50 + 10, (int)hero.Diamond);
-            card.OpenMagicCard();
+            // no third flip
+            Act.Click("MagicCardPopup/RewardCardItem2/RewardCardTurnOver");
+            Assert.Contains("本次翻牌机会已用完", Act.ShortMessage());
             Assert.Equal(20, (int)hero.Diamond);
         }
     }
@@ -581,12 +592,19 @@ namespace Tests
             TestGame.Load();
             HeroInfo hero = Act.ServerHero();
             var keys = Act.Listen();
-            Ranks.GetPowerRank();
+            // the castle's rank button opens on the power rank, asked from the server
+            Act.Castle();
+            Act.Click("CastleWindow/btn_rank");
             Assert.True(Act.RunUntilCast(keys, "getPowerRank"), "no getPowerRank reply");
+            Act.Frames(2);
             PvpSimpleInfo me = Ranks.PowerRank.Find(p => p.HeroUUID == hero.HeroUUID);
             Assert.True(hero.PowerRank >= 1);
             // the list holds the top fifty: the hero is on it unless fifty others stand above it
             Assert.True(me != null ? me.UserHeroName == hero.UserHeroName : Ranks.PowerRank.Count == 50);
+            Assert.Equal(Ranks.PowerRank.Count, Act.Find("EDTotalRankPopup/rankPanel").GetComponentsInChildren<RankInfoItem>().Length);
+            GameObject mine = Act.Find("EDTotalRankPopup/mine/myRankItem");
+            Assert.Equal(hero.UserHeroName, Act.Text("EDTotalRankPopup/mine/myRankItem/HeroName/label_name"));
+            Assert.Equal(hero.PowerRank.ToString(), FensaVel.UI.MMUIHelper.FindDeepChild<UILabel>(mine, "label_rank").text);
             // asked again at once: the kept list is shown without a request
             keys.Clear();
             var replies = new List<string>();
@@ -597,9 +615,11 @@ namespace Tests
             Assert.DoesNotContain("getPowerRank", replies);
             // not in a guild: the guild ranking has no own guild
             keys.Clear();
-            Ranks.GetGuildPowerRank();
+            Act.Click("EDTotalRankPopup/btn_guild");
             Assert.True(Act.RunUntilCast(keys, "getGuildPowerRank"), "no getGuildPowerRank reply");
+            Act.Frames(2);
             Assert.Null(Ranks.MyGuild);
+            Assert.Equal("您还没有加入公会", Act.Text("EDTotalRankPopup/mine/label_noGuild"));
         }
 
         [Fact]
@@ -752,34 +772,31 @@ namespace Tests
     {
         static HappySevenDayManager Seven => Singleton<HappySevenDayManager>.Instance;
 
-        /// <summary>A day-1 task done at hero level 1, paying 20 diamonds, 100 gold and 5 honour.</summary>
-        static void AddSevenRows()
-        {
-            Act.Local.HappySevenData.Add(new HappySevenData
-            {
-                Id = 1, TaskName = "level", OpenDay = 1, TargetValue = 1, TaskTypeKey = "LevelUp", DataString = "LevelUp", DataGetType = "RefreshValue",
-                RewardType1 = "Diamond", RewardNum1 = 20, RewardType2 = "Gold", RewardNum2 = 100, RewardType3 = "Honour", RewardNum3 = 5,
-            });
-            Seven.InitLocalData();
-        }
+        // The shipped seven-day task 1: hero level 1 on day 1, paying 20 diamonds, 100 gold and 5 honour.
 
         [Fact]
         public void CarnivalStartsOnTheServersCreatedDayAndPaysADoneTask()
         {
             TestGame.Load();
-            AddSevenRows();
             HeroInfo hero = Act.ServerHero();
             // createdTime of the createHero reply is day 1
             Assert.True(Math.Abs((Seven.RegisterTime - Act.Server.CurrentServerTime).TotalMinutes) < 2);
             Assert.Equal(1, (int)Seven.OpenDay);
             Assert.False(Seven.IsActivityClose);
             HappySevenActivityInfo task = Seven.AllHappySevenActivityInfo.Find(t => t.ID == 1);
-            Seven.RefreshData();
+            // the castle's seven-day button: day 1's done task, claimed by its row's button
+            Act.Castle();
+            Act.Click("CastleWindow/btn_sevenDay");
             Assert.True(task.IsCompleted);
+            Assert.Equal("英雄达到1级", Act.Text("EDSevenDayPopup/contentPanel/SingleSevenDayItem(Clone)/label_name"));
+            // the prize is not open during the task days
+            Act.Click("EDSevenDayPopup/btn_get");
+            Assert.Contains("还未能领取", Act.ShortMessage());
             int diamond = hero.Diamond;
             float gold = hero.Gold;
-            Seven.ReceiveTask(task);
+            Act.Click("EDSevenDayPopup/contentPanel/SingleSevenDayItem(Clone)/btn_get");
             Assert.True(task.IsReceived);
+            Assert.True(Act.IsOpen("CommonRewardPopup"));
             Assert.Equal(diamond + 20, (int)hero.Diamond);
             Assert.Equal(gold + 100, (float)hero.Gold);
             Assert.Equal(1, (int)Seven.TaskReceiveNum);
@@ -790,7 +807,6 @@ namespace Tests
         public void DaysCountFromFiveInTheMorningAndThePrizeIsAskedAfterDayTen()
         {
             TestGame.Load();
-            AddSevenRows();
             HeroInfo hero = Act.ServerHero();
             Seven.RegisterTime = new DateTime(2030, 1, 1, 10, 0, 0);
             Act.SetServerTime(new DateTime(2030, 1, 3, 6, 0, 0));
@@ -870,24 +886,28 @@ namespace Tests
         [Fact]
         public void SevenDayLoginPaysEachReachedDayOnceAndANewVersionStartsOver()
         {
+            // the shipped seven-day login: day 1 pays 20 diamonds, day 2 2000 gold
             TestGame.Load();
-            Act.Local.SevenDayLoginList.Add(new EDActivityData { ID = 1, ActivityName = "day1", TargetValue = 1, RewardType = "Diamond", RewardNum = 10 });
-            Act.Local.SevenDayLoginList.Add(new EDActivityData { ID = 2, ActivityName = "day2", TargetValue = 2, RewardType = "Diamond", RewardNum = 20 });
-            Hub.InitLocalData();
-            HeroInfo hero = TestGame.NewHero();
+            HeroInfo hero = Act.ServerHero();
             EDActivityInfo day1 = Hub.SevenDayLogInActivityDic[1], day2 = Hub.SevenDayLogInActivityDic[2];
             int diamond = hero.Diamond;
             Hub.GetReward(day2);
             Assert.False(day2.IsReceived);
+            // the castle's activity button opens on the seven-day login; day 1's row is taken by its button
+            Act.Castle();
+            Act.Click("CastleWindow/btn_activity");
+            Assert.Equal("第1天登录", Act.Text("EDActivityPopup/rightPage/page_sevenDay/contentPanel/SingleActivityItem(Clone)/label_name"));
+            Act.Click("EDActivityPopup/rightPage/page_sevenDay/contentPanel/SingleActivityItem(Clone)/btn_get");
+            Assert.True(day1.IsReceived);
             Hub.GetReward(day1);
-            Hub.GetReward(day1);
-            Assert.Equal(diamond + 10, (int)hero.Diamond);
+            Assert.Equal(diamond + 20, (int)hero.Diamond);
             Assert.True(Hub.HasNewActivity == false || Singleton<SDKPayMentManager>.Instance.HavePurchase);
             // the server's new day: login day 2
             Act.Reply("needRefreshCommonData", "{}");
             Assert.Equal(2, (int)Hub.ActivityDay);
+            float gold = hero.Gold;
             Hub.GetReward(day2);
-            Assert.Equal(diamond + 30, (int)hero.Diamond);
+            Assert.Equal(gold + 2000, (float)hero.Gold);
             Assert.Equal(2, Act.Saved<EDActivityCommonSaveData>("_EDActivityCommon").ActivityDay);
             Assert.Contains(Act.SavedList<EDActivitySaveData>("_EDActivityInfo"), s => s.ID == 2 && s.IsReceived);
             // no purchase yet: the first top-up gift is refused
@@ -905,9 +925,6 @@ namespace Tests
         public void ServersRewardRowsReplaceTheLocalOnesAtEveryRefresh()
         {
             TestGame.Load();
-            Act.Local.SevenDayLoginList.Add(new EDActivityData { ID = 1, ActivityName = "day1", TargetValue = 1, RewardType = "Diamond", RewardNum = 10 });
-            Act.Local.FirstBuyList.Add(new EDActivityData { ID = 1, ActivityName = "first", TargetValue = 1, RewardType = "Diamond", RewardNum = 60 });
-            Hub.InitLocalData();
             HeroInfo hero = TestGame.NewHero();
             string rewards = "{\"activityReward\":[{\"ID\":1,\"ActivityName\":\"FirstBuy\",\"RewardType\":\"Diamond\",\"RewardId\":0,\"RewardNum\":88},"
                 + "{\"ID\":1,\"ActivityName\":\"七日登录\",\"RewardType\":\"Gold\",\"RewardId\":0,\"RewardNum\":500}]}";
@@ -947,6 +964,41 @@ namespace Tests
             Hub.SendChangeCode("   ");
             TestGame.RunUntil(() => replies.Count(r => r == "changeCode") == 4, 1);
             Assert.Equal(3, replies.Count(r => r == "changeCode"));
+        }
+    }
+
+    public class OfflineGiftTests
+    {
+        [Fact]
+        public void CastleGiftWaitsItsTenMinutesAndTheRefreshShowsTheTimeAway()
+        {
+            TestGame.Load();
+            HeroInfo hero = Act.ServerHero();
+            var gift = Singleton<OffLineRewardManager>.Instance;
+            Act.Castle();
+            // not ten minutes yet: refused
+            Act.Click("CastleWindow/btn_offLineReward");
+            Assert.Contains("时间未到", Act.ShortMessage());
+            Assert.Equal(0, gift.TodayGetTimes);
+            // ten minutes on: the shipped first gift, 500 gold
+            gift.LastGetTime = gift.LastGetTime.AddMinutes(-10);
+            float gold = hero.Gold;
+            Act.Click("CastleWindow/btn_offLineReward");
+            Assert.Equal(gold + 500, (float)hero.Gold);
+            Assert.Equal(1, gift.TodayGetTimes);
+            Assert.True(Act.IsOpen("CommonRewardPopup"));
+
+            // back after ninety minutes: the refresh grants the time away and shows it
+            GameServer.Program.World.Heroes[hero.HeroUUID].LastTime = DateTime.UtcNow.AddMinutes(-90);
+            MonoSingleton<ServerManager>.Instance.SendRebindRequest();
+            Assert.True(TestGame.RunUntil(() => Act.IsOpen("OfflineBonusPopup")), "no offline bonus shown");
+            Act.Frames(2);
+            OfflineBonusInfo bonus = Singleton<OfflineBonusManager>.Instance.CachedOfflineBonus;
+            Assert.Equal("离线时间：1小时30分钟", Act.Text("OfflineBonusPopup/label_time"));
+            Assert.Equal("银币 +" + bonus.Gold, Act.Text("OfflineBonusPopup/label_gold"));
+            Assert.Equal("装备 x" + bonus.EquipList.Count, Act.Text("OfflineBonusPopup/label_equip"));
+            Act.Click("OfflineBonusPopup/btn_ok");
+            Assert.False(Act.IsOpen("OfflineBonusPopup"));
         }
     }
 }
