@@ -259,6 +259,25 @@ namespace IxdeZo.Data
             SaveTaskList();
         }
 
+        /// <summary>
+        /// Takes a completed task's reward: granted and shown, the task goes to today's done ones.
+        /// A task not completed yet is refused.
+        /// </summary>
+        public void TakeTaskReward(GuildTaskInfo task)
+        {
+            GetTaskData(task);
+            if (!CurrentTaskList.Contains(task) || !task.IsCompleted)
+            {
+                MessageHelper.ShowShortMessage("任务尚未完成！");
+                return;
+            }
+            task.FinishTask();
+            CurrentTaskList.Remove(task);
+            FinishTaskList.Add(task);
+            SaveTaskList();
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GetGuildTaskReward");
+        }
+
         public void Save()
         {
             LocalSaveDataManager.Instance.SaveHeroData(CommonDataKey, CommonData);

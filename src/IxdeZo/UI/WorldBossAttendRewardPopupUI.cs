@@ -132,7 +132,8 @@ namespace IxdeZo.UI
 
         public void ClosePage(GameObject btn)
         {
-            Singleton<MMUIManager>.Instance.CloseWindow("WorldBossAttendRewardPopup");
+            // the guild boss's attend reward is this popup too (GuildBossAttendRewardPopup)
+            Singleton<MMUIManager>.Instance.CloseWindow(WindowInfo.WindowKeyName);
         }
 
         /// <summary>
