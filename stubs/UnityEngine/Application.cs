@@ -63,9 +63,9 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        static string id;
-        public static string deviceUniqueIdentifier => id ??= Convert.ToHexString(System.Security.Cryptography.MD5.HashData(
-            System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName))).ToLowerInvariant();
+        // One device a player data folder: a run with another --data is another device (another guest account).
+        public static string deviceUniqueIdentifier => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(
+            System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName + "/" + EngineLoop.PersistentPath))).ToLowerInvariant();
     }
 
     public sealed class QualitySettings : Object

@@ -1,5 +1,5 @@
 // Stand-in for the QuickSDK Unity plugin (namespace quicksdk): channel sign-in, billing and role reports.
-// Sign-in succeeds with a fixed local test account; a payment always answers failed (unpaid) unless a test
+// Sign-in succeeds with the device's local test account (one a player data folder); a payment always answers failed (unpaid) unless a test
 // turns on TestOnlyPaySucceeds. Every answer reaches the registered listener on the engine's frame loop.
 using UnityEngine;
 
@@ -45,7 +45,7 @@ namespace quicksdk
 
         public void login()
         {
-            Answer(l => l.onLoginSuccess(new UserInfo { uid = LocalTestUid, token = LocalTestToken }));
+            Answer(l => l.onLoginSuccess(new UserInfo { uid = LocalTestUid + "-" + SystemInfo.deviceUniqueIdentifier.Substring(0, 8), token = LocalTestToken }));
         }
 
         public void logout()
