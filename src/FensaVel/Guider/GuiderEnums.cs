@@ -9,6 +9,7 @@ namespace FensaVel.Guider
     {
         Welcome,
         Combo,
+        BetterEquip,
     }
 
     public enum GuiderType
