@@ -219,6 +219,7 @@ namespace Tests
         /// <summary>Tiers 0-3 and a VIP 1 gift of 100 diamonds, then the managers' own Init.</summary>
         static void AddVipRows()
         {
+            Act.Local.PrivilegeDataList.RemoveAll(r => r.ID <= 3);   // VIP 0 ships; these tiers replace it
             for (int i = 0; i <= 3; i++) Act.Local.PrivilegeDataList.Add(new PrivilegeData { ID = i, TargetDiamond = i * 60 });
             Act.Local.VIPRewardList.Add(new VIPRewardData { VIPID = 1, RewardType = "Diamond", RewardNum = 100 });
             Vip.InitLocalData();
@@ -312,6 +313,7 @@ namespace Tests
         public void ClosedCardFeatureOnIosCountsAsVipZero()
         {
             TestGame.Load();
+            Act.Local.PrivilegeDataList.RemoveAll(r => r.ID <= 3);   // VIP 0 ships; these tiers replace it
             for (int i = 0; i <= 3; i++) Act.Local.PrivilegeDataList.Add(new PrivilegeData { ID = i, PurchaseGoldTime = 10 + i });
             Singleton<PrivilegeManager>.Instance.InitLocalData();
             TestGame.NewHero();

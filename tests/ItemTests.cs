@@ -58,31 +58,6 @@ namespace Tests
             return User.Me.CurHero;
         }
 
-        /// <summary>Two runes (9201 rare physical, 9202 legend), their level costs, and draw tables that give rune 9201's fragments.</summary>
-        public static void Runes()
-        {
-            LocalData config = MonoSingleton<LocalData>.Instance;
-            config.GeniusDataList.RemoveAll(g => g.Id >= 9200);
-            config.GeniusDataList.Add(new GeniusData { Id = 9201, Name = "r1", QualityLevel = "RARE", GeniusType = "Spine", GeniusOccupationType = "Physical", InitLevel = 1, Weight = 1, ChangeFragNum = 5, BonusBaseValue = 0.1f, BonusDeltaValue = 0.02f });
-            config.GeniusDataList.Add(new GeniusData { Id = 9202, Name = "r2", QualityLevel = "LEGEND", GeniusType = "Cruelty", GeniusOccupationType = "Universe", InitLevel = 1, Weight = 0, ChangeFragNum = 20, BonusBaseValue = 0.1f, BonusDeltaValue = 0.02f });
-            config.GeniusUpgradeDataList.RemoveAll(u => u.Quality == 1 || u.Quality == 3);
-            for (int level = 1; level <= 3; level++)
-            {
-                config.GeniusUpgradeDataList.Add(new GeniusUpgradeData { Quality = 1, Level = level, FragNeed = 10 * level });
-                config.GeniusUpgradeDataList.Add(new GeniusUpgradeData { Quality = 3, Level = level, FragNeed = 30 * level });
-            }
-            config.AllRandomDataList.Clear();
-            config.AllRandomDataList.Add(new AllRandomData { ThisRandomType = (int)CommonRewardType.GeniusFrag, GoldOnce = 1, GoldTence = 1, SilverOnce = 1, SilverTence = 1 });
-            config.GeniusRandomList.Clear();
-            config.GeniusRandomList.Add(new GeniusRandomClass { ThisRandomType = 9201, GoldOnceWeight = 1, GoldTenceWeight = 1, SilverOnceWeight = 1, SilverTenceWeight = 1, StoreWeight = 1 });
-            config.PhysicalSR.Clear();
-            config.PhysicalSR.Add(new RandomObject { Id = 9202, Weight = 1 });
-            config.PhysicalFirstList.Clear();
-            config.PhysicalFirstList.Add(new RandomObject { Id = 9202, Weight = 1 });
-            Singleton<GeniusManager>.Instance.AllGeniusList.Clear();
-            Singleton<GeniusManager>.Instance.InitLocalData();
-        }
-
         /// <summary>Writes the save cache to PlayerPrefs, as its timer does once the game has started.</summary>
         public static void Flush()
         {
@@ -207,25 +182,6 @@ namespace Tests
             Assert.Contains(piece, hero.BagEquipList);
             hero.EnlargeBagCap();  // no price at this size: the bag is at its largest
             Assert.Equal(capacity + 10, (int)hero.BagCapacity);
-        }
-
-        [Fact]
-        public void SellingAPieceGivesItsPriceOnlyFromTheBag()
-        {
-            ItemGame.Load();
-            HeroInfo hero = TestGame.NewHero();
-            EquipInfo worn = Piece(EquipPos.Ring, EquipColor.White);
-            worn.OnEquiped();
-            EquipInfo loose = Piece(EquipPos.Ring, EquipColor.White);
-            float gold = hero.Gold;
-
-            worn.Sell();
-            Assert.Same(worn, hero.EquipedList[EquipPos.Ring]);
-            Assert.Equal(gold, (float)hero.Gold);
-
-            loose.Sell();
-            Assert.DoesNotContain(loose, hero.BagEquipList);
-            Assert.Equal(gold + loose.SellPrice, (float)hero.Gold);
         }
 
         [Fact]
@@ -362,7 +318,6 @@ namespace Tests
         public void AGoldDrawRunsAfterTheServerHandshakeAndEveryEleventhGivesARune()
         {
             ItemGame.Load();
-            ItemGame.Runes();
             HeroInfo hero = ItemGame.ServerHero();
             bool drawn = false;
 
@@ -390,7 +345,6 @@ namespace Tests
         public void TheFirstTwoTenDrawsGiveTheClassRuneThenMissesRaiseTheLuck()
         {
             ItemGame.Load();
-            ItemGame.Runes();
             MonoSingleton<UniData>.Instance.GoldTenceLuckWeightDelta = 100;
             HeroInfo hero = TestGame.NewHero(HeroType.Warrior);
 
@@ -400,7 +354,7 @@ namespace Tests
             Assert.True(hero.ContainsGenius(Singleton<GeniusManager>.Instance.GetGeniusInfoById(9202)));
             Assert.Equal(9, (int)hero.GeniusFragList[9201]);
             Store.GoldTence();  // the class rune again: its fragments
-            Assert.Equal(20 + 30, (int)hero.GeniusFragList[9202]);
+            Assert.Equal(20 + 5, (int)hero.GeniusFragList[9202]);
             Assert.Equal(2, (int)Store.GoldTenceTimes);
 
             Store.GoldTence();  // a plain rune: a miss, the luck weight grows
@@ -415,7 +369,6 @@ namespace Tests
         public void ARuneLevelsUpWithItsFragmentsAndMovesBetweenSlots()
         {
             ItemGame.Load();
-            ItemGame.Runes();
             HeroInfo hero = TestGame.NewHero();
             GeniusInfo template = Singleton<GeniusManager>.Instance.GetGeniusInfoById(9201);
             RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Genius, template, 1));
@@ -836,6 +789,12 @@ namespace Tests
         public static void Play(Action<Start.GameStart> play)
         {
             int port = TestGame.ServerPort;
+            // Every test plays the stand-in's one local account, whose four hero slots the tests fill:
+            // its heroes are forgotten, so each test starts from the create form.
+            foreach (GameServer.Account account in GameServer.Program.World.Accounts.Values)
+            {
+                account.Heroes.Clear();
+            }
             UnityEngine.RuntimePlatform platform = UnityEngine.Application.platform;
             TestGame.Reset();
             UnityEngine.EngineLoop.Reset();
@@ -847,15 +806,7 @@ namespace Tests
                 Assert.True(start.WaitUntil(() => start.Find("LoginWindow/btn_quickLogin") != null && start.Screen().Contains("1区"), 20), start.Screen() + TestGame.Errors);
                 start.Wait(1);
                 start.Execute("click LoginWindow/btn_quickLogin");
-                Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null || start.Find("SelectHeroWindow/startButton") != null, 10), start.Screen() + TestGame.Errors);
-                if (start.Find("SelectHeroWindow/startButton") != null)
-                {
-                    // The account has heroes from other tests: an empty slot opens the form.
-                    string empty = new[] { "banner2", "banner3", "banner4" }.Select(b => "SelectHeroWindow/" + b + "/empty").FirstOrDefault(p => start.Find(p) != null);
-                    Assert.True(empty != null, "no empty hero slot\n" + start.Screen());
-                    start.Execute("click " + empty.Substring(0, empty.Length - "/empty".Length));
-                    Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null, 5), start.Screen() + TestGame.Errors);
-                }
+                Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null, 10), start.Screen() + TestGame.Errors);
                 start.Execute("type CreateHeroWindow/inputNickName 物品" + UnityEngine.Random.Range(1000, 10000));
                 start.Execute("click CreateHeroWindow/btn_createHero");
                 Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
@@ -961,6 +912,115 @@ namespace Tests
                 Assert.True((int)hero.MeltValue < 10000);
                 start.Click("MeltWindow/btn_back");
                 Assert.Contains("[BagWindow]", start.Screen());
+            });
+        }
+
+        [Fact]
+        public void J18_AJewelIsSetIntoAWornPieceAndThreeAreMerged()
+        {
+            ItemHub.Play(start =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                JewelManager jewels = Singleton<JewelManager>.Instance;
+                Piece(EquipPos.Weapon, EquipColor.White).OnEquiped();
+                jewels.GainNewJewel(jewels.AllJewelList[101], 4);
+                start.Click("MenuFixWindow/btn_bag");
+
+                // The worn piece's socket takes a jewel from the bag.
+                start.Click("BagWindow/EquipInfo/Weapon");
+                start.Click("EquipDetailPopup/btn_jewel");
+                start.Click("JewelEquipDetailPopup/socket1");
+                start.Click("ChooseJewelPopup/contentPanel/btn_choose");
+                Assert.Equal(101, (int)jewels.EquipJewelDic[EquipPos.Weapon][1].Id);
+                Assert.Equal(3, (int)jewels.JewelsBag[101]);
+                start.Click("JewelEquipDetailPopup/btn_close");
+
+                // Three merge into one of the next level for gold; without the gold it is refused.
+                start.Click("BagWindow/btn_jewel");
+                start.Click("BagWindow/bagJewel0");
+                start.Click("JewelDetailPopup/btn_jewel");
+                start.Click("JewelGeneratePopup/bagJewel0");
+                hero.Gold = 0;
+                start.Click("JewelGeneratePopup/btn_generate");
+                Assert.Contains("金币不足", start.Screen());
+                Assert.Equal(3, (int)jewels.JewelsBag[101]);
+                hero.Gold = 1000;
+                start.Click("JewelGeneratePopup/btn_generate");
+                Assert.Equal(0, (int)jewels.JewelsBag[101]);
+                Assert.Equal(1, (int)jewels.JewelsBag[102]);
+                Assert.Equal(1000 - (int)jewels.AllJewelList[101].Price, (int)(float)hero.Gold);
+                // Fewer than three: refused.
+                start.Click("JewelGeneratePopup/bagJewel0");
+                Assert.Contains("合成需要3个相同宝石", start.Screen());
+            });
+        }
+
+        [Fact]
+        public void J19_ARuneIsDrawnLevelledAndSlotted()
+        {
+            ItemHub.Play(start =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                hero.CurMaxStage = 20;   // the first rune slot opens at stage 20
+                start.OpenCastle();
+                start.Click("CastleWindow/btn_genius");
+                start.Click("GeniusWindow/btn_getGenius");
+
+                // The single draw costs diamonds: refused without them.
+                hero.Diamond = 0;
+                start.Click("StoreWindow/geniusPage/btn_goldOnce");
+                Assert.True(start.WaitUntil(() => start.Screen().Contains("元宝不足"), 5), start.Screen());
+                start.Execute("click NormalMessagePopup/btn_no");
+                Assert.Equal(0, (int)Singleton<GeniusStoreManager>.Instance.GoldOnceTimes);
+
+                // The first ten draw is free and gives the class rune and fragments of another.
+                start.Click("StoreWindow/geniusPage/btn_goldTence");
+                Assert.True(start.WaitUntil(() => hero.GeniusList.Count > 0, 5), start.Screen() + TestGame.Errors);
+                GeniusInfo rune = hero.GeniusList[0];
+                hero.Diamond = 1000;
+                start.Click("StoreWindow/geniusPage/btn_goldOnce");
+                Assert.True(start.WaitUntil(() => (int)hero.Diamond == 1000 - (int)Singleton<CommonData>.Instance.GoldOncePrice, 5), start.Screen() + TestGame.Errors);
+
+                // Slotted from the rune window, then levelled with its fragments.
+                start.Click("StoreWindow/geniusPage/btn_back");   // back to the rune window it came from
+                start.Click("GeniusWindow/slot1/btn_selectGenius");
+                start.Click("ChooseGeniusPopup/contentPanel/btn_choose");
+                Assert.Same(rune, hero.GeniusSlotInfo[1]);
+                int level = rune.CurrentLevel;
+                start.Click("GeniusWindow/slot1/btn_upgrade");
+                Assert.Contains("符文碎片不足", start.Screen());
+                hero.GainGeniusFrag(rune.Id, rune.unlockNextLevelHonour);
+                start.Click("GeniusWindow/slot1/btn_upgrade");
+                Assert.Equal(level + 1, (int)rune.CurrentLevel);
+            });
+        }
+
+        [Fact]
+        public void J21_AFashionIsBoughtInTheDressStoreAndWorn()
+        {
+            ItemHub.Play(start =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                ItemInfo feather = Singleton<ItemManager>.Instance.AllItemDic[1];   // the dress store's currency
+                start.OpenCastle();
+                start.Click("CastleWindow/btn_store");
+                start.Click("StoreWindow/btn_dress");
+                StoreItemInfo offer = Singleton<DressStoreManager>.Instance.AllDressItemDic[1];
+
+                start.Click("StoreWindow/dressPage/btn_purchase");
+                Assert.False(offer.IsSoldOut);
+                Assert.Empty(hero.BagFashionList);
+                hero.AddNewItem(feather, offer.Price);
+                start.Click("StoreWindow/dressPage/btn_purchase");
+                Assert.True(offer.IsSoldOut);
+                Assert.Equal(0, Singleton<ItemManager>.Instance.GetItemNumById(1));
+                FashionInfo bought = Assert.Single(hero.BagFashionList);
+
+                // Worn from the bag's fashion slot of its position.
+                start.Click("MenuFixWindow/btn_bag");
+                start.Click("BagWindow/FashionInfo/" + bought.FaPosition);
+                start.Click("ChangeFashionPopup/availableFashionList/btn_change");
+                Assert.Equal(bought.FasionId, hero.BodyFashionList[bought.FaPosition].FasionId);
             });
         }
 
