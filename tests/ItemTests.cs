@@ -566,7 +566,6 @@ namespace Tests
             {
                 StartTests.CreateHero(start);
                 PetManager pets = Singleton<PetManager>.Instance;
-                PetDrawingManager draw = Singleton<PetDrawingManager>.Instance;
                 ItemManager items = Singleton<ItemManager>.Instance;
                 HeroInfo hero = User.Me.CurHero;
                 PetInfo wolf = pets.AllPetList[1];
@@ -579,23 +578,28 @@ namespace Tests
                 Sees(start, "碎片不足");
                 start.Execute("click PetDetailPopup/btn_close");
 
-                // the store's pet page draws through PetDrawingManager: free once a day, then diamonds
+                // the draw, on the store's pet page: free once a day, then diamonds
                 hero.Diamond = 0;
-                Assert.NotNull(draw.PurchaseOnce());
+                start.Execute("click PetWindow/btn_petDrawing");
+                Sees(start, "petPage/btn_once/label_price: 免费");
+                start.Execute("click StoreWindow/petPage/btn_once");
                 start.Wait(0.5f);
                 Sees(start, "[PetDrawingRewardPopup]");
                 start.Execute("click PetDrawingRewardPopup/btn_quit");
-                Assert.Null(draw.PurchaseOnce());
+                Sees(start, "petPage/btn_once/label_price: 20");
+                start.Execute("click StoreWindow/petPage/btn_once");
                 Sees(start, "元宝不足");
                 start.Execute("click NormalMessagePopup/btn_no");
-                hero.Diamond = (int)draw.PetOncePrice;
-                Assert.NotNull(draw.PurchaseOnce());
+                Assert.Equal(1, items.GetItemNumById(22));  // a pet coin a draw
+                hero.Diamond = 20;
+                start.Execute("click StoreWindow/petPage/btn_once");
                 Assert.Equal(0, (int)hero.Diamond);
-                Assert.Equal(2, items.GetItemNumById(22));  // a pet coin a draw
+                Assert.Equal(2, items.GetItemNumById(22));
                 start.Wait(0.5f);
                 start.Execute("click PetDrawingRewardPopup/btn_quit");
+                start.Execute("click StoreWindow/petPage/btn_back");
 
-                // fragments enough to hatch: the card summons, then sends the pet to slot 1
+                // fragments enough to hatch (the draws may have given some): the card summons, then sends the pet to slot 1
                 RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, wolf, 10));
                 start.Execute("click MenuFixWindow/btn_hero");  // away and back: the pet window shows the fragments on opening
                 start.Execute("click MenuFixWindow/btn_pet");
