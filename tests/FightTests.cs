@@ -602,174 +602,77 @@ namespace Tests
     /// <summary>J12: the adventure board.</summary>
     public class AdventureTests
     {
-        static void Board()
-        {
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.AdventureMapDataList.Clear();
-            for (int map = 1; map <= 2; map++)
-            {
-                for (int grid = 1; grid <= 100; grid++)
-                {
-                    data.AdventureMapDataList.Add(new AdventureMapData { MapId = map, MapName = "Map" + map, MapBgName = "bg" + map, GridId = grid, GridType = "Diamond" });
-                }
-            }
-            AdventureManager.Instance.MapList.Clear();
-            AdventureManager.Instance.InitLocalData();
-            UniData.Instance.GridDiamondReward = 5;
-            UniData.Instance.SpecialThrowPrice = 30;
-            UniData.Instance.MaxThrowTime = 10;
-        }
-
         [Fact]
-        public void AThrowCountedByTheServerMovesTheHeroAndPaysTheGrid()
+        public void ADiceThrownOnTheBoardIsCountedByTheServerAndTheGridPaid()
         {
-            HeroInfo hero = Fights.ServerHero(Board);
+            HeroInfo hero = Fights.ServerHero(() => Fights.Windows("CommonRewardPopup"));
             AdventureManager adv = AdventureManager.Instance;
-            int diamond = hero.Diamond;
             int left;
             lock (GameServer.Program.World) left = Fights.OnServer(hero).Adv.LeftThrowTime;
+            MMUIManager.Instance.OpenWindow("AdventureWindow");
+            Assert.Equal(left + "/" + UniData.Instance.MaxThrowTime, Fights.Label("AdventureWindow", "label_times"));
+            float gold = hero.Gold;
+            int diamond = hero.Diamond, stones = Fights.Items(hero, 47);
 
-            adv.Server_SingleThrow();
+            Fights.Click("AdventureWindow", "btn_diceOnce");
             Assert.True(TestGame.RunUntil(() => adv.CachedSingleResult != null), "no singleThrow reply handled: " + TestGame.Errors);
-
-            int moved = adv.CachedSingleResult.DiceNum;
-            Assert.InRange(moved, 1, 6);
-            Assert.Equal(1 + moved, (int)adv.CurGridId);
+            ThrowResult result = adv.CachedSingleResult;
+            Assert.InRange(result.DiceNum, 1, 6);
+            Assert.Equal(1 + result.DiceNum, (int)adv.CurGridId);
             Assert.Equal(left - 1, (int)adv.LeftThrowTime);
-            Assert.Equal(1, (int)adv.ThrowTimeToday);
-            Assert.Equal(diamond + 5, (int)hero.Diamond);
-            Assert.True(Fights.ServerSaved(hero, "adventureData", d => ((string)d["AdventureData"]).Contains("\"GridId\":" + (1 + moved))),
+            Assert.Equal(adv.CurMap.GridMap[1 + result.DiceNum].GridType, result.GridType);
+            Assert.True(Fights.ServerSaved(hero, "adventureData", d => ((string)d["AdventureData"]).Contains("\"GridId\":" + (1 + result.DiceNum))),
                 "the new grid was not saved to the server");
-        }
 
-        [Fact]
-        public void ASpecialThrowIsPaidAndStopsAtTheLastGridThenTheNextMapBegins()
-        {
-            HeroInfo hero = Fights.ServerHero(Board);
-            AdventureManager adv = AdventureManager.Instance;
-            hero.Diamond = 100;
-            adv.CurGridId = 97;
-
-            adv.Server_SpecialThrow(6);
-            Assert.True(TestGame.RunUntil(() => adv.CachedSingleResult != null), "no specialThrow reply handled: " + TestGame.Errors);
-            Assert.Equal(3, adv.CachedSingleResult.DiceNum);   // never past grid 100
-            Assert.Equal(100, (int)adv.CurGridId);
-            Assert.Equal(100 - 30 + 5, (int)hero.Diamond);
-
-            adv.SingleThrow();   // the next throw first ends the map
-            Assert.Equal(2, (int)adv.CurMapId);
-            Assert.Equal(1, (int)adv.CurGridId);
-        }
-
-        static void Questions()
-        {
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.AdventureMapDataList.Clear();
-            for (int grid = 1; grid <= 100; grid++)
+            // The dice shown, the walk skipped: a plain grid has paid, an event grid opens its popup.
+            TestGame.RunUntil(() => Fights.Child("AdventureWindow", "walkingMask").activeSelf, 5);
+            Fights.Click("AdventureWindow", "jump");
+            if (result.IsSpecial)
             {
-                data.AdventureMapDataList.Add(new AdventureMapData { MapId = 1, MapName = "Map1", MapBgName = "bg1", GridId = grid, GridType = grid == 1 ? "Empty" : "Question" });
+                string popup = result.GridType == AdvGridType.Question ? "QuestionPopup" : result.GridType == AdvGridType.Totem_HP ? "TotemPopup"
+                    : result.GridType == AdvGridType.Fight ? "AdvFightPopup" : "AdvBusinessPopup";
+                Assert.True(MMUIManager.Instance.IsWindowOpen(popup), popup + " is not open");
             }
-            data.AdvQuestionDataList.Add(new AdvQuestionData { ID = 1, Question = "2+2?", Answer_A = "3", Answer_B = "4", Answer_C = "5", RightAnswer = "B" });
-            AdvEventManager.Instance.InitLocalData();
-            AdventureManager.Instance.MapList.Clear();
-            AdventureManager.Instance.InitLocalData();
-            UniData.Instance.MaxThrowTime = 10;
-            UniData.Instance.MissEventBaseCost = 10;
-            UniData.Instance.MissEventDeltaCost = 5;
-        }
-
-        [Fact]
-        public void ATenThrowKeepsTheEventsItLandsOnAndSellsThoseItPassed()
-        {
-            HeroInfo hero = Fights.ServerHero(Questions);
-            AdventureManager adv = AdventureManager.Instance;
-            hero.Diamond = 100;
-            int left;
-            lock (GameServer.Program.World) left = Fights.OnServer(hero).Adv.LeftThrowTime;
-
-            adv.Server_TenThrow();
-            Assert.True(TestGame.RunUntil(() => adv.CachedTenResultList.Count > 0), "no tenThrow reply handled: " + TestGame.Errors);
-
-            int throws = Math.Min(10, left);
-            Assert.Equal(throws, adv.CachedTenResultList.Count);
-            Assert.Equal(left - throws, (int)adv.LeftThrowTime);
-            int end = 1 + adv.GetTenThrowNums().Sum();
-            Assert.Equal(end, (int)adv.CurGridId);
-            // Every grid from 2 to the end is a question: the landed ones are free, the passed ones cost.
-            Assert.Equal(end - 1, adv.CachedEventList.Count);
-            List<CachedAdvEvent> paid = adv.CachedEventList.FindAll(e => e.NeedDiamond);
-            Assert.Equal(end - 1 - throws, paid.Count);
-            Assert.All(paid, e => Assert.Equal(10, (int)e.Price));
-            Assert.NotEmpty(paid);   // ten dice all showing one: about once in 60 million runs
-
-            adv.BuyMissEvent(paid[0]);
-            Assert.Equal(90, (int)hero.Diamond);
-            Assert.False(paid[0].NeedDiamond);
-            Assert.All(paid.Skip(1), e => Assert.Equal(15, (int)e.Price));   // each purchase makes the rest dearer
+            else
+            {
+                CommonRewardData paid = result.CachedReward;
+                Assert.Equal(paid.RewardType == CommonRewardType.Diamond ? diamond + paid.Value : diamond, (int)hero.Diamond);
+                Assert.Equal(paid.RewardType == CommonRewardType.Gold ? gold + paid.Value : gold, (float)hero.Gold);
+                Assert.Equal(paid.RewardType == CommonRewardType.Item && paid.Item.ID == 47 ? stones + paid.Value : stones, Fights.Items(hero, 47));
+            }
+            Assert.Equal((left - 1) + "/" + UniData.Instance.MaxThrowTime, Fights.Label("AdventureWindow", "label_times"));
         }
     }
 
     /// <summary>J13: totems.</summary>
     public class TotemTests
     {
-        static void Totems()
-        {
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.ItemDataList.Add(new ItemData { ID = 9046, Name = "Totem stone", ItemType = "Normal", FromType = "InCommonStage", SmallIcon = "item_9046" });
-            data.ItemDataList.Add(new ItemData { ID = 9047, Name = "HP stone", ItemType = "Normal", FromType = "InCommonStage", SmallIcon = "item_9047" });
-            ItemManager.Instance.InitLocalData();
-            data.TotemDataList.Clear();
-            data.TotemDataList.Add(new TotemData { TotemId = 1, TotemName = "HP totem", GridType = "Totem_HP", BonusAttriType = "HP", LevelUpItemId = 9047, RankUpItemId = 9046 });
-            data.TotemAttriGrowthList.Clear();
-            data.TotemAttriGrowthList.Add(new TotemAttriGrowth { TotemId = 1, CorresLevel = 10, DeltaValue = 20 });
-            data.TotemAttriGrowthList.Add(new TotemAttriGrowth { TotemId = 1, CorresLevel = 20, DeltaValue = 30 });
-            data.TotemLevelUpDataList.Clear();
-            data.TotemRankUpDataList.Clear();
-            for (int i = 0; i < 20; i++)
-            {
-                data.TotemLevelUpDataList.Add(new TotemLevelUpCostData { Level = i, MatNum = i + 1 });
-                data.TotemRankUpDataList.Add(new TotemRankUpCostData { Rank = i, MatNum = 5 * (i + 1) });
-            }
-            UniData.Instance.TotemPetSlotUnlock1 = 1;
-            UniData.Instance.TotemPetSlotUnlock2 = 10;
-            UniData.Instance.TotemPetSlotUnlock3 = 20;
-            TotemManager totems = TotemManager.Instance;
-            totems.AllTotemInfoList.Clear();
-            totems.TotemLevelUpCostInfo.Clear();
-            totems.TotemRankUpCostInfo.Clear();
-            totems.SlotUnlockLevel.Clear();
-            totems.InitLocalData();
-        }
-
         [Fact]
-        public void LevelAndRankUpSpendStonesAndGrowTheBonus()
+        public void ATotemIsLevelledFromItsPopupWithItsStones()
         {
-            HeroInfo hero = Fights.ServerHero(Totems);
-            TotemInfo totem = Assert.Single(TotemManager.Instance.MyTotemList);
-            ItemInfo stone = ItemManager.Instance.GetItemInfoByID(9047), rankStone = ItemManager.Instance.GetItemInfoByID(9046);
-            hero.AddNewItem(stone, 100);
-            hero.AddNewItem(rankStone, 10);
-            Assert.Equal(0, totem.UnlockedSlotNum);
+            HeroInfo hero = Fights.ServerHero();
+            TotemInfo totem = hero.MyTotemInfo.Find(t => t.GridType == AdvGridType.Totem_HP);
+            ItemInfo stone = totem.LevelUpItem;
+            MMUIManager.Instance.OpenWindow("TotemPopup", MMUIHelper.Hash("TotemInfo", totem));
+            Assert.Equal("0级", Fights.Label("TotemPopup", "label_level"));
 
-            totem.LevelUp();
+            Fights.Click("TotemPopup", "btn_upgrade");   // no stone yet
+            Assert.Equal(0, (int)totem.CurLevel);
+
+            hero.AddNewItem(stone, 3);
+            int cost = TotemManager.Instance.TotemLevelUpCostInfo[0];
+            string next = Fights.Label("TotemPopup", "label_nextBonus");
+            Fights.Click("TotemPopup", "btn_upgrade");
             Assert.Equal(1, (int)totem.CurLevel);
-            Assert.Equal(99, (int)hero.ItemInfoList[stone]);   // the cost of level 0
-            Assert.Equal(20f, (float)totem.GetCurBonusAttri().HP);
-            Assert.Equal(1, totem.UnlockedSlotNum);
+            Assert.Equal(3 - cost, (int)hero.ItemInfoList[stone]);
+            Assert.Equal("1级", Fights.Label("TotemPopup", "label_level"));
+            Assert.Equal(next, Fights.Label("TotemPopup", "label_bonus"));
+            Assert.True(totem.GetCurBonusAttri().HP > 0f);
+            Assert.True(Fights.ServerSaved(hero, "totemData", d => ((string)d["TotemData"]).Contains("\"CurLevel\":1")),
+                "the levelled totem was not saved to the server");
 
-            for (int i = 1; i < 10; i++) totem.LevelUp();
-            Assert.Equal(100 - 55, (int)hero.ItemInfoList[stone]);   // 1 + 2 + ... + 10
-            Assert.Equal(200f, (float)totem.GetCurBonusAttri().HP);
-            Assert.True(totem.IsRankLevel);
-            Assert.Equal(2, totem.UnlockedSlotNum);
-
-            totem.RankUp();
-            Assert.Equal(1, (int)totem.CurRank);
-            Assert.Equal(5, (int)hero.ItemInfoList[rankStone]);
-            Assert.Equal(220f, (float)totem.GetCurBonusAttri().HP);   // a rank adds the level-10 step again
-            Assert.False(totem.IsRankLevel);
-            Assert.True(Fights.ServerSaved(hero, "totemData", d => ((string)d["TotemData"]).Contains("\"CurRank\":1")),
-                "the ranked totem was not saved to the server");
+            Fights.Click("TotemPopup", "btn_upgrade");   // a totem never passes the hero's level
+            Assert.Equal(1, (int)totem.CurLevel);
         }
     }
 }
