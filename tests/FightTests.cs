@@ -542,50 +542,43 @@ namespace Tests
     /// <summary>J11: the world boss.</summary>
     public class WorldBossTests
     {
-        static void Boss()
-        {
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.WorldBossDataList.Clear();
-            data.WorldBossDataList.Add(new WorldBossData { LevelID = 1, BossIDInAllList = 101, BossLevel = 50, PrizeType1 = "Gold", PrizeValue1 = 100, PrizeType2 = "Diamond", PrizeValue2 = 10 });
-            data.WorldBossAttendRewardDataList.Clear();
-            data.WorldBossAttendRewardDataList.Add(new WorldBossAttendRewardData { RewardID = 1, NeedValue = 0, PrizeType1 = "Gold", PrizeValue1 = 100 });
-            data.WorldBossAttendRewardDataList.Add(new WorldBossAttendRewardData { RewardID = 2, NeedValue = 1000, PrizeType1 = "Gold", PrizeValue1 = 500, PrizeType2 = "Diamond", PrizeValue2 = 5 });
-            data.WorldBossAttendRewardDataList.Add(new WorldBossAttendRewardData { RewardID = 3, NeedValue = 100000, PrizeType1 = "Gold", PrizeValue1 = 9000 });
-            data.WorldBossEncourageCostDataList.Clear();
-            data.GuildBossEncourageCostDataList.Clear();
-            for (int i = 0; i < 10; i++)
-            {
-                data.WorldBossEncourageCostDataList.Add(new WorldBossEncourageCostData { CurEncourageTime = i + 1, CurCost = 20 * (i + 1) });
-                data.GuildBossEncourageCostDataList.Add(new WorldBossEncourageCostData { CurEncourageTime = i + 1, CurCost = 50 * (i + 1) });
-            }
-            Fights.Windows("WorldBossAttendRewardPopup", "WorldBossWindow", "WorldBossDamagePopup");
-        }
-
         [Fact]
-        public void AFightUploadsItsDamageAndPaysTheTierReached()
+        public void TheBossIsChallengedFromItsWindowAndTheFightsDamageUploadedAndPaid()
         {
-            HeroInfo hero = Fights.ServerHero(Boss);
+            HeroInfo hero = Fights.ServerHero();
             WorldBossManager boss = WorldBossManager.Instance;
-            boss.GetWorldBossModuleData();
+            boss.OpenBaseWindow();   // CastleWindow's world boss button
             Assert.True(TestGame.RunUntil(() => boss.CurSelectWorldBoss != null), "no getWorldBossModuleData reply handled: " + TestGame.Errors);
-            Assert.Equal(3, (int)boss.ChallengeChanceRemain);
             Assert.Equal(GameServer.Program.World.WorldBossTotalHp, (double)boss.CurWorldBossData.totalHP);
+            Assert.Equal("今日剩余挑战次数: 3/3", Fights.Label("WorldBossWindow", "requestTime"));
 
-            boss.StartWorldBossFight(boss.CurSelectWorldBoss.LevelID);
+            Fights.Click("WorldBossWindow", "btn_challenge");
+            Fights.Click("NormalMessagePopup", "btn_yes");
             Assert.True(TestGame.RunUntil(() => (int)boss.ChallengeChanceRemain == 2), "the fight did not start: " + TestGame.Errors);
+            var shell = IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance;
+            Assert.True(shell.m_PendingWorldBoss);
 
             Hero onScene = Fights.HeroOnScene();
             MessageManager.Instance.CastEvent("Stage", "CreateWorldBoss");   // the boss is on the scene
             Assert.NotNull(RoleBuffManager.Instance.GetAnExistBuff(RoleBuffEffect.GuildExtraDMG, onScene));
+            shell.m_PendingWorldBoss = false;
+            shell.m_FightingWorldBoss = true;
+            Monster bossOnScene = new GameObject("boss").AddComponent<Monster>();
+            foreach (float hit in new[] { 1000f, 500f })   // the hero's hits, as the combat log reports them
+            {
+                MessageManager.Instance.CastEvent("Stage", "NewCombatLog", MMUIHelper.Hash("newValue", new CombatLog { SourceRole = onScene, TargetRole = bossOnScene, DamageValue = hit }));
+            }
+            Assert.Equal(1500d, (double)boss.LastFightDamageCount);
+
             float gold = hero.Gold;
             int diamond = hero.Diamond;
-            boss.LastFightDamageCount = 1500;   // dealt in the fight
-            boss.EndWorldBossFight();
+            boss.EndWorldBossFight();   // the fight's time is up
             Assert.Null(RoleBuffManager.Instance.GetAnExistBuff(RoleBuffEffect.GuildExtraDMG, onScene));
-            Assert.Equal(gold + 500, (float)hero.Gold);   // the 1000 tier, not the first nor the 100000 one
+            Assert.Equal(gold + 500, (float)hero.Gold);   // the 1000 tier, not the first nor the 10000 one
             Assert.Equal(diamond + 5, (int)hero.Diamond);
             Assert.Equal(0d, (double)boss.LastFightDamageCount);
-            Assert.Equal(2, ((List<CommonRewardData>)Fights.Shown("WorldBossAttendRewardPopup")["RewardList"]).Count);
+            Assert.True(MMUIManager.Instance.IsWindowOpen("WorldBossAttendRewardPopup"));
+            Assert.Equal("1500", Fights.Label("WorldBossAttendRewardPopup", "dmgCountLabel"));
             GameServer.Hero me = Fights.OnServer(hero);
             Assert.True(TestGame.RunUntil(() => { lock (GameServer.Program.World) return me.WorldBossDamage == 1500; }), "the damage was not uploaded");
         }
@@ -593,7 +586,7 @@ namespace Tests
         [Fact]
         public void ABossKillRenewsTheKillRewards()
         {
-            HeroInfo hero = Fights.ServerHero(Boss);
+            HeroInfo hero = Fights.ServerHero();
             WorldBossManager boss = WorldBossManager.Instance;
             boss.BossKillPrizeRecordList[0] = true;   // the kill reward taken
             boss.SaveWorldBossModuleCommonData();
@@ -602,7 +595,7 @@ namespace Tests
             // Pushed by the server when the boss falls.
             MonoSingleton<ServerManager>.Instance.OnServerMessage("needRefreshWorldBossReward", JsonMapper.ToObject("{\"isSuccess\":true}"));
 
-            Assert.Equal(new List<bool> { false }, boss.BossKillPrizeRecordList);
+            Assert.Equal(MonoSingleton<LocalData>.Instance.WorldBossDataList.Select(r => false), boss.BossKillPrizeRecordList);
             Assert.True(Fights.ServerSaved(hero, "saveWorldBossData", d => ((string)d["killRewardRecord"]).Contains("\"IsGet\":false")),
                 "the renewed kill rewards were not saved to the server");
         }
@@ -610,7 +603,7 @@ namespace Tests
         [Fact]
         public void EncouragingCostsWhatTheWindowShows()
         {
-            HeroInfo hero = Fights.ServerHero(Boss);
+            HeroInfo hero = Fights.ServerHero();
             WorldBossManager boss = WorldBossManager.Instance;
             hero.Diamond = 1000;
             int shown = MonoSingleton<LocalData>.Instance.WorldBossEncourageCostDataList[(int)boss.EncourageCount].CurCost;   // WorldBossWindowUI's label and check

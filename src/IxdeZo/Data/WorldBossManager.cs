@@ -177,6 +177,22 @@ namespace IxdeZo.Data
                 OnServerMessage;
             Singleton<AccountManager>.Instance.ResetEvent +=
                 HandleLoginOrRefreshEvent;
+            Singleton<MessageManager>.Instance.AddListener(CountFightDamage, "Stage");
+        }
+
+        /// <summary>
+        /// The damage of a world boss fight: the hero's hits on the boss, from the combat log.
+        /// </summary>
+        private void CountFightDamage(string key, System.Collections.Hashtable hash)
+        {
+            if (key == "NewCombatLog" && Singleton<StageShell>.Instance.m_FightingWorldBoss)
+            {
+                CombatLog log = hash["newValue"] as CombatLog;
+                if (log.TargetRole is IxdeZo.Role.Monster)
+                {
+                    LastFightDamageCount += log.DamageValue;
+                }
+            }
         }
 
         private void OnServerMessage(string eventName, JsonData data)

@@ -665,6 +665,15 @@ namespace IxdeZo.Stage
                 return;
             }
             worldBossFightTime = 0;
+            // The fight's end switches the hero's skill AI off and on (RoleCpt.ProcessEndWorldBossFight);
+            // without auto skills he has none yet, so one is added switched off, as AddFriendHero does.
+            RoleCpt me = Singleton<RoleManager>.Instance.MyHero();
+            if (me != null && me.GetComponent<SkillAICpt>() == null)
+            {
+                SkillAICpt skillAI = me.gameObject.AddComponent<SkillAICpt>();
+                skillAI.Initialize(me);
+                skillAI.enabled = false;
+            }
             m_PendingWorldBoss = true;
             ShowBossIntroFlag = true;
             MessageManager.Instance.CastEvent("Stage", "PrepareForWorldBoss");
