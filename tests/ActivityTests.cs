@@ -20,6 +20,9 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => !string.IsNullOrEmpty(User.Me.UserId)), "no login reply");
             AccountManager.Instance.CreateHero(HeroType.Warrior, "D" + id.Substring(0, 10));
             Assert.True(TestGame.RunUntil(() => User.Me.CurHero != null), "no createHero reply");
+            // The reply also starts the main scene's load, which opens the fight page (closing other pages)
+            // when it ends: let it end, or fail on the scene objects these tests lack, before any window is used.
+            TestGame.RunUntil(() => IsOpen("FightWindow") || TestGame.Errors.ToString().Contains("Exception"), 5);
             return User.Me.CurHero;
         }
 
@@ -79,6 +82,12 @@ namespace Tests
         public static void Click(string path)
         {
             GameObject go = Find(path);
+            // The main scene's load, when it ends, opens the fight page over the castle: back to the castle then.
+            for (int i = 0; go == null && i < 3 && path.StartsWith("CastleWindow/"); i++)
+            {
+                Castle();
+                go = Find(path);
+            }
             Assert.True(go != null, "no active " + path + "\n" + TestGame.Errors);
             NGUIClick.Click(go);
             Frames(2);
