@@ -3,6 +3,7 @@ using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
 using IxdeZo.Role;
+using IxdeZo.UI;
 using LitJson;
 using UnityEngine;
 
@@ -269,6 +270,28 @@ namespace Tests
         }
 
         [Fact]
+        public void KillsCountOnlyInTheNormalStageAWaveOfCreepsEnters()
+        {
+            Fights.LocalHero();
+            StageStateManager.Instance.Refresh();   // as the hero's data is loaded
+            var messages = MessageManager.Instance;
+            StageManager stages = StageManager.Instance;
+
+            messages.CastEvent("Stage", "NormalMonsterKill");   // before any wave: not counted
+            messages.CastEvent("Stage", "CreateCommonMonster");
+            Assert.Equal(StageState.NormalStage, StageStateManager.Instance.CurStageState);
+            messages.CastEvent("Stage", "NormalMonsterKill");
+            Assert.Equal(1, stages.mKilledInStage);
+
+            // a wave born while the boss is awaited keeps the boss state, and its kills don't count
+            messages.CastEvent("Stage", "PrepareForBoss");
+            messages.CastEvent("Stage", "CreateCommonMonster");
+            Assert.Equal(StageState.PrepairForBoss, StageStateManager.Instance.CurStageState);
+            messages.CastEvent("Stage", "NormalMonsterKill");
+            Assert.Equal(1, stages.mKilledInStage);
+        }
+
+        [Fact]
         public void AHitTakesArmourOffTheAttack()
         {
             Fights.LocalHero();
@@ -299,61 +322,43 @@ namespace Tests
     /// <summary>J7: the dungeon tower and its sweep.</summary>
     public class DungeonFightTests
     {
-        static void Tower()
-        {
-            var rows = MonoSingleton<LocalData>.Instance.DungeonDataList;
-            rows.Clear();
-            for (int level = 1; level <= 3; level++)
-            {
-                rows.Add(new DungeonData { DungeonId = 1, LevelId = level, Name = "Tower 1-" + level, UnlockStageId = 10, SceneName = "Dungeon1", BossId = 1, BossLevel = 10, ClearExp = 50, ClearGold = 300, ItemDropChance = "" });
-            }
-            DungeonManager.Instance.AllDungeonList.Clear();
-            DungeonManager.Instance.InitLocalData();
-        }
-
         [Fact]
-        public void ClearingATowerLevelOpensTheNextAndSavesProgress()
+        public void ATowerLevelIsFoughtFromItsWindowThenSweptWithoutMovingTheProgress()
         {
-            HeroInfo hero = Fights.ServerHero(Tower);
+            HeroInfo hero = Fights.ServerHero(() => Fights.Windows("CommonRewardPopup"));
             DungeonManager dungeons = DungeonManager.Instance;
-            hero.CurMaxStage = 10;
-            Assert.False(dungeons.IsDungeonUnlocked(1));   // opens only past stage 10
-            hero.CurMaxStage = 11;
-            Assert.True(dungeons.IsDungeonUnlocked(1));
+            DungeonInfo first = dungeons.AllDungeonList[1][0];
+            hero.CurMaxStage = first.UnlockStageId;
+            MMUIManager.Instance.OpenWindow("DungeonWindow");
+            Fights.Click("DungeonWindow", "dbItem1");
+            Assert.False(MMUIManager.Instance.IsWindowOpen("DungeonDetailWindow"));   // opens only past the unlock stage
+            hero.CurMaxStage = first.UnlockStageId + 1;
+            MMUIManager.Instance.OpenWindow("DungeonWindow");
+            Fights.Click("DungeonWindow", "dbItem1");
             Assert.Equal(1, hero.DungeonPassList[1]);
+
+            // Level 1 is challenged: the boss fight starts on the selected level.
+            Fights.Click("DungeonDetailWindow", "btn_challenge");
+            Assert.Same(first, dungeons.CurSelect);
+            Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_PendingDungeonBoss);
             float gold = hero.Gold;
-
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
             dungeons.OnDungeonStageClear();   // the dungeon boss died
-
             Assert.Equal(2, hero.DungeonPassList[1]);
-            Assert.Equal(gold + 300, (float)hero.Gold);
+            Assert.Equal(gold + first.ClearGold, (float)hero.Gold);
             Assert.True(Fights.ServerSaved(hero, "heroDungeonData", d => d.IsArray && d.Count == 1 && (int)d[0]["PassStageId"] == 2),
                 "the server got no heroDungeonData with the new pass level");
 
-            // Replaying level 1 pays again but never moves the progress back.
-            dungeons.CurSelect = dungeons.AllDungeonList[1][1];
-            dungeons.OnDungeonStageClear();
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
-            dungeons.OnDungeonStageClear();
-            Assert.Equal(3, hero.DungeonPassList[1]);
-            Assert.Equal(gold + 900, (float)hero.Gold);
-        }
-
-        [Fact]
-        public void ASweepPaysButLeavesTheProgress()
-        {
-            HeroInfo hero = Fights.LocalHero(Tower);
-            DungeonManager dungeons = DungeonManager.Instance;
+            // Level 1 is now swept: paid again, one sweep spent, the progress stays.
+            MMUIManager.Instance.OpenWindow("DungeonDetailWindow", MMUIHelper.Hash("DungeonId", 1));
+            EngineLoop.Frame();   // the old level items go
+            GameObject levelOne = MMUIHelper.FindDeepChild(MMUIManager.Instance.AllUIWindowInfo["DungeonDetailWindow"].WindowObject, "levelList").GetChild(0).gameObject;
+            levelOne.GetComponent<DungeonLevelItemUI>().SetDetailState(true);
             int rushes = DailyDataManager.Instance.LeftDungeonStageRushTime;
-            float gold = hero.Gold;
-            dungeons.CurSelect = dungeons.AllDungeonList[1][0];
-
-            dungeons.OnDungeonRush();
-
+            gold = hero.Gold;
+            NGUIClick.Click(MMUIHelper.FindDeepChild(levelOne, "btn_challenge").gameObject);
             Assert.Equal(rushes - 1, (int)DailyDataManager.Instance.LeftDungeonStageRushTime);
-            Assert.Equal(gold + 300, (float)hero.Gold);
-            Assert.Equal(1, hero.DungeonPassList[1]);
+            Assert.Equal(gold + first.ClearGold, (float)hero.Gold);
+            Assert.Equal(2, hero.DungeonPassList[1]);
         }
     }
 
@@ -464,7 +469,7 @@ namespace Tests
     public class PvpTests
     {
         [Fact]
-        public void BeatingAnOpponentAboveTakesHisRank()
+        public void AnOpponentAboveIsChallengedFromTheArenaAndHisRankTaken()
         {
             HeroInfo hero = Fights.ServerHero();
             GameServer.Hero me = Fights.OnServer(hero);
@@ -472,26 +477,33 @@ namespace Tests
             int myRank = me.PvpRank;
             PvpManager pvp = PvpManager.Instance;
 
-            pvp.EnterPvp();
-            Assert.True(TestGame.RunUntil(() => pvp.OpponentList.Count > 0), "no enterPvp reply handled: " + TestGame.Errors);
-            Assert.Equal(myRank, hero.CurrentPvpRank);
-            PvpSimpleInfo target = pvp.OpponentList.Find(o => o.HeroUUID == rival.UUID);
-            Assert.NotNull(target);
+            pvp.EnterPvp();   // CastleWindow's arena button
+            Assert.True(TestGame.RunUntil(() => MMUIManager.Instance.IsWindowOpen("PvpWindow")), "no arena window: " + TestGame.Errors);
+            Assert.Equal("排名： " + myRank, Fights.Label("PvpWindow", "myInfoItem/label_rank"));
+            GameObject card = new[] { "playerInfoItem1", "playerInfoItem2", "playerInfoItem3" }.Select(n => Fights.Child("PvpWindow", n))
+                .First(c => MMUIHelper.FindDeepChild<UILabel>(c, "label_name").text == rival.Name);
 
             int fights = DailyDataManager.Instance.LeftPvpRushTime;
-            pvp.StartPvp(target);
+            NGUIClick.Click(MMUIHelper.FindDeepChild(card, "btn_challenge").gameObject);
             Assert.True(TestGame.RunUntil(() => pvp.CurrentOpponent != null), "no chooseOpponent reply handled: " + TestGame.Errors);
             Assert.Equal(rival.UUID, pvp.CurrentOpponent.HeroUUID);
+            Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_PendingPVPEnemey);
 
-            pvp.EndPvp(pvp.CurrentOpponent, true);   // the fight was won
+            pvp.EndPvp(pvp.CurrentOpponent, true);   // the opponent fell
             Assert.Equal(fights - 1, (int)DailyDataManager.Instance.LeftPvpRushTime);
-            Assert.True(TestGame.RunUntil(() => hero.CurrentPvpRank == myRank - 1), "the won rank was not taken: " + TestGame.Errors);
+            Assert.True(TestGame.RunUntil(() => MMUIManager.Instance.IsWindowOpen("TopPvpRankPopup")), "no new best rank shown: " + TestGame.Errors);
+            Assert.Equal(myRank - 1, hero.CurrentPvpRank);
+            Assert.True(TestGame.RunUntil(() => Fights.Label("TopPvpRankPopup", "label_currentRank") == (myRank - 1).ToString(), 3), "the new rank is not shown");
             lock (GameServer.Program.World) Assert.Equal(myRank, rival.PvpRank);
 
-            pvp.GetPvpRecord();
-            Assert.True(TestGame.RunUntil(() => pvp.RecordList.Count == 1), "no getBattleRecord reply handled: " + TestGame.Errors);
-            Assert.Equal(rival.UUID, pvp.RecordList[0].UUID);
-            Assert.True(pvp.RecordList[0].IsWin);
+            pvp.EnterPvp();   // back to the arena, whose window the fight closed
+            Assert.True(TestGame.RunUntil(() => MMUIManager.Instance.IsWindowOpen("PvpWindow")), "no arena window: " + TestGame.Errors);
+            Fights.Click("PvpWindow", "btn_record");
+            Assert.True(TestGame.RunUntil(() => MMUIManager.Instance.IsWindowOpen("PvpRecordPopup")), "no record window: " + TestGame.Errors);
+            PvpRecordInfo record = Assert.Single(pvp.RecordList);
+            Assert.Equal(rival.UUID, record.UUID);
+            Assert.True(record.IsWin);
+            Assert.Equal(rival.Name, Fights.Label("PvpRecordPopup", "label_name"));
         }
 
         [Fact]

@@ -9,6 +9,12 @@ namespace FensaVel.Guider
     {
         Welcome,
         Combo,
+        Attribute,
+        Skill,
+        Refine,
+        Upgrade,
+        Artifact,
+        BetterEquip,
     }
 
     public enum GuiderType
