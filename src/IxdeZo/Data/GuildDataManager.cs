@@ -1044,6 +1044,8 @@ namespace IxdeZo.Data
 			{
 				if ((bool)data["isSuccess"])
 				{
+					// the fight's end switches the hero's skill AI off and on again: it must be attached
+					IxdeZo.Utils.Singleton<StageShell>.Instance.EnableAutoSkill();
 					IxdeZo.Utils.Singleton<StageShell>.Instance.StartGuildBossFight();
 					Singleton<MMUIManager>.Instance.CloseWindow("GuildBossWindow");
 					Singleton<MMUIManager>.Instance.OpenWindow("FightWindow");
