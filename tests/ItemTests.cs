@@ -21,7 +21,7 @@ namespace Tests
         {
             TestGame.Load();
             List<FensaVel.UI.UIWindowData> rows = MonoSingleton<LocalData>.Instance.UIWindowDataList;
-            foreach (string key in new[] { "OfflineBonusPopup", "MeltWindow", "StoreWindow", "ChangeEquipPopup", "EDCommonTipsPopup", "PetDrawingRewardPopup", "NormalPurchasePopup", "EDPurchasePopup", "CommonRewardPopup" })
+            foreach (string key in new[] { "OfflineBonusPopup", "MeltWindow", "StoreWindow", "ChangeEquipPopup", "EDCommonTipsPopup", "PetDrawingRewardPopup", "NormalPurchasePopup", "EDPurchasePopup", "CommonRewardPopup", "EDActivityPopup" })
             {
                 if (!rows.Exists(r => r.KeyName == key))
                 {
@@ -550,161 +550,154 @@ namespace Tests
 
 namespace Tests
 {
-    /// <summary>J22: pets hatched from fragments, sent to a fighting slot and fed to level up.</summary>
+    /// <summary>J22: from the hub, on the shipped pet tables: a pet hatched from its fragments, slotted to fight beside the hero, fed up a level and reborn; the daily free draw, then draws paid in diamonds.</summary>
     public class PetTests
     {
-        static PetManager Pets => Singleton<PetManager>.Instance;
-
-        [Fact]
-        public void APetHatchesFromItsFragmentsFightsInASlotAndLevelsUpOnFeed()
+        static void Sees(Start.GameStart start, string text)
         {
-            ItemGame.Load();
-            LocalData config = MonoSingleton<LocalData>.Instance;
-            config.AllPetData.Add(new PetData { PetID = 9501, PetName = "cat", Quality = "Rare", BaseHp = 100, BaseAttack = 10, HpGrowth = 10, AttackGrowth = 1, ChangeFragNum = 5 });
-            config.PetStarUpList.RemoveAll(r => r.Id == (int)PetQualityType.Rare);
-            config.PetStarUpList.Add(new PetUpData { Id = (int)PetQualityType.Rare, CurLevel = 1, NeedNum = 10 });
-            config.PetStarUpList.Add(new PetUpData { Id = (int)PetQualityType.Rare, CurLevel = 2, NeedNum = 20 });
-            config.PetLevelUpList.RemoveAll(r => r.Id == 0);
-            config.PetLevelUpList.Add(new PetUpData { Id = 0, CurLevel = 1, NeedNum = 10 });
-            config.PetLevelUpList.Add(new PetUpData { Id = 0, CurLevel = 2, NeedNum = 30 });
-            config.ItemDataList.Add(new ItemData { ID = 9502, Name = "feed", ItemType = "Normal", UsedValue = 15, FromType = "InCommonStage" });
-            Singleton<ItemManager>.Instance.InitLocalData();
-            Pets.InitLocalData();
-            HeroInfo hero = TestGame.NewHero();
-            PetInfo cat = Pets.AllPetList[9501];
-
-            RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, cat, 9));
-            Assert.False(Pets.GeneratePet(cat));  // 9 of 10 fragments
-            Assert.Empty(Pets.CurrentPetList);
-            RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, cat, 1));
-            Assert.True(Pets.GeneratePet(cat));
-            Assert.Equal(1, (int)cat.CurrentStar);
-            Assert.Equal(0, (int)Pets.GetPetFragNum(9501));
-            Assert.Contains(cat, Pets.CurrentPetList);
-
-            Pets.UpPet(cat);
-            Assert.Same(cat, Pets.CurrentPetSlot[1]);
-            Assert.Equal(PetState.Fighting, cat.CurrentPetState);
-            Assert.Contains(cat, hero.MyPetList);
-
-            ItemInfo feed = Singleton<ItemManager>.Instance.GetItemInfoByID(9502);
-            Pets.PetLevelUp(cat, feed);  // none held
-            Assert.Equal(1, (int)cat.CurrentLevel);
-            hero.AddNewItem(feed, 2);
-            Pets.PetLevelUp(cat, feed);  // 15 exp: level 2 with 5 over
-            Assert.Equal(2, (int)cat.CurrentLevel);
-            Assert.Equal(5, (int)cat.CurrentExp);
-            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(9502));
-
-            ItemGame.Flush();
-            Pets.InitNewHeroData();
-            Pets.LoadPetSaveData();
-            Pets.LoadPetFragData();
-            Pets.LoadPetSlotSaveData();
-            PetInfo loaded = Pets.AllPetList[9501];
-            Assert.Equal(2, (int)loaded.CurrentLevel);
-            Assert.Same(loaded, Pets.CurrentPetSlot[1]);
+            string screen = start.Screen();
+            Assert.True(screen.Contains(text), "not on the screen: " + text + "\n" + screen + TestGame.Errors);
         }
 
         [Fact]
-        public void ThePetDrawIsFreeOnceADayThenCostsDiamonds()
+        public void FromTheHubAPetIsHatchedSlottedFedRebornAndDrawn()
         {
-            ItemGame.Load();
-            LocalData config = MonoSingleton<LocalData>.Instance;
-            if (!config.ItemDataList.Exists(i => i.ID == 22))
+            StartTests.Play(Directory.CreateTempSubdirectory("pet-test").FullName, start =>
             {
-                config.ItemDataList.Add(new ItemData { ID = 22, Name = "pet coin", ItemType = "Normal", FromType = "InCommonStage" });
-                Singleton<ItemManager>.Instance.InitLocalData();
-            }
-            config.PetDropDataList.Add(new PetDropData { Id = 9701, EventId = 9701, Type = "Gold", RewardNum = 100, Weight = 1, DrawingWeight = 1 });
-            config.PetDrawingItemDataList.Clear();
-            config.PetDrawingItemDataList.Add(new PetDrawingItemData { ID = 1, RandomEvent = 9701 });
-            config.PetDrawingItemDataList.Add(new PetDrawingItemData { ID = 2, RandomEvent = 9701 });
-            Singleton<PetDropManager>.Instance.InitLocalData();
-            Singleton<PetDrawingManager>.Instance.InitLocalData();
-            MonoSingleton<UniData>.Instance.PetOncePrice = 20;
-            HeroInfo hero = TestGame.NewHero();
-            PetDrawingManager draw = Singleton<PetDrawingManager>.Instance;
-            hero.Gold = 0;
-            hero.Diamond = 0;
+                StartTests.CreateHero(start);
+                PetManager pets = Singleton<PetManager>.Instance;
+                PetDrawingManager draw = Singleton<PetDrawingManager>.Instance;
+                ItemManager items = Singleton<ItemManager>.Instance;
+                HeroInfo hero = User.Me.CurHero;
+                PetInfo wolf = pets.AllPetList[1];
+                start.Execute("click MenuFixWindow/btn_pet");
+                Sees(start, "[PetWindow]");
 
-            Assert.True(draw.IsDrawingOnceFree);
-            Assert.NotNull(draw.PurchaseOnce());
-            Assert.False(draw.IsDrawingOnceFree);
-            Assert.Equal(100f, (float)hero.Gold);
-            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(22));  // a pet coin per draw
+                // no fragments: the card shows the pet, whose summon is refused
+                start.Execute("click PetWindow/petPanel/PetBookItem(Clone)/btn_detail");
+                start.Execute("click PetDetailPopup/btn_starUp");
+                Sees(start, "碎片不足");
+                start.Execute("click PetDetailPopup/btn_close");
 
-            Assert.Null(draw.PurchaseOnce());  // no diamonds
-            Assert.Equal(100f, (float)hero.Gold);
-            hero.Diamond = 20;
-            Assert.NotNull(draw.PurchaseOnce());
-            Assert.Equal(0, (int)hero.Diamond);
-            Assert.Equal(200f, (float)hero.Gold);
+                // the store's pet page draws through PetDrawingManager: free once a day, then diamonds
+                hero.Diamond = 0;
+                Assert.NotNull(draw.PurchaseOnce());
+                start.Wait(0.5f);
+                Sees(start, "[PetDrawingRewardPopup]");
+                start.Execute("click PetDrawingRewardPopup/btn_quit");
+                Assert.Null(draw.PurchaseOnce());
+                Sees(start, "元宝不足");
+                start.Execute("click NormalMessagePopup/btn_no");
+                hero.Diamond = (int)draw.PetOncePrice;
+                Assert.NotNull(draw.PurchaseOnce());
+                Assert.Equal(0, (int)hero.Diamond);
+                Assert.Equal(2, items.GetItemNumById(22));  // a pet coin a draw
+                start.Wait(0.5f);
+                start.Execute("click PetDrawingRewardPopup/btn_quit");
 
-            MonoSingleton<ServerManager>.Instance.OnServerMessage("needRefreshCommonData", LitJson.JsonMapper.ToObject("{}"));
-            Assert.True(draw.IsDrawingOnceFree);
+                // fragments enough to hatch: the card summons, then sends the pet to slot 1
+                RewardHelper.GetReward(new CommonRewardData(CommonRewardType.PetFrag, wolf, 10));
+                start.Execute("click MenuFixWindow/btn_hero");  // away and back: the pet window shows the fragments on opening
+                start.Execute("click MenuFixWindow/btn_pet");
+                Sees(start, "btn_detail/label_detail: 召唤");
+                start.Execute("click PetWindow/petPanel/PetBookItem(Clone)/btn_detail");
+                Assert.Equal(1, (int)pets.AllPetList[1].CurrentStar);
+                start.Execute("click PetWindow/petPanel/PetBookItem(Clone)/btn_detail");
+                Sees(start, "equiped/label_sTitle: 霜狼   Lv.1");
+                Assert.Contains(wolf, hero.MyPetList);
+                Assert.True(Singleton<IxdeZo.Role.RoleManager>.Instance.MyHero().Pets.ContainsKey(1), "the pet does not fight beside the hero");
+
+                // two feeds of 50 exp take it from level 1 (100 exp) to 2
+                RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Item, items.GetItemInfoByID(30), 2));
+                start.Execute("click PetWindow/btn_petCultivate");
+                start.Execute("click PetCultivateWindow/levelItem/feed1");
+                Assert.Equal(1, (int)wolf.CurrentLevel);
+                start.Execute("click PetCultivateWindow/levelItem/feed1");
+                Assert.Equal(2, (int)wolf.CurrentLevel);
+                Sees(start, "label_power: 战力: 40");
+
+                // rebirth for a rebirth stone: level 1 again and the feeds back
+                if (items.GetItemNumById(45) > 0) items.UseItem(45, items.GetItemNumById(45));  // a draw may have given one
+                start.Execute("click PetCultivateWindow/btn_reborn");
+                start.Execute("click PetRebornPopup/btn_confirm");
+                Sees(start, "重生石不足");
+                RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Item, items.GetItemInfoByID(45), 1));
+                start.Execute("click PetCultivateWindow/btn_reborn");
+                int feeds = items.GetItemNumById(30);
+                start.Execute("click PetRebornPopup/btn_confirm");
+                Assert.Equal(1, (int)wolf.CurrentLevel);
+                Assert.Equal(feeds + 2, items.GetItemNumById(30));
+                Assert.Equal(0, items.GetItemNumById(45));
+            });
         }
     }
 }
 
 namespace Tests
 {
-    /// <summary>J23: the pet activity draw (diamonds for score and rewards) and its score ranking from the server.</summary>
+    /// <summary>J23: the pet activity page on the shipped rows: draws for diamonds (refused without), score and its chests, and the server's score rank.</summary>
     public class PetActivityTests
     {
         static PetActivityManager Activity => Singleton<PetActivityManager>.Instance;
 
         [Fact]
-        public void ActivityDrawsCostDiamondsAddScoreAndTheServerRanksIt()
+        public void ThePageDrawsForDiamondsAddsScoreOpensAChestAndTheServerRanksIt()
         {
             ItemGame.Load();
-            LocalData config = MonoSingleton<LocalData>.Instance;
-            if (!config.ItemDataList.Exists(i => i.ID == 32))
-            {
-                config.ItemDataList.Add(new ItemData { ID = 32, Name = "pet coin", ItemType = "Normal", FromType = "InCommonStage" });
-                Singleton<ItemManager>.Instance.InitLocalData();
-            }
-            config.PetRewardList.Clear();
-            config.PetRewardList.Add(new PetActivityRewardData { Id = 1, RewardType = "Gold", RewardNum = 100, Weight = 1, ActivityType = 0 });
-            config.SuperRewardList.Clear();
-            config.SuperRewardList.Add(new PetActivityRewardData { Id = 2, RewardType = "Gold", RewardNum = 1000, Weight = 1, ActivityType = 0 });
-            Activity.PetRewardList.Clear();
-            Activity.SuperRewardList.Clear();
-            Activity.AllPetChestInfo.Clear();
-            Activity.InitLocalData();
-            MonoSingleton<UniData>.Instance.PetActivityOncePrice = 10;
-            MonoSingleton<UniData>.Instance.PetActivityTencePrice = 90;
             HeroInfo hero = ItemGame.ServerHero();
             ServerManager server = MonoSingleton<ServerManager>.Instance;
-            Assert.False(Activity.IsDrawingFree);
-            float gold = hero.Gold;
+            // EDActivityPopup puts the page of btn_petActivity in its right side
+            UnityEngine.GameObject page = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(FensaVel.ResourcesGetHelper.GetResource("Activity/SecondPages/page_petActivity"));
+            page.transform.parent = UnityEngine.GameObject.Find("UIRoot").transform;
+            var ui = page.GetComponent<IxdeZo.UI.PetActivityPageUI>();
+            ui.RefreshUI();
+            UILabel Label(string name) => FensaVel.UI.MMUIHelper.FindDeepChild<UILabel>(page, name);
+            void Click(string name)
+            {
+                NGUIClick.Click(FensaVel.UI.MMUIHelper.FindDeepChild(page, name).gameObject);
+                Assert.True(TestGame.RunUntil(() => !server.IsWaiting), "no reply");  // the shakeHand, then recordPetActivity
+            }
+            Assert.Equal("30", Label("label_oncePrice").text);
+            Assert.Equal("0", Label("label_score").text);
 
-            hero.Diamond = 9;
-            Activity.PurchaseOnce();
+            hero.Diamond = 29;
+            Click("btn_once");
             Assert.Equal(0, (int)Activity.AllScore);
-            Assert.Equal(9, (int)hero.Diamond);
+            Assert.Equal(29, (int)hero.Diamond);
 
-            hero.Diamond = 10;
-            Activity.PurchaseOnce();
+            hero.Diamond = 30;
+            Click("btn_once");
             Assert.Equal(0, (int)hero.Diamond);
             Assert.Equal(1, (int)Activity.AllScore);
-            Assert.Equal(gold + 100, (float)hero.Gold);
-            Assert.True(TestGame.RunUntil(() => !server.IsWaiting), "no recordPetActivity reply");
+            Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(32));
+            ui.RefreshUI();
+            Assert.Equal("1", Label("label_score").text);
 
-            hero.Diamond = 90;
-            Activity.PurchaseTence();
+            // the first chest (score 1) opens for its 500 gold
+            float gold = hero.Gold;
+            NGUIClick.Click(page.transform.Find("chests/chest1").gameObject);
+            Assert.Equal(gold + 500, (float)hero.Gold);
+            Assert.True(Activity.AllPetChestInfo[1].IsReceived);
+            Assert.False(Activity.AllPetChestInfo[2].IsCompleted);
+
+            hero.Diamond = 270;
+            Click("btn_tence");
             Assert.Equal(0, (int)hero.Diamond);
             Assert.Equal(11, (int)Activity.AllScore);
-            Assert.Equal(gold + 100 + 900 + 1000, (float)hero.Gold);
-            Assert.Equal(11, Singleton<ItemManager>.Instance.GetItemNumById(32));
-            Assert.True(TestGame.RunUntil(() => !server.IsWaiting), "no recordPetActivity reply");
+            Assert.True(Activity.AllPetChestInfo[2].IsCompleted);
 
-            Activity.GetPetActivityRank();
+            // a minute later the page asks the server again; the popup it sits in is open
+            typeof(PetActivityManager).GetField("ActivityPowerRefreshTime", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Activity, default(DateTime));
+            Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("EDActivityPopup");
+            page.SetActive(false);
+            page.SetActive(true);
             Assert.True(TestGame.RunUntil(() => Activity.PetActivityScoreRank.Exists(r => r.HeroUUID == hero.HeroUUID)), "no getPetActivityRank reply");
             PetActivityRankInfo mine = Activity.PetActivityScoreRank.Find(r => r.HeroUUID == hero.HeroUUID);
             Assert.Equal(11, mine.Score);
             Assert.Equal(Activity.MyRank, mine.Rank);
             Assert.True(Activity.MyRank >= 1);
+            Assert.Equal("第[6DF144FF]" + Activity.MyRank + "[-]名", FensaVel.UI.MMUIHelper.FindDeepChild<UILabel>(page.transform.Find("myRankBg").gameObject, "label_rank").text);
+            Assert.Contains(page.GetComponentsInChildren<PetActivityRankUI>(), row => FensaVel.UI.MMUIHelper.FindDeepChild<UILabel>(row.gameObject, "label_name").text == hero.UserHeroName);
         }
     }
 }
@@ -821,6 +814,175 @@ namespace Tests
             MonoSingleton<ServerManager>.Instance.OnServerMessage("needRefreshCommonData", LitJson.JsonMapper.ToObject("{}"));
             Assert.Equal(0, (int)item.PurchaseTimes);
             Assert.False(item.IsSoldOut);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>
+    /// The start in-process with a new hero at the hub, as StartTests drives it; the jobs' windows are then
+    /// reached by clicks from MenuFixWindow and CastleWindow.
+    /// </summary>
+    static class ItemHub
+    {
+        public static void Play(Action<Start.GameStart> play)
+        {
+            int port = TestGame.ServerPort;
+            UnityEngine.RuntimePlatform platform = UnityEngine.Application.platform;
+            TestGame.Reset();
+            UnityEngine.EngineLoop.Reset();
+            Directory.SetCurrentDirectory(TestGame.RepoRoot);
+            var start = new Start.GameStart(new StringWriter());
+            start.Boot("127.0.0.1:" + port, Directory.CreateTempSubdirectory("item-test").FullName);
+            try
+            {
+                Assert.True(start.WaitUntil(() => start.Find("LoginWindow/btn_quickLogin") != null && start.Screen().Contains("1区"), 20), start.Screen() + TestGame.Errors);
+                start.Wait(1);
+                start.Execute("click LoginWindow/btn_quickLogin");
+                Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null || start.Find("SelectHeroWindow/startButton") != null, 10), start.Screen() + TestGame.Errors);
+                if (start.Find("SelectHeroWindow/startButton") != null)
+                {
+                    // The account has heroes from other tests: an empty slot opens the form.
+                    string empty = new[] { "banner2", "banner3", "banner4" }.Select(b => "SelectHeroWindow/" + b + "/empty").FirstOrDefault(p => start.Find(p) != null);
+                    Assert.True(empty != null, "no empty hero slot\n" + start.Screen());
+                    start.Execute("click " + empty.Substring(0, empty.Length - "/empty".Length));
+                    Assert.True(start.WaitUntil(() => start.Find("CreateHeroWindow/btn_createHero") != null, 5), start.Screen() + TestGame.Errors);
+                }
+                start.Execute("type CreateHeroWindow/inputNickName 物品" + UnityEngine.Random.Range(1000, 10000));
+                start.Execute("click CreateHeroWindow/btn_createHero");
+                Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
+                start.Wait(1);
+                play(start);
+                Assert.True(!TestGame.Errors.ToString().Contains("Exception:"), TestGame.Errors.ToString());
+            }
+            finally
+            {
+                UnityEngine.Application.Quit();
+                UnityEngine.EngineLoop.Reset();
+                UnityEngine.Application.platform = platform;
+                GameManager.IsGameStart = false;
+                SplashSceneManager.SplashEnd = false;
+            }
+        }
+
+        /// <summary>A tap on an object that must be on screen.</summary>
+        public static void Click(this Start.GameStart start, string path)
+        {
+            Assert.True(start.Find(path) != null, "not on screen: " + path + "\n" + start.Screen() + TestGame.Errors);
+            start.Execute("click " + path);
+        }
+
+        /// <summary>The castle, by the guide's button on a new hero or else the menu's.</summary>
+        public static void OpenCastle(this Start.GameStart start)
+        {
+            start.Click(start.Find("GuiderPanel/btn_castle") != null ? "GuiderPanel/btn_castle" : "MenuFixWindow/btn_castle");
+            Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("CastleWindow"), 5), start.Screen() + TestGame.Errors);
+        }
+    }
+
+    /// <summary>Each job of this file from the hub through its windows, on the shipped rows.</summary>
+    public class ItemWindowTests
+    {
+        static EquipInfo Piece(EquipPos pos, EquipColor color)
+        {
+            EquipInfo equip = Singleton<EquipManager>.Instance.CreateEquip(1, color, false, pos);
+            User.Me.CurHero.AddNewEquipToBag(equip, true);
+            return equip;
+        }
+
+        [Fact]
+        public void J17_APieceIsWornFromTheBagRefinedMeltedMadeAndSold()
+        {
+            ItemHub.Play(start =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                EquipInfo first = Piece(EquipPos.Weapon, EquipColor.White);
+                EquipInfo second = Piece(EquipPos.Weapon, EquipColor.Green);
+                start.Click("MenuFixWindow/btn_bag");
+
+                // An empty slot offers the bag's pieces; the first is worn, then changed for the other.
+                start.Click("BagWindow/EquipInfo/Weapon");
+                start.Click("ChangeEquipPopup/availableEquipList/btn_change");
+                EquipInfo worn = hero.EquipedList[EquipPos.Weapon];
+                Assert.NotNull(worn);
+                start.Click("BagWindow/EquipInfo/Weapon");
+                start.Click("EquipDetailPopup/btn_changeEquip");
+                start.Click("ChangeEquipPopup/availableEquipList/btn_change");
+                Assert.NotSame(worn, hero.EquipedList[EquipPos.Weapon]);
+                Assert.Contains(worn, hero.BagEquipList);
+
+                // Refining: refused without the gold, then one step paid.
+                hero.Gold = 0;
+                start.Click("BagWindow/EquipInfo/Weapon");
+                start.Click("EquipDetailPopup/btn_refineEquip");
+                start.Click("RefinePopup/btn_refine");
+                Assert.Contains("金币不足", start.Screen());
+                Assert.Equal(0, hero.PosRefineData[EquipPos.Weapon].CurLevel + hero.PosRefineData[EquipPos.Weapon].CurRank);
+                hero.Gold = 1000;
+                start.Click("RefinePopup/btn_refine");
+                Assert.True((float)hero.Gold < 1000f);
+                Assert.Equal(1, hero.PosRefineData[EquipPos.Weapon].CurLevel);
+                start.Click("RefinePopup/btn_close");
+                start.Click("EquipDetailPopup/btn_close");
+
+                // Selling: a worn piece is refused, a bag piece pays its price.
+                start.Click("BagWindow/btn_sell");
+                start.Click("BagWindow/EquipInfo/Weapon");
+                Assert.Contains("穿戴中的装备不能出售", start.Screen());
+                Assert.NotNull(hero.EquipedList[EquipPos.Weapon]);
+                int count = hero.BagEquipList.Count;
+                float gold = hero.Gold;
+                start.Click("BagWindow/equip0/equipIcon");
+                Assert.Equal(count - 1, hero.BagEquipList.Count);
+                Assert.True((float)hero.Gold > gold);
+                start.Click("BagWindow/btn_sell");
+
+                // Melting the bag's pieces gives forge points, which make a new piece.
+                Piece(EquipPos.Ring, EquipColor.Blue);
+                Piece(EquipPos.Boots, EquipColor.White);
+                int melt = hero.MeltValue;
+                start.Click("BagWindow/btn_melt");
+                start.Click("MeltWindow/btn_startMelt");
+                start.Click("NormalMessagePopup/btn_no");   // new pieces: asked to wear them first; no melts anyway
+                Assert.True((int)hero.MeltValue > melt);
+                hero.MeltValue = 10000;
+                start.Click("MeltWindow/btn_make");
+                count = hero.BagEquipList.Count;
+                start.Click("MeltWindow/makeEquip1/btn_startMake");
+                Assert.Equal(count + 1, hero.BagEquipList.Count);
+                Assert.True((int)hero.MeltValue < 10000);
+                start.Click("MeltWindow/btn_back");
+                Assert.Contains("[BagWindow]", start.Screen());
+            });
+        }
+
+        [Fact]
+        public void J24_AnItemIsBoughtInTheMysteryStoreForItsPrice()
+        {
+            ItemHub.Play(start =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                start.OpenCastle();
+                start.Click("CastleWindow/btn_store");
+                StoreItemInfo offer = Singleton<StoreManager>.Instance.AllStoreItemInfo.Values.OrderBy(i => i.ID).First();
+                int bag = hero.BagEquipList.Count;
+
+                // Without the currency the purchase is refused.
+                hero.Gold = 0;
+                hero.Diamond = 0;
+                start.Click("StoreWindow/storePage/btn_purchase");
+                Assert.False(offer.IsSoldOut);
+                Assert.Contains(offer.ThisUsedItemType == UsedItemType.Diamond ? "元宝不足" : "金币不足", start.Screen());
+                start.Execute("click NormalMessagePopup/btn_no");
+
+                hero.Gold = 1000;
+                hero.Diamond = 1000;
+                start.Click("StoreWindow/storePage/btn_purchase");
+                Assert.True(offer.IsSoldOut, start.Screen() + string.Join(",", Singleton<StoreManager>.Instance.AllStoreItemInfo.Select(p => p.Key + ":" + p.Value.ID + ":" + p.Value.IsSoldOut)));
+                Assert.Equal(1000 - (int)offer.Price, offer.ThisUsedItemType == UsedItemType.Diamond ? (int)hero.Diamond : (int)(float)hero.Gold);
+                Assert.Equal(bag + 1, hero.BagEquipList.Count);
+            });
         }
     }
 }
