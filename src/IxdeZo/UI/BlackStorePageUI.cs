@@ -94,6 +94,7 @@ namespace IxdeZo.UI
             for (int i = 0; i < ids.Count; i++)
             {
                 GameObject cell = (GameObject)Instantiate(StoreItem);
+                cell.name = "StoreItem" + (i + 1);
                 cell.transform.parent = content;
                 cell.transform.localScale = Vector3.one;
                 cell.transform.localPosition = new Vector3(-230f + 220f * (i / 2), 97f - 315f * (i % 2), 0f);
