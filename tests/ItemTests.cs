@@ -896,6 +896,18 @@ namespace Tests
                 Assert.True((float)hero.Gold > gold);
                 start.Click("BagWindow/btn_sell");
 
+                // An item of the bag is sold from its details.
+                hero.AddNewItem(Singleton<ItemManager>.Instance.AllItemDic[1], 2);
+                gold = hero.Gold;
+                start.Click("BagWindow/btn_item");
+                start.Click("BagWindow/item0");
+                start.Click("BagItemDetailPopup/btn_sell");
+                start.Click("SellItemPopup/btn_sell");
+                Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(1));
+                Assert.Equal(gold + (int)Singleton<ItemManager>.Instance.AllItemDic[1].SellPrice, (float)hero.Gold);
+                start.Click("SellItemPopup/btn_close");
+                start.Click("BagWindow/btn_equip");
+
                 // Melting the bag's pieces gives forge points, which make a new piece.
                 Piece(EquipPos.Ring, EquipColor.Blue);
                 Piece(EquipPos.Boots, EquipColor.White);

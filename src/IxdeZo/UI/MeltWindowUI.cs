@@ -63,7 +63,7 @@ namespace IxdeZo.UI
 			// on the next open.
 			if(this.gameObject.activeSelf)
 			{
-				if(key == "Melt")
+				if(key == "Melt" || key == "BuildAEquip")  // a piece made at the forge spends its points too
 				{
 					RefreshWindowUI();
 				}
