@@ -745,12 +745,10 @@ namespace Tests
         public void AWorldStoreItemSellsForCourageUpToItsLimitUntilTheDailyReset()
         {
             ItemGame.Load();
-            MonoSingleton<LocalData>.Instance.WorldStoreDataList.Add(new GuildStoreData { ID = 9601, RewardType = "Item", RewardID = 1, Value = 2, Price = 50, MaxPurchaseTimes = 2 });
             WorldStoreManager world = Singleton<WorldStoreManager>.Instance;
-            world.InitLocalData();
             HeroInfo hero = TestGame.NewHero();
             WorldBossManager boss = Singleton<WorldBossManager>.Instance;
-            WorldStoreItemInfo item = world.AllWorldStoreInfo[9601];
+            WorldStoreItemInfo item = world.AllWorldStoreInfo[1];   // shipped: 2 of item 1 for 50 courage, twice a day
 
             boss.MyCourageEssenceNumber = 60;
             world.PurchaseItem(item);
@@ -1061,6 +1059,27 @@ namespace Tests
                 Assert.True(offer.IsSoldOut, start.Screen() + string.Join(",", Singleton<StoreManager>.Instance.AllStoreItemInfo.Select(p => p.Key + ":" + p.Value.ID + ":" + p.Value.IsSoldOut)));
                 Assert.Equal(1000 - (int)offer.Price, offer.ThisUsedItemType == UsedItemType.Diamond ? (int)hero.Diamond : (int)(float)hero.Gold);
                 Assert.Equal(bag + 1, hero.BagEquipList.Count);
+
+                // The world store sells for courage, the guild store for guild coins: refused without, then paid.
+                WorldBossManager boss = Singleton<WorldBossManager>.Instance;
+                WorldStoreItemInfo worldItem = Singleton<WorldStoreManager>.Instance.AllWorldStoreInfo[1];
+                start.Click("StoreWindow/btn_worldStore");
+                start.Click("StoreWindow/worldStorePage/btn_purchase");
+                Assert.Equal(0, (int)worldItem.PurchaseTimes);
+                boss.MyCourageEssenceNumber = 100;
+                start.Click("StoreWindow/worldStorePage/btn_purchase");
+                Assert.Equal(1, (int)worldItem.PurchaseTimes);
+                Assert.Equal(100 - (int)worldItem.Price, (int)boss.MyCourageEssenceNumber);
+
+                GuildDataManager guild = Singleton<GuildDataManager>.Instance;
+                GuildStoreItemInfo guildItem = Singleton<GuildStoreManager>.Instance.AllGuildStoreInfo[1];
+                start.Click("StoreWindow/btn_consortia");
+                start.Click("StoreWindow/guildStorePage/btn_purchase");
+                Assert.Equal(0, (int)guildItem.PurchaseTimes);
+                guild.MyGuildGoldNumber = 100;
+                start.Click("StoreWindow/guildStorePage/btn_purchase");
+                Assert.Equal(1, (int)guildItem.PurchaseTimes);
+                Assert.Equal(100 - (int)guildItem.Price, (int)guild.MyGuildGoldNumber);
             });
         }
     }
