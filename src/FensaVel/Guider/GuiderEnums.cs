@@ -9,6 +9,11 @@ namespace FensaVel.Guider
     {
         Welcome,
         Combo,
+        Attribute,
+        Skill,
+        Refine,
+        Upgrade,
+        Artifact,
         BetterEquip,
     }
 

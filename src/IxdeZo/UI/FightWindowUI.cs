@@ -2,6 +2,7 @@ using System.Collections;
 using IxdeZo.Data;
 using IxdeZo.Stage;
 using IxdeZo.Utils;
+using FensaVel.Guider;
 using FensaVel.UI;
 using UnityEngine;
 using XLua;
@@ -12,7 +13,8 @@ namespace IxdeZo.UI
     /// The battle HUD: the current stage and its kills toward the boss (StageManager), and the boss
     /// button. A lost boss fight turns auto-challenge off, so the player challenges again by hand
     /// (StageShell.StartBossFight). Opening it starts the heroes' fight AI, which StageShell.Start
-    /// leaves stopped.
+    /// leaves stopped, once the first-run Welcome guide is done (the stage's own guides, from the
+    /// first kill on, would otherwise take over the Welcome guide's button).
     /// </summary>
     [LuaCallCSharp(GenFlag.No)]
     [Hotfix(HotfixFlag.Stateless)]
@@ -24,6 +26,9 @@ namespace IxdeZo.UI
         UILabel label_stage;
 
         GameObject btn_boss;
+
+        // Shown while magic cards (secret stage drops) wait to be flipped.
+        GameObject btn_magicCard;
 
         // 注册
         public void Register(string type)
@@ -38,6 +43,10 @@ namespace IxdeZo.UI
             {
                 Refresh();
             }
+            if (key == "GetMagicCard" || key == "ReceiveMagicCard")
+            {
+                RefreshMagicCard();
+            }
         }
 
         public override void LoadContent()
@@ -46,6 +55,7 @@ namespace IxdeZo.UI
 
             label_stage = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_stage");
             btn_boss = MMUIHelper.FindDeepChild(gameObject, "btn_boss").gameObject;
+            btn_magicCard = MMUIHelper.FindDeepChild(gameObject, "btn_magicCard").gameObject;
         }
 
         public override void OnInitialize()
@@ -56,6 +66,10 @@ namespace IxdeZo.UI
             Register("Data");
 
             UIEventListener.Get(btn_boss).onClick = OnBossClick;
+            UIEventListener.Get(btn_magicCard).onClick = delegate (GameObject go)
+            {
+                Singleton<MagicCardManager>.Instance.UseNewMagicCard();
+            };
         }
 
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
@@ -63,9 +77,23 @@ namespace IxdeZo.UI
             base.OnWindowOpen(hash, windowInfoData);
             if (Singleton<StageShell>.Instance.IsStart)
             {
-                Singleton<StageShell>.Instance.StartHeroAI();
+                // The scene's object runs the wait, as the fight goes on behind the other pages.
+                MonoSingleton<FakeOutter>.Instance.StartCoroutine(StartHeroAIAfterWelcome());
             }
             Refresh();
+        }
+
+        IEnumerator StartHeroAIAfterWelcome()
+        {
+            FirstOpenGuider welcome = Singleton<GuiderManager>.Instance.FOGuiderList.Find(g => g.Tag == GuiderTag.Welcome);
+            while (welcome != null && !welcome.IsFinished)
+            {
+                yield return null;
+            }
+            if (Singleton<StageShell>.Instance.IsStart)
+            {
+                Singleton<StageShell>.Instance.StartHeroAI();
+            }
         }
 
         void Refresh()
@@ -88,6 +116,12 @@ namespace IxdeZo.UI
             label_stage.text = stage.CurrentStage.Name + "  " + progress;
             // The button stands in for auto-challenge while it is off (after a lost boss fight).
             btn_boss.SetActive(!stage.isAutoChallenge && !shell.m_FightingBoss && !shell.m_PendingBoss);
+            RefreshMagicCard();
+        }
+
+        void RefreshMagicCard()
+        {
+            btn_magicCard.SetActive(Singleton<MagicCardManager>.Instance.CurrentMagicCardList.Count > 0);
         }
 
         void OnBossClick(GameObject go)
