@@ -682,6 +682,8 @@ namespace Tests
             NGUIClick.Click(page.transform.Find("chests/chest1").gameObject);
             Assert.Equal(gold + 500, (float)hero.Gold);
             Assert.True(Activity.AllPetChestInfo[1].IsReceived);
+            ItemGame.Flush();
+            Assert.Contains(LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("PetActivityChestData"), c => c.ID == 1 && c.IsReceived);  // not to be opened again after a restart
             Assert.False(Activity.AllPetChestInfo[2].IsCompleted);
 
             hero.Diamond = 270;

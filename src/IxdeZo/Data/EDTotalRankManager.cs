@@ -389,7 +389,15 @@ namespace IxdeZo.Data
             RewardHelper.GetReward(chest.RewardList, RewardSourceType.Activity);
             RewardHelper.RewardFigureOut("战力排行宝箱", chest.RewardList, IxviVexDataLog.ChangeType.FinishOtherTask);
             RewardHelper.ShowCommonRewardPopup(chest.RewardList);
-            Save();
+            // the pet activity's chests open here too; they are saved with the pet activity
+            if (Singleton<PetActivityManager>.Instance.AllPetChestInfo.ContainsValue(chest))
+            {
+                Singleton<PetActivityManager>.Instance.Save();
+            }
+            else
+            {
+                Save();
+            }
             Singleton<MessageManager>.Instance.CastEvent("Data", "GetActivityReward");
         }
 
