@@ -365,44 +365,39 @@ namespace Tests
     /// <summary>J8: the secret realm fought beside a teammate.</summary>
     public class SecretStageTests
     {
-        static void Realm()
-        {
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.TeamStageDataList.Clear();
-            data.TeamStageDataList.Add(new TeamStageData { ID = 1, SecretTitle = "Realm", TotalLayer = 10, OpenLevel = 1, EggDropId = 1, GiftDropId = 1 });
-            data.SecretStageDataList.Clear();
-            for (int layer = 1; layer <= 10; layer++)
-            {
-                data.SecretStageDataList.Add(new SecretStageData { ID = 1, LayerID = layer, BossIDArray = "101#102", MonsterID1 = 1, MonsterID2 = 2, MonsterLevel = layer, RewardGoldNum = 10 * layer, RewardItemID = 1, ItemChance = 0, RewardItemNum = 1 });
-            }
-            SecretStageManager.Instance.InitLocalData();
-            Fights.Windows("NormalTextPopup", "CommonRewardPopup", "FriendApplyPopup");
-        }
-
         [Fact]
-        public void ATeammateJoinsAndEachBossClearClimbsALayer()
+        public void ATeammateIsChosenInTheTeamWindowAndEachBossClearClimbsALayer()
         {
-            HeroInfo hero = Fights.ServerHero(Realm);
+            HeroInfo hero = Fights.ServerHero(() => Fights.Windows("CommonRewardPopup"));
             GameServer.Hero mate = Fights.OtherPlayer(1000, "Archer");
             SecretStageManager secret = SecretStageManager.Instance;
+            // A player the server recommends, offered as a teammate.
+            FriendsManager.Instance.RecommendFriendList.Add(new FriendInfo(mate.UUID, mate.Name, HeroType.Archer, mate.Power, mate.Level, DateTime.Now, 0, 0, 0));
 
-            secret.SelectTeamMate(new FriendInfo { UUID = mate.UUID });
+            MMUIManager.Instance.OpenWindow("TeamWindow");   // CastleWindow's team button
+            Fights.Click("TeamWindow", "SecretChooseItem(Clone)");
+            Assert.Equal("0/10", Fights.Label("ChooseSecretPopup", "label_currentLayer"));
+            Fights.Click("ChooseSecretPopup", "btn_go");   // no teammate yet: the picker opens instead
+            Assert.True(MMUIManager.Instance.IsWindowOpen("TeamPlayerPopup"));
+            Assert.Equal(0, secret.CurrentSecretInfo.ID);
+            GameObject row = MMUIHelper.FindDeepChild(Fights.Child("TeamPlayerPopup", "friendPanel").gameObject, "TeamPlayerItem(Clone)").gameObject;
+            Assert.Equal(mate.Name, MMUIHelper.FindDeepChild<UILabel>(row, "label_name").text);
+            NGUIClick.Click(MMUIHelper.FindDeepChild(row, "btn_go").gameObject);
             Assert.True(TestGame.RunUntil(() => secret.CurrentTeamMate != null), "no chooseTeammate reply handled: " + TestGame.Errors);
             Assert.Equal(mate.UUID, secret.MyTeammate.UUID);
             Assert.Equal(mate.Name, secret.CurrentTeamMate.UserHeroName);
-            Assert.Equal(10, secret.MyTeammate.Power);   // a known power: StartSecret accepts the team
 
-            TeamSecretInfo realm = secret.AllSecretInfoList[0];
-            secret.GoSecretFight(realm);
+            Fights.Click("ChooseSecretPopup", "btn_go");
             Assert.Equal(1, secret.CurrentSecretInfo.ID);
             Assert.Equal(1, (int)secret.CurrentSecretInfo.CurrentLayer);
-            Assert.Contains(secret.CurrentSecretInfo.CurrentBossID, new[] { 101, 102 });
+            Assert.Equal(101, secret.CurrentSecretInfo.CurrentBossID);
+            Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_pendingStartSecret);   // the realm is entered next
 
             float gold = hero.Gold;
-            secret.OnSecretBossClear();
-            Assert.Equal(gold + 10, (float)hero.Gold);   // layer 1's gold
+            secret.OnSecretBossClear();   // the layer's boss died
+            SecretStageData one = MonoSingleton<LocalData>.Instance.SecretStageDataList.Find(r => r.ID == 1 && r.LayerID == 1);
+            Assert.Equal(gold + one.RewardGoldNum, (float)hero.Gold);
             Assert.Equal(2, (int)secret.CurrentSecretInfo.CurrentLayer);
-            Assert.Equal(2, secret.CurrentSecretInfo.CurrentBossLevel);
             Assert.True(Fights.ServerSaved(hero, "teamSecretData", d => ((string)d["TeamSecretData"]).Contains(mate.UUID)
                 && JsonMapper.ToObject((string)d["TeamSecretData"])["currentData"]["CurrentLayer"].ToString() == "2"),
                 "the climb and the teammate were not saved to the server");
@@ -411,7 +406,7 @@ namespace Tests
         [Fact]
         public void AfterTheDailyResetARunStartsBelowYesterdaysLayerWithTheSkippedGold()
         {
-            HeroInfo hero = Fights.LocalHero(Realm);
+            HeroInfo hero = Fights.LocalHero(() => Fights.Windows("CommonRewardPopup"));
             SecretStageManager secret = SecretStageManager.Instance;
             TeamSecretInfo realm = secret.AllSecretInfoList[0];
             secret.GoSecretFight(realm);
@@ -427,7 +422,7 @@ namespace Tests
             float gold = hero.Gold;
             StageStateManager.Instance.InvokeStageStateEvent("EnterSecret");
             int skipped = 0;
-            for (int l = 1; l < layer; l++) skipped += 10 * l;
+            for (int l = 1; l < layer; l++) skipped += MonoSingleton<LocalData>.Instance.SecretStageDataList.Find(r => r.ID == 1 && r.LayerID == l).RewardGoldNum;
             Assert.Equal(gold + skipped, (float)hero.Gold);
             Assert.Null(secret.ShowJumpToReward);   // paid once only
             GameObject notice = MMUIManager.Instance.AllUIWindowInfo["NormalTextPopup"].WindowObject;
