@@ -449,6 +449,15 @@ namespace Tests
             Assert.False(string.IsNullOrEmpty(invade.CurInvadeUserName));
             Assert.Null(invade.CurInvaderHeroInfo);   // a hero on stage 1 is never invaded
 
+            // The ghost walking the map is tapped: who he is, and the attack.
+            MMUIManager.Instance.OpenWindow("FightWindow");
+            var shell = IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance;
+            shell.OnGhostHeroClick();
+            Assert.Equal(invade.CurInvadeUserName, Fights.Label("InvadeInfoPopup", "label_name"));
+            Fights.Click("InvadeInfoPopup", "btn_fight");
+            Assert.True(shell.m_PendingGhostEnemey);
+            Assert.False(MMUIManager.Instance.IsWindowOpen("InvadeInfoPopup"));
+
             // The hero dies attacking the ghost.
             invade.FightLose();
             Assert.Null(invade.CurInvadeHeroInfo);
@@ -457,6 +466,8 @@ namespace Tests
             Assert.False(invade.LastResult.IsSuccess);
             Assert.True(invade.LastResult.DeltaScore <= 0);
             Assert.Equal(Fights.OnServer(hero).InvadeScore, invade.LastResult.MyScore);
+            Assert.Equal("我的入侵积分 " + invade.LastResult.MyScore, Fights.Label("InvadeInfoPopup", "label_myScore"));
+            Assert.False(Fights.Child("InvadeInfoPopup", "btn_fight").activeSelf);
         }
     }
 

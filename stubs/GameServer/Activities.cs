@@ -182,8 +182,8 @@ namespace GameServer
         JsonData AskInvade(Session s, JsonData d, List<Outgoing> p)
         {
             if (!Me(s, d, out var h)) return Fail("角色未登录");
-            // the strongest few near the hero's power, one of them at random
-            var near = Heroes.Values.Where(o => o != h && o.Owner != h.Owner).OrderBy(o => Math.Abs((long)o.Power - h.Power)).Take(5).ToList();
+            // the strongest few near the hero's power (the arena's guards too), one of them at random
+            var near = Heroes.Values.Concat(arenaGuards.Values).Where(o => o != h && o.Owner != h.Owner).OrderBy(o => Math.Abs((long)o.Power - h.Power)).Take(5).ToList();
             if (near.Count == 0) return Fail("暂时没有可以入侵的玩家");
             var enemy = near[rnd.Next(near.Count)];
             // an invader comes only where the client allows one (highest stage past 10), one time in four
@@ -201,7 +201,7 @@ namespace GameServer
         {
             if (!Me(s, d, out var h)) return Fail("角色未登录");
             bool defend = Bool(d, "isDefend"), win = Bool(d, "isWin");
-            if (h.InvadeEnemy == null || h.InvadeEnemy != Str(d, "enemyUUID") || h.InvadeIsInvader != defend || !Heroes.TryGetValue(h.InvadeEnemy, out var e))
+            if (h.InvadeEnemy == null || h.InvadeEnemy != Str(d, "enemyUUID") || h.InvadeIsInvader != defend || !(ArenaHero(h.InvadeEnemy) is Hero e))
                 return Fail("入侵已失效");
             h.InvadeEnemy = null;
             // the winner takes 10, more from a higher score and less from a lower one; no score goes below 0

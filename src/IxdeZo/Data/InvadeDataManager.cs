@@ -103,6 +103,11 @@ namespace IxdeZo.Data
             {
                 ReportResult(currentFight == InvadeFight.Defend, true);
             }
+            else if (key == "SwitchSceneOnStageClear")
+            {
+                // A new map of the normal stages: another player's ghost may walk it.
+                Singleton<StageShell>.Instance.RequestAGhost();
+            }
         }
 
         private void ReportResult(bool isDefend, bool isWin)
@@ -180,6 +185,7 @@ namespace IxdeZo.Data
                 int.Parse(data["myScore"].ToString()), int.Parse(data["deltaScore"].ToString()), int.Parse(data["enemyScore"].ToString()));
             LastResult = result;
             Singleton<MessageManager>.Instance.CastEvent("Data", "InvadeResult", FensaVel.UI.MMUIHelper.Hash("newValue", result));
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("InvadeInfoPopup", FensaVel.UI.MMUIHelper.Hash("Result", result));
         }
     }
 }
