@@ -418,23 +418,13 @@ namespace Tests
 
     public class GuildTests
     {
-        /// <summary>Guild settings the tests use: founding cost, the three donations, three tech levels.</summary>
-        public static void GuildRows()
-        {
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.GuildCommonSettingList.RemoveAll(r => r.ValueDescribe == "CreateGuildCost" || r.ValueDescribe.StartsWith("Donate"));
-            data.GuildCommonSettingList.Add(new GuildCommonSetting { ValueDescribe = "CreateGuildCost", CostValue = 500 });
-            data.GuildCommonSettingList.Add(new GuildCommonSetting { ValueDescribe = "Donate1", CostValue = 1000, GetValue1 = 10, GetValue2 = 100 });
-            data.GuildCommonSettingList.Add(new GuildCommonSetting { ValueDescribe = "Donate2", CostValue = 50, GetValue1 = 60, GetValue2 = 600 });
-            data.GuildTechSettingList.Clear();
-            for (int i = 1; i <= 3; i++)
-                data.GuildTechSettingList.Add(new GuildTechSetting { TechLevel = i, CostGold = 100 * i, HPValue = 0.05f * i, DamageValue = 0.02f * i });
-        }
+        /// <summary>The shipped founding cost in diamonds.</summary>
+        public static int CreateCost => (int)MonoSingleton<LocalData>.Instance.GuildCommonSettingList.Find(r => r.ValueDescribe == "CreateGuildCost").CostValue;
 
         /// <summary>A new hero who founds a guild (paid with the CreateGuildCost diamonds) and leads it.</summary>
         public static HeroInfo Founder(string guildName)
         {
-            HeroInfo hero = SocialPlayers.Join("guild", GuildRows);
+            HeroInfo hero = SocialPlayers.Join("guild");
             SocialPlayers.GiveDiamonds(600);
             var guild = Singleton<GuildDataManager>.Instance;
             SocialPlayers.Ask(() => guild.AskToCreateGuild(guildName, 3, TermsOfEntry.NoNeed, 0, "we"));
@@ -452,9 +442,9 @@ namespace Tests
             Assert.True(guild.MyCurrentGuildStatus.IsInGuild);
             Assert.Equal(GuildAuthor.Leader, guild.MyCurrentGuildStatus.MyAuthor);
             Assert.Equal(name, guild.MyCurrentGuildStatus.BasicGuildData.GuildName);
-            Assert.Equal(100, (int)leader.Diamond);
+            Assert.Equal(600 - CreateCost, (int)leader.Diamond);
 
-            HeroInfo member = SocialPlayers.Join("member", GuildRows);
+            HeroInfo member = SocialPlayers.Join("member");
             guild = Singleton<GuildDataManager>.Instance;
             SocialPlayers.Ask(() => guild.SearchGuild(name));
             GuildShowData found = Assert.Single(guild.CurShowDataList);
@@ -462,7 +452,7 @@ namespace Tests
             Assert.True(guild.MyCurrentGuildStatus.IsInGuild);
             Assert.Equal(GuildAuthor.Member, guild.MyCurrentGuildStatus.MyAuthor);
 
-            SocialPlayers.Rejoin(leader.HeroUUID, GuildRows);
+            SocialPlayers.Rejoin(leader.HeroUUID);
             guild = Singleton<GuildDataManager>.Instance;
             Assert.True(guild.MyCurrentGuildStatus.IsInGuild, "the login reply's guildSimpleData");
             SocialPlayers.Ask(() => guild.GetGuildMemberList());
@@ -476,7 +466,7 @@ namespace Tests
         {
             string name = NewName();
             Founder(name);
-            HeroInfo hero = SocialPlayers.Join("second", GuildRows);
+            HeroInfo hero = SocialPlayers.Join("second");
             SocialPlayers.GiveDiamonds(600);
             var guild = Singleton<GuildDataManager>.Instance;
             SocialPlayers.Ask(() => guild.SearchGuild(name));
@@ -513,10 +503,10 @@ namespace Tests
             }
 
             Donate();
-            Assert.Equal(4000, (int)hero.Gold);
-            Assert.Equal(guildGold + 10, (int)guild.MyGuildGoldNumber);
+            Assert.Equal(5000 - (int)donate1.CostValue, (int)hero.Gold);
+            Assert.Equal(guildGold + (int)donate1.GetValue1, (int)guild.MyGuildGoldNumber);
             Assert.True(TestGame.RunUntil(() => guild.MyCurrentGuildStatus.DonateInfo.RemainChance == chances - 1), "donate data not refreshed");
-            Assert.Equal(100, SocialPlayers.OnServer(hero.HeroUUID, h => h.Guild.Exp));
+            Assert.Equal((int)donate1.GetValue2, SocialPlayers.OnServer(hero.HeroUUID, h => h.Guild.Exp));
 
             for (int i = 1; i < chances; i++) Donate();
             int gold = (int)hero.Gold, after = guild.MyGuildGoldNumber;
@@ -557,82 +547,50 @@ namespace Tests
 
     public class GuildGiftTests
     {
-        const int Genius = 9001;
-
-        /// <summary>Guild rows and one genius whose fragments can be asked for: 1 gift per member, 7 guild gold per gift.</summary>
-        static void Rows()
-        {
-            GuildTests.GuildRows();
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.GeniusDataList.RemoveAll(g => g.Id == Genius);
-            data.GeniusDataList.Add(new GeniusData
-            {
-                Id = Genius, Name = "test genius", QualityLevel = "RARE", GeniusType = "Spine", GeniusOccupationType = "Universe",
-                GuildGoldGet = 7, RequestNum = 5, GiftNum = 1,
-            });
-            Singleton<GeniusManager>.Instance.InitLocalData();
-        }
+        /// <summary>The shipped genius whose fragments are asked for.</summary>
+        static GeniusData Genius => MonoSingleton<LocalData>.Instance.GeniusDataList[0];
 
         [Fact]
         public void AskedFragmentIsGivenOnceAndEarnsGuildGold()
         {
-            HeroInfo asker = SocialPlayers.Join("asker", Rows);
+            HeroInfo asker = SocialPlayers.Join("asker");
             SocialPlayers.GiveDiamonds(600);
             var guild = Singleton<GuildDataManager>.Instance;
             SocialPlayers.Ask(() => guild.AskToCreateGuild("F" + Guid.NewGuid().ToString("N").Substring(0, 8), 1, TermsOfEntry.NoNeed, 0, ""));
             int guildId = guild.MyCurrentGuildStatus.BasicGuildData.GuildID;
-            SocialPlayers.Ask(() => guild.SendGeniusRequest(Genius, 5));
+            SocialPlayers.Ask(() => guild.SendGeniusRequest(Genius.Id, Genius.RequestNum));
             Assert.True(TestGame.RunUntil(() => guild.MyCurrentGuildStatus.GiftInfo.RequestList.Count == 1), "own request not listed");
 
-            HeroInfo giver = SocialPlayers.Join("giver", Rows);
+            HeroInfo giver = SocialPlayers.Join("giver");
             guild = Singleton<GuildDataManager>.Instance;
             SocialPlayers.Ask(() => guild.AskToJoinGuild(guildId));
-            giver.GainGeniusFrag(Genius, 3);
+            giver.GainGeniusFrag(Genius.Id, 3);
             SocialPlayers.Ask(() => guild.InitGuildGiftData());
             GeniusGiftRequestData request = Assert.Single(guild.MyCurrentGuildStatus.GiftInfo.RequestList);
             Assert.Equal(asker.HeroUUID, request.MemberUUID);
-            Assert.Equal(1, request.MyGiftTimeRemain);
+            Assert.Equal(Genius.GiftNum, request.MyGiftTimeRemain);
             int guildGold = guild.MyGuildGoldNumber;
 
-            SocialPlayers.Ask(() => guild.TrySendAGeniusFrag(request.RequestID, Genius, request.MemberUUID, 1));
-            Assert.Equal(2, (int)giver.GeniusFragList[Genius]);
-            Assert.Equal(guildGold + 7, (int)guild.MyGuildGoldNumber);
+            SocialPlayers.Ask(() => guild.TrySendAGeniusFrag(request.RequestID, Genius.Id, request.MemberUUID, 1));
+            Assert.Equal(2, (int)giver.GeniusFragList[Genius.Id]);
+            Assert.Equal(guildGold + Genius.GuildGoldGet, (int)guild.MyGuildGoldNumber);
             Assert.True(TestGame.RunUntil(() => guild.MyCurrentGuildStatus.GiftInfo.RequestList.Exists(r => r.CurNumber == 1 && r.MyGiftTimeRemain == 0)), "request not refreshed");
             // the asker gets the fragment by mail
             Assert.True(SocialPlayers.OnServer(asker.HeroUUID, h => h.Mails.Exists(m => m.Rewards.ToJson().Contains("GeniusFrag"))));
 
             // his limit for this request is reached: refused, nothing spent
-            SocialPlayers.Ask(() => guild.TrySendAGeniusFrag(request.RequestID, Genius, request.MemberUUID, 1));
-            Assert.Equal(2, (int)giver.GeniusFragList[Genius]);
-            Assert.Equal(guildGold + 7, (int)guild.MyGuildGoldNumber);
+            SocialPlayers.Ask(() => guild.TrySendAGeniusFrag(request.RequestID, Genius.Id, request.MemberUUID, 1));
+            Assert.Equal(2, (int)giver.GeniusFragList[Genius.Id]);
+            Assert.Equal(guildGold + Genius.GuildGoldGet, (int)guild.MyGuildGoldNumber);
         }
     }
 
     public class GuildBossTests
     {
-        static void Rows()
-        {
-            GuildTests.GuildRows();
-            LocalData data = MonoSingleton<LocalData>.Instance;
-            data.GuildBossDataList.Clear();
-            for (int i = 1; i <= 3; i++)
-                data.GuildBossDataList.Add(new GuildBossData { LevelID = i, BOSSID = i, BOSSLevel = 10 * i, PrizeType1 = "Gold", PrizeValue1 = 100, FashionData = "12#7" });
-            data.GuildBossAttendRewardDataList.Clear();
-            data.GuildBossAttendRewardDataList.Add(new GuildBossAttendRewardData { RewardID = 1, NeedValue = 0, PrizeType1 = "Gold", PrizeValue1 = 100 });
-            data.GuildBossAttendRewardDataList.Add(new GuildBossAttendRewardData { RewardID = 2, NeedValue = 1000, PrizeType1 = "Gold", PrizeValue1 = 500, PrizeType2 = "Diamond", PrizeValue2 = 5 });
-            data.GuildBossAttendRewardDataList.Add(new GuildBossAttendRewardData { RewardID = 3, NeedValue = 100000, PrizeType1 = "Gold", PrizeValue1 = 9000 });
-            // the popup the attend reward opens
-            if (!data.UIWindowDataList.Exists(w => w.KeyName == "GuildBossAttendRewardPopup"))
-            {
-                data.UIWindowDataList.Add(new FensaVel.UI.UIWindowData { KeyName = "GuildBossAttendRewardPopup", ParKeyName = "UIRoot", RootPath = "GuildBossAttendRewardPopup", AssetName = "GuildBossAttendRewardPopup", ObjName = "GuildBossAttendRewardPopup", UIModule = "Other", WindowType = "PopUp" });
-                FensaVel.UI.MMUIManager.Instance.InitLocalData();
-            }
-        }
-
         [Fact]
         public void FightUsesAChanceAndItsDamageEarnsTheReachedAttendReward()
         {
-            HeroInfo hero = SocialPlayers.Join("boss", Rows);
+            HeroInfo hero = SocialPlayers.Join("boss");
             SocialPlayers.GiveDiamonds(600);
             var guild = Singleton<GuildDataManager>.Instance;
             SocialPlayers.Ask(() => guild.AskToCreateGuild("B" + Guid.NewGuid().ToString("N").Substring(0, 8), 1, TermsOfEntry.NoNeed, 0, ""));
@@ -649,8 +607,10 @@ namespace Tests
             Assert.Equal(2, SocialPlayers.OnServer(hero.HeroUUID, h => h.GuildBossChance));
             int gold = (int)hero.Gold, diamond = hero.Diamond;
             guild.FightDamageCount = 1500;
-            // the reward popup it opens last has no prefab in the Assets yet: what it shows is granted before
+            // the reward reached (1000 damage: gold and diamonds) is granted and shown; the stage's
+            // "GuildBossClear" it casts last finds no hero on a stage here
             Record.Exception(() => guild.EndGuildBossFight());
+            Assert.True(FensaVel.UI.MMUIManager.Instance.IsWindowOpen("GuildBossAttendRewardPopup"));
             Assert.Equal(gold + 500, (int)hero.Gold);
             Assert.Equal(diamond + 5, (int)hero.Diamond);
 
@@ -663,7 +623,6 @@ namespace Tests
         public void RewardRefreshPushClearsTheTakenRecords()
         {
             TestGame.Load();
-            Rows();
             TestGame.NewHero();
             var guild = Singleton<GuildDataManager>.Instance;
             guild.BossKillPrizeRecordList[0] = true;
@@ -678,33 +637,38 @@ namespace Tests
     public class GuildTaskTests
     {
         [Fact]
-        public void OpenTasksAreDrawnAndMovedByTheirEventsUntilTheDayTurns()
+        public void OpenTasksAreMovedByTheirEventsTakenInTheWindowAndStartOverWhenTheDayTurns()
         {
             TestGame.Load();
-            List<GuildTaskData> rows = MonoSingleton<LocalData>.Instance.GuildTaskDataList;
-            rows.Clear();
-            rows.Add(new GuildTaskData { ID = 1, Name = "kill", Level = 1, TargetValue = 3, RewardType1 = "Gold", RewardNum1 = 10, RewardType2 = "Diamond", RewardNum2 = 1, Weight = 10, TaskTypeKey = "KillMonster", DataString = "KillAMonster", TheDataGetType = "AddTimes" });
-            rows.Add(new GuildTaskData { ID = 2, Name = "melt", Level = 1, TargetValue = 5, RewardType1 = "Gold", RewardNum1 = 10, RewardType2 = "Diamond", RewardNum2 = 1, Weight = 10, TaskTypeKey = "Melt", DataString = "MeltEquip", TheDataGetType = "AddValue" });
-            rows.Add(new GuildTaskData { ID = 3, Name = "late", Level = 999, TargetValue = 1, RewardType1 = "Gold", RewardNum1 = 10, RewardType2 = "Diamond", RewardNum2 = 1, Weight = 10, TaskTypeKey = "FastFight", DataString = "FastFight", TheDataGetType = "AddTimes" });
+            HeroInfo hero = TestGame.NewHero();
             var tasks = Singleton<GuildTaskManager>.Instance;
-            tasks.InitLocalData();
-            TestGame.NewHero();
 
-            // only the tasks open at the hero's level are drawn
-            Assert.Equal(new[] { 1, 2 }, tasks.CurrentTaskList.Select(t => t.ID).OrderBy(i => i));
+            // only the shipped tasks open at the hero's level are drawn
+            int level = (int)hero.CurLevel;
+            Assert.Equal(MonoSingleton<LocalData>.Instance.GuildTaskDataList.Where(r => r.Level <= level).Select(r => r.ID).Distinct().OrderBy(i => i),
+                tasks.CurrentTaskList.Select(t => t.ID).OrderBy(i => i));
+            GuildTaskInfo kill = tasks.CurrentTaskList.Find(t => t.TheTaskType == GuildTaskType.KillMonster);
             var messages = Singleton<MessageManager>.Instance;
-            for (int i = 0; i < 3; i++) messages.CastEvent("Stage", "KillAMonster");
-            messages.CastEvent("Data", "MeltEquip", new System.Collections.Hashtable { { "newValue", 2 } });
-            GuildTaskInfo kill = tasks.CurrentTaskList.Find(t => t.ID == 1), melt = tasks.CurrentTaskList.Find(t => t.ID == 2);
-            Assert.Equal(3, tasks.CommonData.monsterKillNum);
+            for (int i = 0; i < (int)kill.TargetValue; i++) messages.CastEvent("Stage", "NormalMonsterKill");
             Assert.True(kill.IsCompleted);
-            Assert.Equal(2, (int)melt.CurrentValue);
-            Assert.False(melt.IsCompleted);
+            Assert.Equal((int)kill.TargetValue, tasks.CommonData.monsterKillNum);
 
-            // a new day: counters start over
+            // the window's button takes the completed task's reward; an open one is refused
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("GuildTaskWindow");
+            int index = tasks.CurrentTaskList.IndexOf(kill), other = index == 0 ? 1 : 0;
+            NGUIClick.Click(SocialPlayers.Ui("GuildTaskWindow/task_" + other + "/btn_get"));
+            Assert.Empty(tasks.FinishTaskList);
+            int gold = (int)hero.Gold;
+            NGUIClick.Click(SocialPlayers.Ui("GuildTaskWindow/task_" + index + "/btn_get"));
+            Assert.Equal(gold + kill.RewardList.Find(r => r.RewardType == CommonRewardType.Gold).Value, (int)hero.Gold);
+            Assert.Contains(kill, tasks.FinishTaskList);
+            Assert.DoesNotContain(kill, tasks.CurrentTaskList);
+            Assert.Equal("今日已完成: 1", SocialPlayers.Ui("GuildTaskWindow/label_finish").GetComponent<UILabel>().text);
+
+            // a new day: counters and done tasks start over
             SocialPlayers.Server.OnServerMessage("needRefreshCommonData", JsonMapper.ToObject("{}"));
             Assert.Equal(0, tasks.CommonData.monsterKillNum);
-            Assert.Equal(0, tasks.CommonData.meltenTimes);
+            Assert.Empty(tasks.FinishTaskList);
             Assert.All(tasks.CurrentTaskList, t => Assert.Equal(0, (int)t.CurrentValue));
         }
     }
