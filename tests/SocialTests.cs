@@ -173,7 +173,8 @@ namespace Tests
             Assert.Equal(diamond + 500, (int)hero.Diamond);
             Assert.True(welcome.IsReceived);
             Assert.True(SocialPlayers.OnServer(hero.HeroUUID, h => h.Mails[0].IsReceived));
-            // the row shows it taken
+            // the mailbox shows it taken
+            SocialPlayers.Ask(() => FensaVel.UI.MMUIManager.Instance.OpenWindow("MailBoxPopup"));
             Assert.True(SocialPlayers.Ui("MailBoxPopup/mail_0/AlreadyRec").activeSelf);
             // a second try within 5 s is not sent
             box.TryReceiveAMail(welcome);
