@@ -438,7 +438,14 @@ namespace Tests
         public void FoundedGuildIsFoundJoinedAndItsMemberKicked()
         {
             string name = NewName();
-            HeroInfo leader = Founder(name);
+            HeroInfo leader = SocialPlayers.Join("guild");
+            SocialPlayers.GiveDiamonds(600);
+            // the castle's guild button opens the create-or-join window (it asks for the guild list)
+            SocialPlayers.Ask(() => FensaVel.UI.MMUIManager.Instance.OpenWindow("GuildCreateJoinWindow"));
+            NGUIClick.Click(SocialPlayers.Ui("GuildCreateJoinWindow/btn_create"));
+            NGUIClick.Type(SocialPlayers.Ui("GuildCreateJoinWindow/inputName"), name);
+            NGUIClick.Click(SocialPlayers.Ui("GuildCreateJoinWindow/btn_createGuild"));
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("NormalMessagePopup/btn_yes")));
             var guild = Singleton<GuildDataManager>.Instance;
             Assert.True(guild.MyCurrentGuildStatus.IsInGuild);
             Assert.Equal(GuildAuthor.Leader, guild.MyCurrentGuildStatus.MyAuthor);
@@ -447,9 +454,12 @@ namespace Tests
 
             HeroInfo member = SocialPlayers.Join("member");
             guild = Singleton<GuildDataManager>.Instance;
-            SocialPlayers.Ask(() => guild.SearchGuild(name));
-            GuildShowData found = Assert.Single(guild.CurShowDataList);
-            SocialPlayers.Ask(() => guild.AskToJoinGuild(found.GuildID));
+            // found by its name in the join page, joined from its row
+            SocialPlayers.Ask(() => FensaVel.UI.MMUIManager.Instance.OpenWindow("GuildCreateJoinWindow"));
+            NGUIClick.Type(SocialPlayers.Ui("GuildCreateJoinWindow/SearchGuild"), name);
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("GuildCreateJoinWindow/btn_search")));
+            Assert.Single(guild.CurShowDataList);
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("GuildCreateJoinWindow/itemParent/btn_join")));
             Assert.True(guild.MyCurrentGuildStatus.IsInGuild);
             Assert.Equal(GuildAuthor.Member, guild.MyCurrentGuildStatus.MyAuthor);
 
@@ -497,9 +507,9 @@ namespace Tests
 
             void Donate()
             {
-                // as the donate window's first button does
-                guild.donatingInfo = new GuildCommonSettingObscured(donate1);
-                SocialPlayers.Ask(() => guild.GuildDonate(1, (int)donate1.GetValue1, (int)donate1.GetValue2));
+                // the donate window (its reply opened it) and its first button; the window opens again each time
+                FensaVel.UI.MMUIManager.Instance.OpenWindow("GuildDonateWindow");
+                SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("GuildDonateWindow/btn_donate1")));
                 TestGame.RunUntil(() => !SocialPlayers.Server.IsWaiting);
             }
 
@@ -530,8 +540,10 @@ namespace Tests
             Assert.Equal(3, tech.HPTechDataList.Count);
             guild.MyGuildGoldNumber = 1000;
 
-            guild.LearningTech = tech.HPTechDataList[0];
-            SocialPlayers.Ask(() => guild.LearnNewGuildTech(1, tech.HPTechDataList[0].bonusType.ToString()));
+            // in the tech window: the first item (health, level 1), then learn
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("GuildTechWindow");
+            NGUIClick.Click(SocialPlayers.Ui("GuildTechWindow/TechItem(Clone)"));
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("GuildTechWindow/btn_learn")));
             Assert.True(tech.HPTechDataList[0].isPurchased);
             Assert.Equal(900, (int)guild.MyGuildGoldNumber);
             Assert.Equal(0.05f, tech.HPbonusValue, 3);
