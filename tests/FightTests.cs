@@ -42,6 +42,8 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => !string.IsNullOrEmpty(User.Me.UserId)), "login: " + TestGame.Errors);
             AccountManager.Instance.CreateHero(HeroType.Warrior, "F" + Guid.NewGuid().ToString("N").Substring(0, 10));
             Assert.True(TestGame.RunUntil(() => User.Me.CurHero != null), "createHero: " + TestGame.Errors);
+            // The login opens the create window after a fade (0.15 s): let it pass before a test opens windows.
+            for (float end = Time.time + 0.3f; Time.time < end;) EngineLoop.Frame();
             return User.Me.CurHero;
         }
 
@@ -380,8 +382,9 @@ namespace Tests
             Fights.Click("ChooseSecretPopup", "btn_go");   // no teammate yet: the picker opens instead
             Assert.True(MMUIManager.Instance.IsWindowOpen("TeamPlayerPopup"));
             Assert.Equal(0, secret.CurrentSecretInfo.ID);
-            GameObject row = MMUIHelper.FindDeepChild(Fights.Child("TeamPlayerPopup", "friendPanel").gameObject, "TeamPlayerItem(Clone)").gameObject;
-            Assert.Equal(mate.Name, MMUIHelper.FindDeepChild<UILabel>(row, "label_name").text);
+            Transform rows = Fights.Child("TeamPlayerPopup", "friendPanel").transform;
+            GameObject row = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).gameObject)
+                .First(r => r.activeSelf && MMUIHelper.FindDeepChild<UILabel>(r, "label_name").text == mate.Name);
             NGUIClick.Click(MMUIHelper.FindDeepChild(row, "btn_go").gameObject);
             Assert.True(TestGame.RunUntil(() => secret.CurrentTeamMate != null), "no chooseTeammate reply handled: " + TestGame.Errors);
             Assert.Equal(mate.UUID, secret.MyTeammate.UUID);
