@@ -674,6 +674,8 @@ namespace Tests
         {
             TestGame.Load();
             HeroInfo hero = ProgressionPlay.CreateHeroOnServer();
+            RuntimePlatform platform = Application.platform;
+            Application.platform = RuntimePlatform.WindowsEditor;   // no channel SDK to sign out of: the game asks its server directly
             try
             {
                 GameManager.IsGameStart = true;
@@ -721,6 +723,7 @@ namespace Tests
             }
             finally
             {
+                Application.platform = platform;
                 GameManager.IsGameStart = false;
                 GameManager.IsReload = false;
             }
