@@ -20,9 +20,7 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => !string.IsNullOrEmpty(User.Me.UserId)), "no login reply");
             AccountManager.Instance.CreateHero(HeroType.Warrior, "D" + id.Substring(0, 10));
             Assert.True(TestGame.RunUntil(() => User.Me.CurHero != null), "no createHero reply");
-            // The reply also starts the main scene's load, which opens the fight page (closing other pages)
-            // when it ends: let it end, or fail on the scene objects these tests lack, before any window is used.
-            TestGame.RunUntil(() => IsOpen("FightWindow") || TestGame.Errors.ToString().Contains("Exception"), 5);
+            TestGame.AwaitMainScene();
             return User.Me.CurHero;
         }
 

@@ -55,6 +55,7 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => !string.IsNullOrEmpty(User.Me.UserId)), "no login reply");
             AccountManager.Instance.CreateHero(HeroType.Warrior, "C" + id.Substring(0, 10));
             Assert.True(TestGame.RunUntil(() => User.Me.CurHero != null && !MonoSingleton<ServerManager>.Instance.IsWaiting), "no createHero reply");
+            TestGame.AwaitMainScene();
             return User.Me.CurHero;
         }
 

@@ -25,6 +25,7 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => User.Me.UserId != null), "no login reply");
             AccountManager.Instance.CreateHero(HeroType.Warrior, "H" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Assert.True(TestGame.RunUntil(() => User.Me.CurHero != null && MonoSingleton<ServerManager>.Instance.PassKey != null), "no createHero reply");
+            TestGame.AwaitMainScene();
             return User.Me.CurHero;
         }
 

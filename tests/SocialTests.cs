@@ -87,6 +87,7 @@ namespace Tests
         static void Settle()
         {
             var chat = Singleton<ChatRoomDataManager>.Instance;
+            TestGame.AwaitMainScene();
             TestGame.RunUntil(() => chat.CurrentRoomData != null && chat.CurrentRoomData.ID > 0, 2);
             for (int i = 0; i < 20; i++) { EngineLoop.Frame(); Thread.Sleep(2); }
         }

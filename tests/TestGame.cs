@@ -108,6 +108,13 @@ namespace Tests
             return true;
         }
 
+        /// <summary>A createHero or selectHero reply starts the main scene's load, which ends by opening the fight page
+        /// (closing other pages): let it end, or fail on the scene objects a test lacks, before windows are used.</summary>
+        public static void AwaitMainScene()
+        {
+            RunUntil(() => FensaVel.UI.MMUIManager.Instance.IsWindowOpen("FightWindow") || Errors.ToString().Contains("Exception"), 20);
+        }
+
         /// <summary>A new hero, made locally from its template as the createHero reply makes it, while connected.</summary>
         public static HeroInfo NewHero(HeroType type = HeroType.Warrior, string name = "Tester")
         {
