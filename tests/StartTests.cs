@@ -73,10 +73,15 @@ namespace Tests
                 Assert.Contains("第1关  " + stage.mKilledInStage + "/10", start.Screen());
 
                 // the boss comes after ten kills; a hero beaten by it turns auto-challenge off
-                Assert.True(Run(() => shell.m_FightingBoss, 120), start.Screen() + TestGame.Errors);
+                Assert.True(Run(() => shell.m_PendingBoss || shell.m_FightingBoss, 120), start.Screen() + TestGame.Errors);
+                Assert.True(Run(() => shell.m_FightingBoss, 20), start.Screen() + TestGame.Errors);
                 Assert.Equal(IxdeZo.Data.StageState.ChallengeBoss, IxdeZo.Data.StageStateManager.Instance.CurStageState);
-                IxdeZo.Role.RoleManager.Instance.MainHero().RoleData.CurHPRatio = 0.01f;   // the hero came to the boss nearly dead
-                Assert.True(Run(() => start.Find("FightWindow/btn_boss") != null, 20), start.Screen() + TestGame.Errors);
+                // the hero fights the boss nearly dead
+                Assert.True(Run(() =>
+                {
+                    if (shell.m_FightingBoss) IxdeZo.Role.RoleManager.Instance.MainHero().RoleData.CurHPRatio = 0.01f;
+                    return start.Find("FightWindow/btn_boss") != null;
+                }, 20), start.Screen() + TestGame.Errors);
                 Assert.False(stage.isAutoChallenge);
                 Assert.Equal(1, (int)hero.CurMaxStage);
 

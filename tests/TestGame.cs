@@ -112,6 +112,8 @@ namespace Tests
         /// (closing other pages): let it end, or fail on the scene objects a test lacks, before windows are used.</summary>
         public static void AwaitMainScene()
         {
+            // the login reply opens the create window after a fade (0.15 s), which would close the pages opened after it
+            for (float end = Time.time + 0.3f; Time.time < end;) EngineLoop.Frame();
             RunUntil(() => FensaVel.UI.MMUIManager.Instance.IsWindowOpen("FightWindow") || Errors.ToString().Contains("Exception"), 20);
         }
 
