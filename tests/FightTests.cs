@@ -43,8 +43,6 @@ namespace Tests
             AccountManager.Instance.CreateHero(HeroType.Warrior, "F" + Guid.NewGuid().ToString("N").Substring(0, 10));
             Assert.True(TestGame.RunUntil(() => User.Me.CurHero != null), "createHero: " + TestGame.Errors);
             TestGame.AwaitMainScene();
-            // The login opens the create window after a fade (0.15 s): let it pass before a test opens windows.
-            for (float end = Time.time + 0.3f; Time.time < end;) EngineLoop.Frame();
             return User.Me.CurHero;
         }
 
