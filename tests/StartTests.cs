@@ -76,12 +76,9 @@ namespace Tests
                 Assert.True(Run(() => shell.m_PendingBoss || shell.m_FightingBoss, 120), start.Screen() + TestGame.Errors);
                 Assert.True(Run(() => shell.m_FightingBoss, 20), start.Screen() + TestGame.Errors);
                 Assert.Equal(IxdeZo.Data.StageState.ChallengeBoss, IxdeZo.Data.StageStateManager.Instance.CurStageState);
-                // the hero fights the boss nearly dead
-                Assert.True(Run(() =>
-                {
-                    if (shell.m_FightingBoss) IxdeZo.Role.RoleManager.Instance.MainHero().RoleData.CurHPRatio = 0.01f;
-                    return start.Find("FightWindow/btn_boss") != null;
-                }, 20), start.Screen() + TestGame.Errors);
+                // the boss beats the hero
+                IxdeZo.Role.RoleManager.Instance.MainHero().RoleData.IsRoleAlive = false;
+                Assert.True(Run(() => start.Find("FightWindow/btn_boss") != null, 20), start.Screen() + TestGame.Errors);
                 Assert.False(stage.isAutoChallenge);
                 Assert.Equal(1, (int)hero.CurMaxStage);
 
