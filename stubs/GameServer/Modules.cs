@@ -22,7 +22,7 @@ namespace GameServer
         public Dictionary<string, double> WorldBossDamage = new Dictionary<string, double>();
     }
 
-    public class GiftRequest { public int Id, GeniusId, Cur, Total; public string Member; public Dictionary<string, int> Senders = new Dictionary<string, int>(); }
+    public class GiftRequest { public int Id, GeniusId, Cur, Total; public string Member; public DateTime Day; public Dictionary<string, int> Senders = new Dictionary<string, int>(); }
 
     public partial class World
     {
@@ -898,7 +898,8 @@ namespace GameServer
         JsonData GiftData(Hero h, Guild g)
         {
             var j = Obj();
-            j["chanceRemain"] = Math.Max(0, 5 - h.GuildGiftSendCount);
+            // one request a day (GuildGiftWindow: "今日剩余请求次数: n/1")
+            j["chanceRemain"] = g.Requests.Any(r => r.Member == h.UUID && r.Day == Today) ? 0 : 1;
             j["guildRequestList"] = Arr(g.Requests.Where(r => Heroes.ContainsKey(r.Member)).Select(r =>
             {
                 var o = Obj();
@@ -913,9 +914,10 @@ namespace GameServer
         JsonData SendGeniusRequest(Session s, JsonData d, List<Outgoing> p)
         {
             if (!InGuild(s, d, out var h, out var g)) return NotInGuild();
+            if (g.Requests.Any(r => r.Member == h.UUID && r.Day == Today)) return Fail("你今天的请求机会已经用尽");
             if (g.Requests.Any(r => r.Member == h.UUID && r.Cur < r.Total)) return Fail("你已有一个未完成的请求");
             g.Requests.RemoveAll(r => r.Member == h.UUID);
-            g.Requests.Add(new GiftRequest { Id = nextGiftId++, GeniusId = Int(d, "geniusID"), Total = Math.Max(1, Int(d, "totalNeed", 1)), Member = h.UUID });
+            g.Requests.Add(new GiftRequest { Id = nextGiftId++, GeniusId = Int(d, "geniusID"), Total = Math.Max(1, Int(d, "totalNeed", 1)), Member = h.UUID, Day = Today });
             return Ok();
         }
 

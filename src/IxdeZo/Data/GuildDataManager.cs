@@ -571,6 +571,16 @@ namespace IxdeZo.Data
 		{
 			MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += new ServerManager.OnServerMessageDelegate(OnServerMessage);
 			Singleton<AccountManager>.Instance.ServerDataEvent += new AccountManager.ServerDataEventHandler(DealInitGuildData);
+			Singleton<MessageManager>.Instance.AddListener(CountFightDamage, "Stage");
+		}
+
+		// The guild boss fight's damage: the hero's hits on the boss, from the combat log.
+		private void CountFightDamage(string key, System.Collections.Hashtable hash)
+		{
+			if (key == "NewCombatLog" && IxdeZo.Utils.Singleton<StageShell>.Instance.m_FightingGuildBoss && (hash["newValue"] as CombatLog).TargetRole is IxdeZo.Role.Monster)
+			{
+				FightDamageCount += (int)(hash["newValue"] as CombatLog).DamageValue;
+			}
 		}
 
 		private void OnServerMessage(string eventName, JsonData data)
