@@ -561,9 +561,6 @@ namespace Tests
 
     public class GuildGiftTests
     {
-        /// <summary>The shipped genius whose fragments are asked for.</summary>
-        static GeniusData Genius => MonoSingleton<LocalData>.Instance.GeniusDataList[0];
-
         [Fact]
         public void AskedFragmentIsGivenOnceAndEarnsGuildGold()
         {
@@ -572,30 +569,43 @@ namespace Tests
             var guild = Singleton<GuildDataManager>.Instance;
             SocialPlayers.Ask(() => guild.AskToCreateGuild("F" + Guid.NewGuid().ToString("N").Substring(0, 8), 1, TermsOfEntry.NoNeed, 0, ""));
             int guildId = guild.MyCurrentGuildStatus.BasicGuildData.GuildID;
-            SocialPlayers.Ask(() => guild.SendGeniusRequest(Genius.Id, Genius.RequestNum));
+            // the rune store's free ten-draw gives the class rune, the one rune that can be asked for
+            Singleton<GeniusStoreManager>.Instance.GoldTence();
+            GeniusInfo rune = Assert.Single(asker.GeniusList);
+            SocialPlayers.Ask(() => guild.InitGuildGiftData());   // GuildMainWindow's gift button
+            NGUIClick.Click(SocialPlayers.Ui("GuildGiftWindow/btn_request"));
+            NGUIClick.Click(SocialPlayers.Ui("GuildGeniusRequestPopup/OptionalRequestGenius(Clone)"));
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("GuildGeniusRequestPopup/acceptBtn")));
             Assert.True(TestGame.RunUntil(() => guild.MyCurrentGuildStatus.GiftInfo.RequestList.Count == 1), "own request not listed");
+            Assert.Equal((int)rune.RequestNum, guild.MyCurrentGuildStatus.GiftInfo.RequestList[0].TotalNeedNumber);
+            // one request a day: a second is refused before the popup opens
+            Assert.Equal(0, (int)guild.MyCurrentGuildStatus.GiftInfo.RequestChanceRemain);
+            NGUIClick.Click(SocialPlayers.Ui("GuildGiftWindow/btn_request"));
+            Assert.False(FensaVel.UI.MMUIManager.Instance.IsWindowOpen("GuildGeniusRequestPopup"));
 
             HeroInfo giver = SocialPlayers.Join("giver");
             guild = Singleton<GuildDataManager>.Instance;
             SocialPlayers.Ask(() => guild.AskToJoinGuild(guildId));
-            giver.GainGeniusFrag(Genius.Id, 3);
+            Singleton<GeniusStoreManager>.Instance.GoldTence();
+            int frags = giver.GeniusFragList[rune.Id];
+            Assert.True(frags > 0);
             SocialPlayers.Ask(() => guild.InitGuildGiftData());
             GeniusGiftRequestData request = Assert.Single(guild.MyCurrentGuildStatus.GiftInfo.RequestList);
             Assert.Equal(asker.HeroUUID, request.MemberUUID);
-            Assert.Equal(Genius.GiftNum, request.MyGiftTimeRemain);
             int guildGold = guild.MyGuildGoldNumber;
 
-            SocialPlayers.Ask(() => guild.TrySendAGeniusFrag(request.RequestID, Genius.Id, request.MemberUUID, 1));
-            Assert.Equal(2, (int)giver.GeniusFragList[Genius.Id]);
-            Assert.Equal(guildGold + Genius.GuildGoldGet, (int)guild.MyGuildGoldNumber);
+            SocialPlayers.Ask(() => NGUIClick.Click(SocialPlayers.Ui("GuildGiftWindow/GeniusRequestItem(Clone)/btn_send")));
+            Assert.Equal(frags - 1, (int)giver.GeniusFragList[rune.Id]);
+            Assert.Equal(guildGold + (int)rune.GuildGoldGet, (int)guild.MyGuildGoldNumber);
             Assert.True(TestGame.RunUntil(() => guild.MyCurrentGuildStatus.GiftInfo.RequestList.Exists(r => r.CurNumber == 1 && r.MyGiftTimeRemain == 0)), "request not refreshed");
             // the asker gets the fragment by mail
             Assert.True(SocialPlayers.OnServer(asker.HeroUUID, h => h.Mails.Exists(m => m.Rewards.ToJson().Contains("GeniusFrag"))));
 
-            // his limit for this request is reached: refused, nothing spent
-            SocialPlayers.Ask(() => guild.TrySendAGeniusFrag(request.RequestID, Genius.Id, request.MemberUUID, 1));
-            Assert.Equal(2, (int)giver.GeniusFragList[Genius.Id]);
-            Assert.Equal(guildGold + Genius.GuildGoldGet, (int)guild.MyGuildGoldNumber);
+            // his gifts to this request are used up: refused before sending, nothing spent
+            TestGame.RunUntil(() => !SocialPlayers.Server.IsWaiting);
+            NGUIClick.Click(SocialPlayers.Ui("GuildGiftWindow/GeniusRequestItem(Clone)/btn_send"));
+            Assert.False(SocialPlayers.Server.IsWaiting);
+            Assert.Equal(frags - 1, (int)giver.GeniusFragList[rune.Id]);
         }
     }
 
@@ -620,7 +630,15 @@ namespace Tests
             SocialPlayers.Ask(() => guild.StartGuildBossFight(1));
             Assert.Equal(2, SocialPlayers.OnServer(hero.HeroUUID, h => h.GuildBossChance));
             int gold = (int)hero.Gold, diamond = hero.Diamond;
-            guild.FightDamageCount = 1500;
+            // the hero's hits on the boss, as the combat log reports them
+            var shell = IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance;
+            shell.m_FightingGuildBoss = true;
+            IxdeZo.Role.Monster bossOnScene = new GameObject("boss").AddComponent<IxdeZo.Role.Monster>();
+            foreach (float hit in new[] { 1000f, 500f })
+            {
+                MessageManager.Instance.CastEvent("Stage", "NewCombatLog", FensaVel.UI.MMUIHelper.Hash("newValue", new CombatLog { TargetRole = bossOnScene, DamageValue = hit }));
+            }
+            shell.m_FightingGuildBoss = false;
             // the reward reached (1000 damage: gold and diamonds) is granted and shown; the stage's
             // "GuildBossClear" it casts last finds no hero on a stage here
             Record.Exception(() => guild.EndGuildBossFight());
