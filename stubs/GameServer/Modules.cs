@@ -26,7 +26,7 @@ namespace GameServer
 
     public partial class World
     {
-        const int MaxThrow = 10, ThrowRecoverSeconds = 1800, DonateChances = 3, BossChances = 3, EncourageLimit = 5;
+        const int MaxThrow = 10, ThrowRecoverSeconds = 1800, DonateChances = 1, BossChances = 3, EncourageLimit = 5;
         public static readonly int[] GuildBossIds = { 1, 2, 3 };
         public static readonly int[] VipThresholds = { 60, 300, 980, 1980, 3280, 6480, 10000, 20000, 50000, 100000 };
         public int WorldBossId = 1, WorldBossType = 1;

@@ -43,7 +43,7 @@ namespace GameServer
         public List<JsonData> PvpRecords = new List<JsonData>();
         public List<string> PvpBattleList = new List<string>();
         public Guild Guild;
-        public int RemainDonateChance = 3, MyDonateLevelToday, HPLevel, DMGLevel, GuildGiftSendCount;
+        public int RemainDonateChance = 1, MyDonateLevelToday, HPLevel, DMGLevel, GuildGiftSendCount;
         public bool NeedGuildBossRewardRefresh;
         public int PetScore, PetActivityVersion;
         public Adventure Adv = new Adventure();
@@ -549,7 +549,7 @@ namespace GameServer
         void DailyReset(Hero h)
         {
             h.LastDaily = Today;
-            h.RemainDonateChance = 3; h.MyDonateLevelToday = 0; h.GuildGiftSendCount = 0;
+            h.RemainDonateChance = 1; h.MyDonateLevelToday = 0; h.GuildGiftSendCount = 0;
             h.MonthCardToday = h.UltraCardToday = false;
             h.WorldBossChance = 3; h.WorldBossEncourage = 0; h.GuildBossChance = 3; h.GuildBossEncourage = 0;
             h.Adv.ThrowTimeToday = 0; h.Adv.RecoverTimeToday = 0;
