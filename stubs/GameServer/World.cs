@@ -549,7 +549,7 @@ namespace GameServer
         void DailyReset(Hero h)
         {
             h.LastDaily = Today;
-            h.RemainDonateChance = 1; h.MyDonateLevelToday = 0; h.GuildGiftSendCount = 0;
+            h.RemainDonateChance = DonateChances; h.MyDonateLevelToday = 0; h.GuildGiftSendCount = 0;
             h.MonthCardToday = h.UltraCardToday = false;
             h.WorldBossChance = 3; h.WorldBossEncourage = 0; h.GuildBossChance = 3; h.GuildBossEncourage = 0;
             h.Adv.ThrowTimeToday = 0; h.Adv.RecoverTimeToday = 0;
