@@ -972,6 +972,25 @@ namespace Tests
             TestGame.RunUntil(() => replies.Count(r => r == "changeCode") == 4, 1);
             Assert.Equal(3, replies.Count(r => r == "changeCode"));
         }
+
+        [Fact]
+        public void EveryScheduledTabOpensItsPage()
+        {
+            TestGame.Load();
+            Act.ServerHero();
+            // the example schedule the README starts the server with
+            Act.Reply("refreshActivity", "{\"activityList\":" + File.ReadAllText(Path.Combine(TestGame.RepoRoot, "stubs/GameServer/activities.json")) + "}");
+            Act.Castle();
+            int seen = TestGame.Errors.ToString().Length;
+            Act.Click("CastleWindow/btn_activity");
+            foreach (string tab in new[] { "doubleDungeon", "doubleSecret", "doublePvp", "geniusDiscount", "petTence", "makeDiscount",
+                "privilegeGift", "totalLogin", "totalCost", "purchaseBack", "fund", "sumDiamond", "dailyDiamond" })
+            {
+                Act.Click("EDActivityPopup/leftButton/btn_" + tab);
+                Assert.True(Act.Find("EDActivityPopup/rightPage/page_" + tab) != null, "no page for " + tab + "\n" + TestGame.Errors);
+            }
+            Assert.DoesNotContain("Exception", TestGame.Errors.ToString().Substring(seen));
+        }
     }
 
     public class OfflineGiftTests
