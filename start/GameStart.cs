@@ -1,6 +1,10 @@
 // The engine's part of a run: the player's platform, the server setting, the scenes, the frame loop, and the
-// input and screen commands (one a line): click <object path>, type <object path> <text>, wait <seconds>,
-// pause <seconds> (the app in the background), screen, quit. The console program and the tests drive it the same way.
+// input and screen commands (one a line): click <object path>, type <object path> <text>, key <KeyCode name>,
+// wait <seconds>, pause <seconds> (the app in the background), screen, quit. A path's name may end in #N, the Nth
+// active object of that name (rows of a list), counted in the order screen lists them. A click is a tap: it lands on
+// a cover lying over the object if there is one, and the engine reports the mouse button down that frame with the
+// ray hitting the tapped collider (a popup's mask); a key is down for the next frame only.
+// The console program and the tests drive it the same way.
 using System;
 using System.Collections.Generic;
 
@@ -138,7 +142,22 @@ namespace Start
                     {
                         GameObject go = Find(rest);
                         if (go == null) output.WriteLine("click: no active object " + rest);
-                        else NGUIClick.Click(go);
+                        else
+                        {
+                            GameObject cover = Cover(go);
+                            if (cover != null) output.WriteLine("click: " + cover.name + " lies over " + go.name + " and takes the tap");
+                            go = cover ?? go;
+                            Input.Tap(go.GetComponent<Collider>());
+                            NGUIClick.Click(go);
+                        }
+                        Frame();
+                        return true;
+                    }
+                case "key":
+                    {
+                        KeyCode key;
+                        if (!Enum.TryParse(rest, out key) || !Enum.IsDefined(key)) output.WriteLine("key: no key " + rest);
+                        else Input.Press(key);
                         Frame();
                         return true;
                     }
@@ -177,7 +196,7 @@ namespace Start
                     Application.Quit();
                     return false;
                 default:
-                    output.WriteLine("unknown command: " + cmd + " (click, type, wait, pause, screen, quit)");
+                    output.WriteLine("unknown command: " + cmd + " (click, type, key, wait, pause, screen, quit)");
                     return true;
             }
         }
@@ -231,13 +250,14 @@ namespace Start
         }
 
         /// <summary>An active object by path: the first name anywhere (under UIRoot first), each next name
-        /// anywhere below the one before, e.g. "LoginWindow/btn_quickLogin".</summary>
+        /// anywhere below the one before, e.g. "LoginWindow/btn_quickLogin". A name may end in #N: the Nth
+        /// active object of that name there, counted in the order screen lists them (depth first).</summary>
         public GameObject Find(string path)
         {
             string[] names = path.Trim('/').Split('/');
             Transform cur = null;
             if (uiRoot != null && uiRoot.activeInHierarchy) cur = Deep(uiRoot.transform, names[0]);
-            if (cur == null)
+            if (cur == null && !names[0].Contains('#'))
             {
                 GameObject go = GameObject.Find(names[0]);
                 cur = go != null ? go.transform : null;
@@ -246,8 +266,42 @@ namespace Start
             return cur != null ? cur.gameObject : null;
         }
 
+        /// <summary>What a tap on the object lands on: an active cover with a collider over it (its child, or a later
+        /// sibling drawn over it in the same cell), such as a locked module's lock or a sold-out offer's cover.
+        /// With no layout here, a cover is a bare widget with a collider and no handler of its own.</summary>
+        static GameObject Cover(GameObject go)
+        {
+            Transform t = go.transform, p = t.parent;
+            for (int i = 0; i < t.childCount; i++)
+                if (IsCover(t.GetChild(i))) return t.GetChild(i).gameObject;
+            bool later = false;
+            for (int i = 0; p != null && i < p.childCount; i++)
+            {
+                if (later && IsCover(p.GetChild(i))) return p.GetChild(i).gameObject;
+                later |= p.GetChild(i) == t;
+            }
+            return null;
+        }
+
+        static bool IsCover(Transform t)
+        {
+            Collider collider = t.GetComponent<Collider>();
+            if (!t.gameObject.activeInHierarchy || collider == null || !collider.enabled) return false;
+            foreach (Component c in t.gameObject.GetComponents<Component>())
+                if (!(c is Transform || c is Collider || c is UIWidget)) return false;
+            return true;
+        }
+
         static Transform Deep(Transform t, string name)
         {
+            int hash = name.LastIndexOf('#'), n;
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n))
+            {
+                name = name.Substring(0, hash);
+                foreach (Transform c in t.GetComponentsInChildren<Transform>())
+                    if (c != t && c.name == name && --n == 0) return c;
+                return null;
+            }
             for (int i = 0; i < t.childCount; i++)
             {
                 Transform c = t.GetChild(i);

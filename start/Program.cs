@@ -1,6 +1,7 @@
 // The start: dotnet run --project start [-- --server host:port] [--data dir]
 // Opens the splash scene, runs the frame loop and reads one command a line on standard input
-// (click <object path>, type <object path> <text>, wait <seconds>, screen, quit).
+// (click <object path>, type <object path> <text>, key <KeyCode name>, wait <seconds>, pause <seconds>, screen, quit;
+// a name in a path may end in #N, the Nth active object of that name).
 using System;
 
 namespace Start

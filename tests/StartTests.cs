@@ -1,6 +1,7 @@
 // The start, driven in-process as `dotnet run --project start` is driven from standard input: the scenes,
 // the login, the create-hero form (an empty name is refused as CreateHeroWindowUI refuses it, then a name of
-// our own) and the main hub; and a second run that selects the hero made before.
+// our own) and the main hub; a second run that selects the hero made before; a row picked by its index and a tap on
+// a popup's backdrop.
 using Start;
 using UnityEngine;
 
@@ -98,6 +99,40 @@ namespace Tests
                     }
                 }, 15), "heroCommonData");
 
+            });
+        }
+
+        [Fact]
+        public void ARowIsPickedByItsIndexAndABackdropTapClosesOnlyAPopupThatAllowsIt()
+        {
+            Play(Directory.CreateTempSubdirectory("start-test").FullName, start =>
+            {
+                CreateHero(start);
+                Assert.True(start.WaitUntil(() => start.Find("GuiderPanel/btn_castle") != null, 5), start.Screen());
+                start.Execute("click GuiderPanel/btn_castle");
+
+                // the top-up list's rows share one name: #2 is the second pack, whose order is asked for
+                start.Execute("click CastleWindow/btn_purchase");
+                start.Execute("click EDPurchasePopup/PurchaseItem(Clone)#2/btn_purchase");
+                string product = IxdeZo.User.Me.CurHero.BaseKey + "_CurrentProductId";
+                Assert.True(start.WaitUntil(() => PlayerPrefsX.GetString(product, "") != "", 10), start.Screen() + TestGame.Errors);
+                Assert.Equal("com.wangzhecq.cn.do300", PlayerPrefsX.GetString(product, ""));
+                start.Execute("click EDPurchasePopup/btn_close");
+
+                // a tap on the backdrop closes the chest hint (its row has EnableSpaceClose) ...
+                start.Execute("click CastleWindow/btn_signIn");
+                start.Execute("click SignUpWindow/ChestIcon");
+                start.Wait(0.5f);
+                Assert.Contains("[ChestHintPopup]", start.Screen());
+                start.Execute("click ChestHintPopup/mask");
+                Assert.True(start.WaitUntil(() => !start.OpenWindowNames().Contains("ChestHintPopup"), 2), start.Screen());
+
+                // ... but not the quit question that the back key opens
+                start.Execute("key Escape");
+                start.Wait(0.5f);
+                start.Execute("click NormalMessagePopup/mask");
+                start.Wait(0.5f);
+                Assert.Contains("[NormalMessagePopup]", start.Screen());
             });
         }
 

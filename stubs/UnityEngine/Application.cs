@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's services: Debug (to the console), Application, Screen, SystemInfo, QualitySettings,
-// Input (no device: nothing is ever pressed), PlayerPrefs (kept in PersistentPath/playerprefs.json), LayerMask,
+// Input (no device: only the start's taps and keys, each for one frame), PlayerPrefs (kept in PersistentPath/playerprefs.json), LayerMask,
 // SceneManagement.SceneManager, Social with IUserProfile, and AndroidJavaObject/Class (calls do nothing, return default or a do-nothing Java object).
 using System;
 using System.Collections.Generic;
@@ -79,9 +79,17 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKeyDown(KeyCode key) => false;
-        public static bool GetMouseButtonDown(int button) => false;
+        static bool tapped;
+        static KeyCode pressed;
+        internal static Collider tappedCollider;
+        public static bool GetKeyDown(KeyCode key) => key != KeyCode.None && key == pressed;
+        public static bool GetMouseButtonDown(int button) => button == 0 && tapped;
         public static Vector3 mousePosition => Vector3.zero;
+        /// <summary>Stand-in only: a tap in the next frame on this collider (the one under the finger; null for none).</summary>
+        public static void Tap(Collider at) { tapped = true; tappedCollider = at; }
+        /// <summary>Stand-in only: the key goes down in the next frame.</summary>
+        public static void Press(KeyCode key) => pressed = key;
+        internal static void EndFrame() { tapped = false; tappedCollider = null; pressed = KeyCode.None; }
     }
 
     public sealed class PlayerPrefs

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop (stand-in-only API EngineLoop), Time, coroutines and yield instructions, Invoke timers.
 // One Frame(): posted actions, pending Start, Update, coroutines, Invoke timers, LateUpdate, end-of-frame coroutines,
-// deferred Destroy, then Time advances by FixedStep * timeScale.
+// deferred Destroy, then Time advances by FixedStep * timeScale and the frame's input (Input.Tap, Input.Press) is over.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -83,6 +83,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += FixedStep;
             Time.frameCount++;
+            Input.EndFrame();
         }
 
         public static void Run(int frames) { for (int i = 0; i < frames && !QuitRequested; i++) Frame(); }
@@ -99,6 +100,7 @@ namespace UnityEngine
             lock (posted) posted.Clear();
             Time.time = Time.realtimeSinceStartup = 0f; Time.frameCount = 0; Time.timeScale = 1f;
             QuitRequested = false;
+            Input.EndFrame();
             Debug.logger.logEnabled = true;
             Generation++;
         }

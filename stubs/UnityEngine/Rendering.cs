@@ -48,8 +48,14 @@ namespace UnityEngine
     public struct RaycastHit { public Collider collider { get; set; } }
     public static class Physics
     {
-        // No colliders are simulated: a ray hits nothing.
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
+        // No geometry is simulated: a ray hits only the collider tapped this frame (Input.Tap), else nothing.
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+        {
+            Collider c = Input.tappedCollider;
+            bool hit = c != null && c.enabled && c.gameObject.activeInHierarchy;
+            hitInfo = hit ? new RaycastHit { collider = c } : default;
+            return hit;
+        }
     }
     public static class Gizmos { public static void DrawIcon(Vector3 center, string name) { } }
 }
