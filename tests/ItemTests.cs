@@ -982,6 +982,7 @@ namespace Tests
             {
                 HeroInfo hero = User.Me.CurHero;
                 hero.CurMaxStage = 20;   // the first rune slot opens at stage 20
+                Singleton<FensaVel.Guider.GuiderManager>.Instance.UnlockedModuleList.Add(FensaVel.Guider.ModuleEnum.Genius);   // its castle lock opens, as a clear of stage 3 would
                 start.OpenCastle();
                 start.Click("CastleWindow/btn_genius");
                 start.Click("GeniusWindow/btn_getGenius");
