@@ -1092,5 +1092,42 @@ namespace Tests
                 Assert.Equal(100 - (int)guildItem.Price, (int)guild.MyGuildGoldNumber);
             });
         }
+
+        [Fact]
+        public void MoreArenaFightsAndTowerSweepsAreBoughtForTheirPrice()
+        {
+            ItemHub.Play(start =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                DailyDataManager daily = Singleton<DailyDataManager>.Instance;
+                start.OpenCastle();
+                start.Click("CastleWindow/btn_pvp");
+                Assert.True(start.WaitUntil(() => start.Find("PvpWindow/btn_addTimes") != null, 5), start.Screen() + TestGame.Errors);
+                int fights = daily.LeftPvpRushTime;
+
+                // The arena's "+": the price shown, refused without the diamonds, then paid.
+                hero.Diamond = 0;
+                start.Click("PvpWindow/btn_addTimes");
+                Assert.Equal("20", start.Find("NormalPurchasePopup/label_price").GetComponent<UILabel>().text);
+                start.Click("NormalPurchasePopup/btn_yes");
+                Assert.Contains("元宝不足", start.Screen());
+                Assert.Equal(fights, (int)daily.LeftPvpRushTime);
+                start.Execute("click NormalMessagePopup/btn_no");
+                hero.Diamond = 100;
+                start.Click("NormalPurchasePopup/btn_yes");
+                Assert.Equal(fights + 5, (int)daily.LeftPvpRushTime);
+                Assert.Equal(80, (int)hero.Diamond);
+
+                // The tower's "+": one more sweep for its price.
+                start.Click("PvpWindow/btn_back");
+                start.Click("CastleWindow/btn_dungeon");
+                int sweeps = daily.LeftDungeonStageRushTime;
+                start.Click("DungeonWindow/leftTime/add");
+                Assert.Equal("20", start.Find("NormalPurchasePopup/label_price").GetComponent<UILabel>().text);
+                start.Click("NormalPurchasePopup/btn_yes");
+                Assert.Equal(sweeps + 1, (int)daily.LeftDungeonStageRushTime);
+                Assert.Equal(60, (int)hero.Diamond);
+            });
+        }
     }
 }
