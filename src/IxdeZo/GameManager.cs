@@ -162,6 +162,11 @@ namespace IxdeZo
                 return;
             }
 
+            // Saved and sent before the logout, as on a pause.
+            LocalDataManager.Instance.SaveAllData();
+            MonoSingleton<LocalCacheDataManager>.Instance.SaveImmediately();
+            MonoSingleton<ServerManager>.Instance.SendCachedEventToServer();
+
             JsonData logoutData = new JsonData();
             logoutData["myUUID"] = User.Me.CurHero.HeroUUID;
             logoutData["versionCode"] = LocalVersionCode;
