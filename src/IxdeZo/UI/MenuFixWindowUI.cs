@@ -44,6 +44,25 @@ namespace IxdeZo.UI
         // the chat room: a panel of this window, shown over the hub
         ChatRoomBaseWindowUI chatRoom;
 
+        // buying gold for diamonds (PurchaseGoldManager): a panel of this window, shown and hidden by btn_buyGold
+        GameObject btn_buyGold;
+
+        GameObject buyGold;
+
+        GameObject btn_buyOnce;
+
+        GameObject btn_buyFive;
+
+        UILabel label_leftTimes;
+
+        UILabel label_oncePrice;
+
+        UILabel label_onceGold;
+
+        UILabel label_fivePrice;
+
+        UILabel label_fiveGold;
+
         // 注册
         public void Register(string type)
         {
@@ -55,6 +74,10 @@ namespace IxdeZo.UI
             if (key == "Gold" || key == "Diamond" || key == "LevelUp" || key == "ChangeName")
             {
                 RefreshTop();
+            }
+            if (key == "buyGoldOnce" || key == "buyGoldFive")
+            {
+                RefreshBuyGold();
             }
         }
 
@@ -76,6 +99,15 @@ namespace IxdeZo.UI
             btn_task = MMUIHelper.FindDeepChild(gameObject, "btn_task").gameObject;
             btn_chat = MMUIHelper.FindDeepChild(gameObject, "btn_chat").gameObject;
             chatRoom = MMUIHelper.FindDeepChild<ChatRoomBaseWindowUI>(gameObject, "ChatRoom");
+            btn_buyGold = MMUIHelper.FindDeepChild(gameObject, "btn_buyGold").gameObject;
+            buyGold = MMUIHelper.FindDeepChild(gameObject, "buyGold").gameObject;
+            btn_buyOnce = MMUIHelper.FindDeepChild(buyGold, "btn_buyOnce").gameObject;
+            btn_buyFive = MMUIHelper.FindDeepChild(buyGold, "btn_buyFive").gameObject;
+            label_leftTimes = MMUIHelper.FindDeepChild<UILabel>(buyGold, "label_leftTimes");
+            label_oncePrice = MMUIHelper.FindDeepChild<UILabel>(buyGold, "label_oncePrice");
+            label_onceGold = MMUIHelper.FindDeepChild<UILabel>(buyGold, "label_onceGold");
+            label_fivePrice = MMUIHelper.FindDeepChild<UILabel>(buyGold, "label_fivePrice");
+            label_fiveGold = MMUIHelper.FindDeepChild<UILabel>(buyGold, "label_fiveGold");
         }
 
         public override void OnInitialize()
@@ -93,6 +125,13 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_setting).onClick = OnMenuClick;
             UIEventListener.Get(btn_task).onClick = OnMenuClick;
             UIEventListener.Get(btn_chat).onClick = OpenChatRoom;
+            UIEventListener.Get(btn_buyGold).onClick = delegate (GameObject go)
+            {
+                buyGold.SetActive(!buyGold.activeSelf);
+                RefreshBuyGold();
+            };
+            UIEventListener.Get(btn_buyOnce).onClick = delegate (GameObject go) { Singleton<PurchaseGoldManager>.Instance.BuyOnce(); };
+            UIEventListener.Get(btn_buyFive).onClick = delegate (GameObject go) { Singleton<PurchaseGoldManager>.Instance.BuyFive(); };
         }
 
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
@@ -112,6 +151,21 @@ namespace IxdeZo.UI
             label_level.text = "Lv." + (int)hero.CurLevel;
             label_gold.text = MMUIHelper.GetSNDisplay((float)hero.Gold);
             label_diamond.text = ((int)hero.Diamond).ToString();
+        }
+
+        void RefreshBuyGold()
+        {
+            if (!buyGold.activeSelf)
+            {
+                return;
+            }
+            PurchaseGoldManager buy = Singleton<PurchaseGoldManager>.Instance;
+            int once = (int)buy.RewardGoldOnce;
+            label_leftTimes.text = "今日剩余次数：" + (int)Singleton<DailyDataManager>.Instance.LeftPurchaseGoldTime;
+            label_oncePrice.text = ((int)buy.BuyOncePrice).ToString();
+            label_onceGold.text = "银币 +" + once;
+            label_fivePrice.text = ((int)buy.Buy5Price).ToString();
+            label_fiveGold.text = "银币 +" + once * 5;
         }
 
         void OpenChatRoom(GameObject go)
