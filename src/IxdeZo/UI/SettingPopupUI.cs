@@ -112,6 +112,8 @@ namespace IxdeZo.UI
             OpenVolumePage(btn_quit);
             RefreshUI();
             RefreshNewLogic();
+            // btn_announce shows the server's bulletin even when the login reply's was not read.
+            Singleton<AnnouncementManager>.Instance.GetAnnoucement();
         }
 
         public void RefreshUI()
