@@ -485,6 +485,7 @@ namespace GameServer
             {
                 topDiamond = (oldTop - h.PvpRank) * 5;
                 h.TopPvpRank = h.PvpRank;
+                SendMail(h, "竞技场最高排名奖励", "你的竞技场最高排名提升到第" + h.PvpRank + "名。", "竞技场", Arr(new[] { Reward("Diamond", 0, topDiamond) }), p, "Normal");
             }
             AddRecord(h, o, win, oldRank - h.PvpRank);
             AddRecord(o, h, !win, oppOld - o.PvpRank);
@@ -733,7 +734,7 @@ namespace GameServer
         {
             var j = Obj();
             j["HeroUUID"] = m.UUID; j["UserHeroName"] = m.Name; j["HeroType"] = m.Type; j["MemberAuthor"] = g.Author[m.UUID];
-            j["CurLevel"] = m.Level; j["TotalLevel"] = m.Level; j["FightPower"] = m.Power; j["UpgradeLevel"] = m.UpgradeLevel;
+            j["CurLevel"] = m.Level; j["TotalLevel"] = m.UpgradeLevel; j["FightPower"] = m.Power; j["UpgradeLevel"] = m.UpgradeLevel;
             j["OffLineTime"] = Stamp(m.Online != null ? Now : m.LastTime); j["GuildBossDamage"] = (long)(g.BossDamage.TryGetValue(m.UUID, out var dm) ? dm : 0);
             j["Privilege"] = m.Privilege;
             return j;
