@@ -515,6 +515,34 @@ namespace Tests
         }
 
         [Fact]
+        public void TheHerosHitsInAnArenaFightAreTheDamageTheServerKeepsForTheDamageBoard()
+        {
+            HeroInfo hero = Fights.ServerHero();
+            GameServer.Hero rival = Fights.OtherPlayer(Fights.OnServer(hero).PvpRank - 1);
+            // the server opens the damage board's activity
+            MonoSingleton<ServerManager>.Instance.OnServerMessage("refreshActivity", JsonMapper.ToObject("{\"activityList\":[{\"Key\":\"btn_pvpDamageRank\"}]}"));
+            PvpManager pvp = PvpManager.Instance;
+            pvp.StartPvp(new PvpSimpleInfo(rival.UUID, 10, rival.Name, HeroType.Mage, 5, 1, 0, 0, 0, 1, 0));
+            Assert.True(TestGame.RunUntil(() => pvp.CurrentOpponent != null), "no chooseOpponent reply handled: " + TestGame.Errors);
+
+            var shell = IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance;
+            shell.m_PendingPVPEnemey = false;   // the opponent is on the scene
+            shell.m_FightingPVPEnemey = true;
+            Hero onScene = Fights.HeroOnScene();
+            Monster opponent = new GameObject("opponent").AddComponent<Monster>();
+            foreach (float hit in new[] { 1000f, 500f })   // the hero's hits, as the combat log reports them
+            {
+                MessageManager.Instance.CastEvent("Stage", "NewCombatLog", MMUIHelper.Hash("newValue", new CombatLog { SourceRole = onScene, TargetRole = opponent, DamageValue = hit }));
+            }
+            pvp.EndPvp(pvp.CurrentOpponent, true);
+            GameServer.Hero me = Fights.OnServer(hero);
+            Assert.True(TestGame.RunUntil(() => { lock (GameServer.Program.World) return me.PvpDamage == 1500; }), "the damage was not kept: " + TestGame.Errors);
+
+            EDTotalRankManager.Instance.GetPvpDamageRank();   // the board's page asks
+            Assert.True(TestGame.RunUntil(() => EDTotalRankManager.Instance.PvpDamageRank.Exists(r => r.HeroUUID == hero.HeroUUID && r.PvpDamageAccount == 1500)), "not on the board");
+        }
+
+        [Fact]
         public void NoChallengeIsSentWithoutFightsLeft()
         {
             HeroInfo hero = Fights.ServerHero();

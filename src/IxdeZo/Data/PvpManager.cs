@@ -84,6 +84,16 @@ namespace IxdeZo.Data
             MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += OnServerMessage;
             Singleton<AccountManager>.Instance.ServerDataEvent += HandleLoginOrRefreshEvent;
             Register("Data");
+            Singleton<MessageManager>.Instance.AddListener(CountFightDamage, "Stage");
+        }
+
+        // The arena fight's damage: the hero's hits on the opponent, from the combat log.
+        private void CountFightDamage(string key, Hashtable hash)
+        {
+            if (key == "NewCombatLog" && StageShell.Instance.m_FightingPVPEnemey && (hash["newValue"] as CombatLog).TargetRole is IxdeZo.Role.Monster)
+            {
+                Singleton<MessageManager>.Instance.CastEvent("Data", "PvpDamageAccount", MMUIHelper.Hash("newValue", (hash["newValue"] as CombatLog).DamageValue));
+            }
         }
 
         public void OnServerMessage(string key, JsonData json)
