@@ -8,7 +8,7 @@ namespace IxdeZo.Data
 {
     /// <summary>
     /// The boss turn plate ("btn_plate"): while the activity is open, every BossKillsPerDraw
-    /// stages cleared earn one draw, at most MaxDrawsPerDay draws a day. The plate's slots are the
+    /// stage boss challenges (won, lost or swept) earn one draw, at most MaxDrawsPerDay draws a day. The plate's slots are the
     /// rows of TurnPlateList; a draw picks one by weight.
     /// </summary>
     [LuaCallCSharp]
@@ -43,7 +43,7 @@ namespace IxdeZo.Data
         public int TurnPlateTimes { get; set; }
 
         /// <summary>
-        /// Stages cleared towards the next draw (0 to BossKillsPerDraw - 1).
+        /// Boss challenges towards the next draw (0 to BossKillsPerDraw - 1).
         /// </summary>
         public int BossKillTimes { get; set; }
 
@@ -75,11 +75,12 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Counts cleared stages towards the next draw while the activity is open.
+        /// Counts boss challenges (cleared, lost or swept stages) towards the next draw while the
+        /// activity is open.
         /// </summary>
         public void DataEventHandler(string eventName, Hashtable eventSource)
         {
-            if (eventName != "StageClear" || !IsActivityOpen)
+            if ((eventName != "StageClear" && eventName != "StageFail" && eventName != "RushStage") || !IsActivityOpen)
             {
                 return;
             }
