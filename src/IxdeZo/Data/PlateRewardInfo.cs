@@ -92,5 +92,6 @@ namespace IxdeZo.Data
         public int TurnPlateAvailableTimes;
         public int TurnPlateTimes;
         public int BossKillTimes;
+        public int PlateVersion;
     }
 }

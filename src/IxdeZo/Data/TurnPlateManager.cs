@@ -18,12 +18,24 @@ namespace IxdeZo.Data
         public const int BossKillsPerDraw = 10;
         public const int MaxDrawsPerDay = 3;
 
+        /// <summary>
+        /// The plate keeps its activity version with its saved state, so a login does not start it over.
+        /// </summary>
+        private class PlateActivity : ActivityInfo
+        {
+            public override int ActivityVersion
+            {
+                get { return Singleton<TurnPlateManager>.Instance.PlateVersion; }
+                set { Singleton<TurnPlateManager>.Instance.PlateVersion = value; }
+            }
+        }
+
         private readonly ActivityInfo plateActivity;
 
         public TurnPlateManager()
         {
             AllRewardInfo = new List<PlateRewardInfo>();
-            plateActivity = new ActivityInfo();
+            plateActivity = new PlateActivity();
             plateActivity.ButtonName = "btn_plate";
             plateActivity.ActivityName = "幸运转盘";
             plateActivity.ResetDataCallBack = ResetPlate;
@@ -31,6 +43,8 @@ namespace IxdeZo.Data
         }
 
         public List<PlateRewardInfo> AllRewardInfo { get; set; }
+
+        public int PlateVersion { get; set; }
 
         /// <summary>
         /// Draws earned and not used yet.
@@ -175,6 +189,7 @@ namespace IxdeZo.Data
                 TurnPlateAvailableTimes = TurnPlateAvailableTimes,
                 TurnPlateTimes = TurnPlateTimes,
                 BossKillTimes = BossKillTimes,
+                PlateVersion = PlateVersion,
             };
         }
 
@@ -187,6 +202,7 @@ namespace IxdeZo.Data
             TurnPlateAvailableTimes = data.TurnPlateAvailableTimes;
             TurnPlateTimes = data.TurnPlateTimes;
             BossKillTimes = data.BossKillTimes;
+            PlateVersion = data.PlateVersion;
         }
 
         public void Save()
