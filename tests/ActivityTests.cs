@@ -651,6 +651,7 @@ namespace Tests
         public void PowerRankChestOpensOnceTheHerosPowerReachesIt()
         {
             TestGame.Load();
+            Act.Local.PowerRankChestList.Clear();   // in place of the shipped chests
             Act.Local.PowerRankChestList.Add(new EDActivityData { ID = 1, ActivityName = "chest", TargetValue = 1000, RewardType = "Diamond", RewardNum = 20 });
             Ranks.InitLocalData();
             HeroInfo hero = TestGame.NewHero();
