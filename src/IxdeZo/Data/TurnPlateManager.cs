@@ -8,7 +8,7 @@ namespace IxdeZo.Data
 {
     /// <summary>
     /// The boss turn plate ("btn_plate"): while the activity is open, every BossKillsPerDraw
-    /// stages cleared earn one draw, at most MaxDrawsPerDay draws a day. The plate's slots are the
+    /// stage boss challenges (won, lost or swept) earn one draw, at most MaxDrawsPerDay draws a day. The plate's slots are the
     /// rows of TurnPlateList; a draw picks one by weight.
     /// </summary>
     [LuaCallCSharp]
@@ -18,12 +18,24 @@ namespace IxdeZo.Data
         public const int BossKillsPerDraw = 10;
         public const int MaxDrawsPerDay = 3;
 
+        /// <summary>
+        /// The plate keeps its activity version with its saved state, so a login does not start it over.
+        /// </summary>
+        private class PlateActivity : ActivityInfo
+        {
+            public override int ActivityVersion
+            {
+                get { return Singleton<TurnPlateManager>.Instance.PlateVersion; }
+                set { Singleton<TurnPlateManager>.Instance.PlateVersion = value; }
+            }
+        }
+
         private readonly ActivityInfo plateActivity;
 
         public TurnPlateManager()
         {
             AllRewardInfo = new List<PlateRewardInfo>();
-            plateActivity = new ActivityInfo();
+            plateActivity = new PlateActivity();
             plateActivity.ButtonName = "btn_plate";
             plateActivity.ActivityName = "幸运转盘";
             plateActivity.ResetDataCallBack = ResetPlate;
@@ -31,6 +43,8 @@ namespace IxdeZo.Data
         }
 
         public List<PlateRewardInfo> AllRewardInfo { get; set; }
+
+        public int PlateVersion { get; set; }
 
         /// <summary>
         /// Draws earned and not used yet.
@@ -43,7 +57,7 @@ namespace IxdeZo.Data
         public int TurnPlateTimes { get; set; }
 
         /// <summary>
-        /// Stages cleared towards the next draw (0 to BossKillsPerDraw - 1).
+        /// Boss challenges towards the next draw (0 to BossKillsPerDraw - 1).
         /// </summary>
         public int BossKillTimes { get; set; }
 
@@ -75,11 +89,12 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Counts cleared stages towards the next draw while the activity is open.
+        /// Counts boss challenges (cleared, lost or swept stages) towards the next draw while the
+        /// activity is open.
         /// </summary>
         public void DataEventHandler(string eventName, Hashtable eventSource)
         {
-            if (eventName != "StageClear" || !IsActivityOpen)
+            if ((eventName != "StageClear" && eventName != "StageFail" && eventName != "RushStage") || !IsActivityOpen)
             {
                 return;
             }
@@ -174,6 +189,7 @@ namespace IxdeZo.Data
                 TurnPlateAvailableTimes = TurnPlateAvailableTimes,
                 TurnPlateTimes = TurnPlateTimes,
                 BossKillTimes = BossKillTimes,
+                PlateVersion = PlateVersion,
             };
         }
 
@@ -186,6 +202,7 @@ namespace IxdeZo.Data
             TurnPlateAvailableTimes = data.TurnPlateAvailableTimes;
             TurnPlateTimes = data.TurnPlateTimes;
             BossKillTimes = data.BossKillTimes;
+            PlateVersion = data.PlateVersion;
         }
 
         public void Save()
