@@ -985,7 +985,8 @@ namespace Tests
             int seen = TestGame.Errors.ToString().Length;
             Act.Click("CastleWindow/btn_activity");
             foreach (string tab in new[] { "doubleDungeon", "doubleSecret", "doublePvp", "geniusDiscount", "petTence", "makeDiscount",
-                "privilegeGift", "totalLogin", "totalCost", "purchaseBack", "fund", "sumDiamond", "dailyDiamond" })
+                "privilegeGift", "totalLogin", "totalCost", "purchaseBack", "fund", "sumDiamond", "dailyDiamond",
+                "pvpDamageRank", "powerRank", "privilegePlate", "plate", "weeklyActivity" })
             {
                 Act.Click("EDActivityPopup/leftButton/btn_" + tab);
                 Assert.True(Act.Find("EDActivityPopup/rightPage/page_" + tab) != null, "no page for " + tab + "\n" + TestGame.Errors);
