@@ -102,7 +102,7 @@ namespace Tests
         }
 
         /// <summary>Frames as fast as they run (not at the start's real-time pace) until done, for at most this much game time.</summary>
-        static bool Run(Func<bool> done, float seconds)
+        internal static bool Run(Func<bool> done, float seconds)
         {
             for (float t = 0; t < seconds; t += EngineLoop.FixedStep)
             {

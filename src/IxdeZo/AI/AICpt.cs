@@ -89,7 +89,9 @@ namespace IxdeZo.AI
             }
             if (!role.RoleBehaviorData.ALive || role.IsStuned || pendingClearStage || role.IsCastingSkill())
             {
+                // The stop drops the walk's arrival too: the walk to the room starts afresh.
                 StopRunning();
+                walkingToRoom = false;
                 return;
             }
             RoleCpt enemy = ChooseEnemy();
