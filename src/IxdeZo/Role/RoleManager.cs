@@ -198,13 +198,14 @@ namespace IxdeZo.Role
             return new List<RoleCpt>(roles);
         }
 
+        /// <summary>The heroes whose fight AI StageShell starts and stops: no ghost (its AI stays off, AddGhostHero).</summary>
         public IEnumerable<Hero> AllHero()
         {
             List<Hero> list = new List<Hero>();
             foreach (RoleCpt role in roles)
             {
                 Hero hero = role as Hero;
-                if (hero != null)
+                if (hero != null && !hero.IsGhostHero)
                 {
                     list.Add(hero);
                 }
