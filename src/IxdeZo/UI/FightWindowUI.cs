@@ -10,11 +10,12 @@ using XLua;
 namespace IxdeZo.UI
 {
     /// <summary>
-    /// The battle HUD: the current stage and its kills toward the boss (StageManager), and the boss
-    /// button. A lost boss fight turns auto-challenge off, so the player challenges again by hand
-    /// (StageShell.StartBossFight). Opening it starts the heroes' fight AI, which StageShell.Start
-    /// leaves stopped, once the first-run Welcome guide is done (the stage's own guides, from the
-    /// first kill on, would otherwise take over the Welcome guide's button).
+    /// The battle HUD: the current stage and its kills toward the boss (StageManager), the boss
+    /// button, and the button of a first-clear stage chest waiting to be opened. A lost boss fight
+    /// turns auto-challenge off, so the player challenges again by hand (StageShell.StartBossFight).
+    /// Opening it starts the heroes' fight AI, which StageShell.Start leaves stopped, once the
+    /// first-run Welcome guide is done (the stage's own guides, from the first kill on, would
+    /// otherwise take over the Welcome guide's button).
     /// </summary>
     [LuaCallCSharp(GenFlag.No)]
     [Hotfix(HotfixFlag.Stateless)]
@@ -29,6 +30,9 @@ namespace IxdeZo.UI
 
         // Shown while magic cards (secret stage drops) wait to be flipped.
         GameObject btn_magicCard;
+
+        // Shown while a stage's first-clear chest waits to be opened (GeniusChestPopup).
+        GameObject btn_stageChest;
 
         // 注册
         public void Register(string type)
@@ -47,6 +51,10 @@ namespace IxdeZo.UI
             {
                 RefreshMagicCard();
             }
+            if (key == "GetNewStageChest" || key == "UseStageChest")
+            {
+                RefreshStageChest();
+            }
         }
 
         public override void LoadContent()
@@ -56,6 +64,7 @@ namespace IxdeZo.UI
             label_stage = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_stage");
             btn_boss = MMUIHelper.FindDeepChild(gameObject, "btn_boss").gameObject;
             btn_magicCard = MMUIHelper.FindDeepChild(gameObject, "btn_magicCard").gameObject;
+            btn_stageChest = MMUIHelper.FindDeepChild(gameObject, "btn_stageChest").gameObject;
         }
 
         public override void OnInitialize()
@@ -69,6 +78,10 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_magicCard).onClick = delegate (GameObject go)
             {
                 Singleton<MagicCardManager>.Instance.UseNewMagicCard();
+            };
+            UIEventListener.Get(btn_stageChest).onClick = delegate (GameObject go)
+            {
+                RewardHelper.ShowStageChest(Singleton<EDStageChestManager>.Instance.CurrentStageChestInfo[0]);
             };
         }
 
@@ -117,6 +130,12 @@ namespace IxdeZo.UI
             // The button stands in for auto-challenge while it is off (after a lost boss fight).
             btn_boss.SetActive(!stage.isAutoChallenge && !shell.m_FightingBoss && !shell.m_PendingBoss);
             RefreshMagicCard();
+            RefreshStageChest();
+        }
+
+        void RefreshStageChest()
+        {
+            btn_stageChest.SetActive(Singleton<EDStageChestManager>.Instance.CurrentStageChestInfo.Count > 0);
         }
 
         void RefreshMagicCard()
