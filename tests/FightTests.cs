@@ -172,13 +172,15 @@ namespace Tests
         }
 
         [Fact]
-        public void BossKillClearsTheStageIntoAChestThatPaysWhenOpened()
+        public void BossKillClearsTheStageIntoAChestThatPaysWhenOpenedFromTheFightScreen()
         {
             HeroInfo hero = Fights.ServerHero(RichStages);
             StageManager stages = StageManager.Instance;
             Assert.Equal(1, stages.CurrentStage.ID);
             float gold = hero.Gold;
             int metal = Fights.Items(hero, 2);
+            MMUIManager.Instance.OpenWindow("FightWindow");
+            Assert.False(Fights.Child("FightWindow", "btn_stageChest").activeSelf);
 
             stages.OnStageClear();   // what the fight does when the stage boss dies
 
@@ -188,9 +190,11 @@ namespace Tests
             Assert.True(Fights.ServerSaved(hero, "edStageChestData", d => ((string)d["EDStageChestData"]).Contains("ID")), "the chest was not saved to the server");
             Assert.Equal(gold, (float)hero.Gold);   // nothing paid before the chest is opened
 
-            EDStageChestManager.Instance.UseStageChest(chest);
+            Fights.Click("FightWindow", "btn_stageChest");   // the fight screen shows the waiting chest
+            Fights.Click("GeniusChestPopup", "btn_get");
 
             Assert.Empty(EDStageChestManager.Instance.CurrentStageChestInfo);
+            Assert.False(Fights.Child("FightWindow", "btn_stageChest").activeSelf);
             Assert.True(Fights.ServerSaved(hero, "edStageChestData", d => (string)d["EDStageChestData"] == "[]"), "the opened chest is still saved on the server");
             Assert.Equal(gold + 100, (float)hero.Gold);
             Assert.Equal(metal + 2, Fights.Items(hero, 2));
@@ -471,6 +475,23 @@ namespace Tests
             Assert.Equal("我的入侵积分 " + invade.LastResult.MyScore, Fights.Label("InvadeInfoPopup", "label_myScore"));
             Assert.False(Fights.Child("InvadeInfoPopup", "btn_fight").activeSelf);
         }
+
+        [Fact]
+        public void TheFightPageStartsTheHeroesButNotTheGhostsAI()
+        {
+            Fights.LocalHero();
+            Hero mine = Fights.HeroOnScene();
+            Hero ghost = new GameObject("ghost").AddComponent<Hero>();
+            ghost.RoleBehaviorData = new GhostHeroData("PVPEnemy_Warrior");
+            ghost.IsGhostHero = true;
+            ghost.StopAI();   // as StageShell.AddGhostHero leaves it
+            RoleManager.Instance.AllRoles.Add(ghost);
+
+            IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.StartHeroAI();   // FightWindow opens again
+
+            Assert.True(mine.GetComponent<IxdeZo.AI.AICpt>().enabled);
+            Assert.False(ghost.GetComponent<IxdeZo.AI.AICpt>().enabled);
+        }
     }
 
     /// <summary>J10: the arena.</summary>
@@ -589,6 +610,28 @@ namespace Tests
             Assert.Equal("1500", Fights.Label("WorldBossAttendRewardPopup", "dmgCountLabel"));
             GameServer.Hero me = Fights.OnServer(hero);
             Assert.True(TestGame.RunUntil(() => { lock (GameServer.Program.World) return me.WorldBossDamage == 1500; }), "the damage was not uploaded");
+        }
+
+        [Fact]
+        public void AfterABossFightFromTheCastleTheStageFightGoesOn()
+        {
+            StartTests.Play(Directory.CreateTempSubdirectory("start-test").FullName, start =>
+            {
+                StartTests.CreateHero(start);
+                StageManager stage = StageManager.Instance;
+                StartTests.Run(() => false, 3);   // the Welcome guide takes the castle button
+                start.Execute("click GuiderPanel/btn_castle");
+                start.Execute("click CastleWindow/btn_worldBoss");
+                Assert.True(start.WaitUntil(() => start.Find("WorldBossWindow/btn_challenge") != null, 10), start.Screen() + TestGame.Errors);
+                start.Execute("click WorldBossWindow/btn_challenge");
+                start.Execute("click NormalMessagePopup/btn_yes");
+                Assert.True(start.WaitUntil(() => IxdeZo.Stage.StageShell.Instance.m_FightingWorldBoss, 30), start.Screen() + TestGame.Errors);
+                // the boss falls or the fight's time is up: the damage is paid
+                Assert.True(StartTests.Run(() => MMUIManager.Instance.IsWindowOpen("WorldBossAttendRewardPopup"), 40), start.Screen() + TestGame.Errors);
+                // the hero recovers, walks on to the next room, and its waves fall again
+                int kills = stage.mKilledInStage;
+                Assert.True(StartTests.Run(() => stage.mKilledInStage > kills, 40), start.Screen() + TestGame.Errors);
+            });
         }
 
         [Fact]
