@@ -648,6 +648,7 @@ namespace Tests
                 StartTests.CreateHero(start);
                 StageManager stage = StageManager.Instance;
                 StartTests.Run(() => false, 3);   // the Welcome guide takes the castle button
+                Singleton<FensaVel.Guider.GuiderManager>.Instance.UnlockedModuleList.Add(FensaVel.Guider.ModuleEnum.WorldBoss);   // its castle lock opens, as a clear of stage 4 would
                 start.Execute("click GuiderPanel/btn_castle");
                 start.Execute("click CastleWindow/btn_worldBoss");
                 Assert.True(start.WaitUntil(() => start.Find("WorldBossWindow/btn_challenge") != null, 10), start.Screen() + TestGame.Errors);

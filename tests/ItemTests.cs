@@ -1101,6 +1101,8 @@ namespace Tests
             {
                 HeroInfo hero = User.Me.CurHero;
                 DailyDataManager daily = Singleton<DailyDataManager>.Instance;
+                // the arena's and the tower's castle locks open, as clears of stages 3 and 2 would
+                Singleton<FensaVel.Guider.GuiderManager>.Instance.UnlockedModuleList.AddRange(new[] { FensaVel.Guider.ModuleEnum.PVP, FensaVel.Guider.ModuleEnum.Artifact });
                 start.OpenCastle();
                 start.Click("CastleWindow/btn_pvp");
                 Assert.True(start.WaitUntil(() => start.Find("PvpWindow/btn_addTimes") != null, 5), start.Screen() + TestGame.Errors);
