@@ -194,7 +194,7 @@ namespace Tests
                 var r = GameServer.World.Obj();
                 r["Type"] = "Diamond"; r["ID"] = 0; r["Value"] = 50;
                 rewards.Add(r);
-                w.SendMail(w.Heroes[hero.HeroUUID], "gift", "for you", "GM", rewards, null, "Normal");
+                w.SendMail(w.Heroes[hero.HeroUUID], "补偿", "月卡补偿", "GM", rewards, null, "Compensate");
             }
             var box = Singleton<MailBoxManager>.Instance;
             SocialPlayers.Ask(() => box.AskForServerData());
@@ -203,8 +203,9 @@ namespace Tests
 
             SocialPlayers.Ask(() => box.TryReceiveAllMails());
 
-            Assert.Equal(diamond + 50, (int)hero.Diamond);
-            Assert.Equal(gold, (int)hero.Gold);
+            // the welcome mail is paid; the compensation waits
+            Assert.Equal(diamond + 500, (int)hero.Diamond);
+            Assert.Equal(gold + 1000, (int)hero.Gold);
             Assert.True(box.CurrentMailDataList.Find(m => m.mailTag == MailTag.Normal).IsReceived);
             Assert.False(box.CurrentMailDataList.Find(m => m.mailTag == MailTag.Compensate).IsReceived);
             Assert.False(SocialPlayers.OnServer(hero.HeroUUID, h => h.Mails.Find(m => m.Tag == "Compensate").IsReceived));

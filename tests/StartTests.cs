@@ -148,6 +148,8 @@ namespace Tests
         }
 
         /// <summary>The create form: an empty name is refused, then a name of our own reaches the hub.</summary>
+        static int heroesMade;
+
         internal static void CreateHero(GameStart start)
         {
             if (start.Find("SelectHeroWindow/banner4") != null)
@@ -166,7 +168,7 @@ namespace Tests
                 Assert.Contains("[CreateHeroWindow]", refused);
             }
 
-            start.Execute("type CreateHeroWindow/inputNickName 晨星" + UnityEngine.Random.Range(100, 1000));   // names are unique on the server
+            start.Execute("type CreateHeroWindow/inputNickName 晨星" + ++heroesMade);   // names are unique on the server, which keeps every hero of the run
             start.Execute("click CreateHeroWindow/btn_createHero");
             Assert.True(start.WaitUntil(() => start.OpenWindowNames().Contains("MenuFixWindow"), 20), start.Screen() + TestGame.Errors);
             start.Wait(1);

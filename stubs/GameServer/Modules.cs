@@ -147,7 +147,7 @@ namespace GameServer
 
         // ---- mail ----
 
-        public void SendMail(Hero to, string title, string text, string sender, JsonData rewards, List<Outgoing> push, string tag = "Compensate")
+        public void SendMail(Hero to, string title, string text, string sender, JsonData rewards, List<Outgoing> push, string tag = "Normal")
         {
             to.Mails.Add(new Mail { Id = (nextMailId++).ToString(), Title = title, Text = text, Sender = sender, Tag = tag, SendTime = Now, Rewards = rewards ?? Arr() });
             if (push != null) Push(push, to, "newMail", Ok());
