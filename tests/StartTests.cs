@@ -147,9 +147,9 @@ namespace Tests
             return done();
         }
 
-        /// <summary>The create form: an empty name is refused, then a name of our own reaches the hub.</summary>
         static int heroesMade;
 
+        /// <summary>The create form: an empty name is refused, then a name of our own reaches the hub.</summary>
         internal static void CreateHero(GameStart start)
         {
             if (start.Find("SelectHeroWindow/banner4") != null)
