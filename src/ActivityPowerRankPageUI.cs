@@ -78,6 +78,7 @@ public class ActivityPowerRankPageUI : BaseSecondPage
 
 	void OnDestroy()
 	{
+		Singleton<IxdeZo.Data.MessageManager>.Instance.RemoveListener(EventHandler, "Data");
 	}
 
 	public void LoadContent()
