@@ -64,6 +64,7 @@ public class ActivityPvpDamageRankPageUI : BaseSecondPage
 	
 	void OnDestroy()
 	{
+		Singleton<IxdeZo.Data.MessageManager>.Instance.RemoveListener(EventHandler, "Data");
 	}
 	
 	public void LoadContent()
