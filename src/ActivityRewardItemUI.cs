@@ -155,15 +155,15 @@ public class ActivityRewardItemUI : MonoBehaviour
                 }
                 break;
             case CommonRewardType.FashionReward:
-                // The fashion is looked up by reward id, so the name and sprites come from that
-                // lookup, while the detail label below reads thisReward.fashion.
+                // The fashion is looked up by reward id, so the name, sprites and detail label come
+                // from that lookup.
                 FashionInfo fashion = FashionManager.Instance.GetFashionByRewardId(thisReward.FashionReward.RewardId);
                 IconPic.spriteName = EquipUIUtil.GetFashionSpriteName(fashion);
                 frame.spriteName = EquipUIUtil.GetFashionFrameName(fashion);
                 label_name.text = fashion.FaName + "x" + thisReward.Value.ToString();
                 if (label_detail != null)
                 {
-                    label_detail.text = thisReward.fashion.FaName;
+                    label_detail.text = fashion.FaName;
                 }
                 break;
             // Melten leaves the frame sprite as it was before.
