@@ -55,6 +55,7 @@ public class DailyDiamondPageUI : BaseSecondPage
 
     public void OnDestroy()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public override void RefreshUI()
