@@ -50,7 +50,7 @@ public class DiamondPlatePageUI : BaseSecondPage
 
     public void Obsolete()
     {
-
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     #region function
@@ -266,6 +266,6 @@ public class DiamondPlatePageUI : BaseSecondPage
 
     void OnDestroy()
     {
-
+        Obsolete();
     }
 }
