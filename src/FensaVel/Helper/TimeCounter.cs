@@ -87,12 +87,18 @@ namespace FensaVel.Helper {
         /// <param name="counterType">计数器类型</param>
         /// <returns></returns>
         public static TimeCounter NewCounter(CounterTypeEnum counterType) {
-            // A reused counter keeps the CounterType it was created with, not the type passed
-            // here. It also keeps its old events and value unless the caller clears and sets them.
+            // A reused counter is reset to the type passed here, with no events and a zero value.
             TimeCounter outTimeCounter = CounterPool.Find(tc => !tc.IsActivated);
             if (outTimeCounter == null) {
                 outTimeCounter = new TimeCounter(counterType);
                 CounterPool.Add(outTimeCounter);
+            }
+            else {
+                outTimeCounter.CounterType = counterType;
+                outTimeCounter.ClearEventList();
+                outTimeCounter.OnUpdate = null;
+                outTimeCounter.NextCheckValue = float.MaxValue;
+                outTimeCounter.CurValue = 0;
             }
             return outTimeCounter;
         }
