@@ -498,8 +498,9 @@ namespace FensaVel.UI
             }
             else
             {
-                // Reached only when UIWindowComp is already set, so the window object must exist
-                // even though it is hidden.
+                // The window object is created hidden first so UIWindowComp is set before the
+                // parent opens.
+                uiWindowInfo.CreateWindowObject();
                 OpenWindow(uiWindowInfo.WindowParentKeyName, uiWindowInfo.UIWindowComp.BuildHashTableForParent(hash));
                 uiWindowInfo.ShowPage(hash);
             }
