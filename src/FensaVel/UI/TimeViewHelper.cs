@@ -43,17 +43,17 @@ namespace FensaVel.UI
         public static string GetTimeShow(TimeSpan ts)
         {
             string str = string.Empty;
-            // A zero part is left out even when a bigger part is shown. For 1 hour and 5 seconds
-            // the result is "01:05", which reads like minutes and seconds.
+            // A zero part is left out only when no bigger part is shown. For 1 hour and 5 seconds
+            // the result is "01:00:05".
             if(ts.Days > 0)
             {
                 str += ts.Days.ToString() + "天 ";
             }
-            if (ts.Hours > 0)
+            if (ts.Days > 0 || ts.Hours > 0)
             {
                 str += ts.Hours.ToString("00") + ":";
             }
-            if (ts.Minutes > 0)
+            if (ts.Days > 0 || ts.Hours > 0 || ts.Minutes > 0)
             {
                 str += ts.Minutes.ToString("00") + ":";
             }
