@@ -155,9 +155,14 @@ public class GuildSettingPopupUI : MMUIBaseWindow
     {
         string change_guildDes = guildDesInput.label.text;
         TermsOfEntry change_entryMode = curEntryMode;
-        // int.Parse throws on empty text, non-digits or values beyond the int range, so the save
+        // Empty text, non-digits or values beyond the int range show a message, and the save
         // stops before the banned-word check.
-        int change_powerNeeded = int.Parse(guildPowerNeedInput.label.text);
+        int change_powerNeeded;
+        if (!int.TryParse(guildPowerNeedInput.label.text, out change_powerNeeded))
+        {
+            MessageHelper.ShowShortMessage("战力要求请输入有效数字");
+            return;
+        }
         // Only the description is checked; the power requirement and badge are sent as they are.
         if (Singleton<RandomNameManager>.Instance.IsNameContainForbiddenWord(change_guildDes))
         {
