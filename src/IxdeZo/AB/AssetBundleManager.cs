@@ -59,6 +59,7 @@ namespace IxdeZo.AB
         private float _end = 0;
         private string _curLoading = null;
         private Queue<string> _updateABList = null;
+        private byte[] _serverManifestData = null;
         private string StreamingPath = Application.dataPath + "!assets/";
         private string PersisPath = Application.persistentDataPath + "/";
 
@@ -137,6 +138,11 @@ namespace IxdeZo.AB
         {
             if (_updateABList.Count == 0)
             {
+                if (_serverManifestData != null)
+                {
+                    File.WriteAllBytes(PersisPath+ManifestName, _serverManifestData);
+                    _serverManifestData = null;
+                }
                 ConfigUpdateEvent.Instance.InvokeUpdateStateChange("FinishUpdating", null);
                 return;
             }
@@ -191,6 +197,7 @@ namespace IxdeZo.AB
                 return;
             }
             Debug.Log("update assetBundle" + fileName + "finished");
+            _failCount = 0;
             File.WriteAllBytes(PersisPath+fileName, response.Data);
             LoadNextBundle();
         }
@@ -369,7 +376,7 @@ namespace IxdeZo.AB
             _updateABList = GetUpdateABList();
             if (_updateABList.Count > 0)
             {
-                File.WriteAllBytes(PersisPath+ManifestName, response.Data);
+                _serverManifestData = response.Data;
                 StartLoadAssetBundle();
                 ConfigUpdateEvent.Instance.InvokeUpdateStateChange("NeedUpdate", null);
                 localAssetBundleManifest = serverAssetBundleManifest;
