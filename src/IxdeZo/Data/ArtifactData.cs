@@ -207,12 +207,15 @@ namespace IxdeZo.Data
 		}
 
 		/// <summary>
-		/// Shallow copy: the dictionaries are shared with the original, so flags changed on the
-		/// copy also change the template.
+		/// Shallow copy: the bonus and requirement dictionaries are shared with the original, while
+		/// the activated and doubled flags are the copy's own.
 		/// </summary>
 		public ArtifactInfo GetCopy()
 		{
-			return (ArtifactInfo)MemberwiseClone();
+			ArtifactInfo copy = (ArtifactInfo)MemberwiseClone();
+			copy.ActivateAttriList = new Dictionary<int, bool>( ActivateAttriList );
+			copy.DoubledAttriList = new Dictionary<int, bool>( DoubledAttriList );
+			return copy;
 		}
 
 		public bool IsDouble
