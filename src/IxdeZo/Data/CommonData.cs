@@ -441,6 +441,7 @@ namespace IxdeZo.Data
 			case CommonRewardType.Honour:
 			case CommonRewardType.Melten:
 			case CommonRewardType.VipValue:
+			case CommonRewardType.GuildGold:
 			case CommonRewardType.CourageEssence:
 				Value = data.Value;
 				break;
@@ -469,7 +470,7 @@ namespace IxdeZo.Data
 
 		public int CompareTo(CommonRewardData other)
 		{
-			return this.RewardType >= other.RewardType ? 1 : 0;
+			return this.RewardType.CompareTo(other.RewardType);
 		}
 
 		/// <summary>
