@@ -77,11 +77,11 @@ namespace IxdeZo.Data
 
         private static void RefreshListCallBack(HTTPRequest originalRequest, HTTPResponse response)
         {
-            // Any failure retries at once, with no limit and no delay.
+            // Any failure retries after a second, with no limit.
             if (response == null || !response.IsSuccess || response.StatusCode != 200)
             {
                 Debug.Log("download district list fail : retrying");
-                RefreshDistrictList(onRefreshComplete);
+                TimeHelper.StartDelayAction(() => RefreshDistrictList(onRefreshComplete), 1f);
                 return;
             }
             Debug.Log("finish downloading district list");
@@ -92,8 +92,10 @@ namespace IxdeZo.Data
             DistrictList = districtData.DistrictList;
             CurDistrict = DistrictList.Find(d => d.DisId == districtData.MyCurDistrict);
 
-            // MyDistrictList and RecomDistrictList are not cleared, so repeated refreshes add more
-            // entries; an id with no match adds null.
+            // MyDistrictList and RecomDistrictList are cleared before each refresh; an id with no
+            // match adds null.
+            MyDistrictList.Clear();
+            RecomDistrictList.Clear();
             foreach (var dId in districtData.MyDistrictList)
             {
                 MyDistrictList.Add(DistrictList.Find(d => d.DisId == dId));
@@ -119,9 +121,9 @@ namespace IxdeZo.Data
                     // local 1.3 shows the dev district.
                     for (int i = 0; i < 2; i++)
                     {
-                        if ((targetFirstSubV[i] != localFirstSubV[i]) && (Convert.ToInt32(targetFirstSubV[i]) < Convert.ToInt32(localFirstSubV[i])))
+                        if (targetFirstSubV[i] != localFirstSubV[i])
                         {
-                            showDevDistrict = true;
+                            showDevDistrict = Convert.ToInt32(targetFirstSubV[i]) < Convert.ToInt32(localFirstSubV[i]);
                             break;
                         }
                     }
