@@ -4,6 +4,7 @@ using IxdeZo.Data;
 using LitJson;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using XLua;
 
@@ -99,7 +100,7 @@ namespace IxdeZo.Data
                 var arrayIDchance = arrayGroupChance[i].Split('#');
                 // A malformed pair or a repeated group ID throws here and stops table init.
                 var id = int.Parse(arrayIDchance[0]);
-                var pro = float.Parse(arrayIDchance[1]);
+                var pro = float.Parse(arrayIDchance[1], CultureInfo.InvariantCulture);
                 this.DropDic.Add(id, pro);
             }
         }
@@ -126,9 +127,9 @@ namespace IxdeZo.Data
                                              "IxdeZo.Data.FashionManager.InitLocalData"})]
         public override void InitLocalData()
         {
-            // Only DropInfoList is cleared; StageDropTable is not, so a second init throws on Add
-            // for an existing SSId.
+            // Both DropInfoList and StageDropTable are cleared, so a second init rebuilds them.
             DropInfoList.Clear();
+            StageDropTable.Clear();
             foreach (SecretDropData dropData in MonoSingleton<LocalData>.Instance.SecretDropDataList)
             {
                 DropInfoList.Add(new SecretDropInfo(dropData));
