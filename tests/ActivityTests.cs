@@ -325,6 +325,10 @@ namespace Tests
             Assert.True(chest.IsReceived);
             Assert.Equal(1, (int)Vip.UserPrivilege);
             Assert.Equal(60, (int)Vip.CurrentMoney);
+            // a repeated reply (the request resent after a reconnect) does not pay the chest again
+            diamond = hero.Diamond;
+            Act.Reply("vipValue", "{\"isSuccess\":true,\"privilegeInfo\":{\"UserPrivilege\":1,\"UserMoney\":60}}");
+            Assert.Equal(diamond, (int)hero.Diamond);
 
             // the gifts follow the tier at the next refresh (isAlive -> refresh)
             Act.Reply("isAlive", "{\"isSuccess\":true}");

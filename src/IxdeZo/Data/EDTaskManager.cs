@@ -255,10 +255,9 @@ namespace IxdeZo.Data
             }
             if(receiveVipValue > 0)
             {
-                // The claim runs only when the vipValue reply reaches OnServerMessage. Only one
-                // pending callback is kept, so a second request before the reply replaces the
-                // first task's callback.
-                ReceiveTaskCallBack = () =>
+                // The claim runs only when the vipValue reply reaches OnServerMessage. A second
+                // request before the reply is added to the pending callback, so both claims run.
+                ReceiveTaskCallBack += () =>
                     {
                         ReceiveTask(task);
                     };
@@ -417,7 +416,9 @@ namespace IxdeZo.Data
                 // and the VIP total agree.
                 if(ReceiveTaskCallBack != null)
                 {
-                    ReceiveTaskCallBack();
+                    System.Action callBack = ReceiveTaskCallBack;
+                    ReceiveTaskCallBack = null;
+                    callBack();
                 }
                 Singleton<MessageManager>.Instance.CastEvent("Data", eventName);
             }
