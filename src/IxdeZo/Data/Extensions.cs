@@ -20,6 +20,7 @@ namespace IxdeZo.Data{
             int id = -1;
             if(!int.TryParse(data.ToString(), out id)){
                 Debug.LogError("invalid int ---" + data.ToString());
+                id = -1;
             }
             return id;
 
