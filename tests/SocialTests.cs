@@ -528,6 +528,9 @@ namespace Tests
             Assert.Equal(gold, (int)hero.Gold);
             Assert.Equal(after, (int)guild.MyGuildGoldNumber);
             Assert.Null(guild.donatingInfo);
+            // the guild's full data from the server leaves the guild gold earned as it is
+            SocialPlayers.Ask(() => guild.GetMyGuildData());
+            Assert.Equal(after, (int)guild.MyGuildGoldNumber);
         }
     }
 

@@ -263,7 +263,6 @@ namespace IxdeZo.Data
 			DealGuildTaskData(data);
 			DealGuildBossData(data);
 			DealGuildGiftData(data);
-			MyGuildGoldNumber = 100;
 		}
 
 		private void DealSearchGuildResult(JsonData datal)
