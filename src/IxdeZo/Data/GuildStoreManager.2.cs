@@ -150,10 +150,10 @@ namespace IxdeZo.Data
         }
 
         public void LoadFromServer(JsonData data) {
-            JsonData guildStoreData = data["guildStoreData"];
+            JsonData guildStoreData = ((IDictionary)data).Contains("guildStoreData") ? data["guildStoreData"] : null;
             // Server data is applied only when both levels of the object are present. Otherwise
             // the local state stays.
-            if (guildStoreData != null && guildStoreData["GuildStoreData"] != null)
+            if (guildStoreData != null && ((IDictionary)guildStoreData).Contains("GuildStoreData") && guildStoreData["GuildStoreData"] != null)
             {
                 var loadList = JsonHelper.JsonToClasses<GuildStoreSaveData>(guildStoreData["GuildStoreData"].ToString());
                 foreach (var l in loadList)
