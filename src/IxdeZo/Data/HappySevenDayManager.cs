@@ -123,6 +123,10 @@ namespace IxdeZo.Data
                 var time = DateTime.Parse(data["createdTime"].ToString());
                 RegisterTime = time;
             }
+            if (RegisterTime == DateTime.MinValue)
+            {
+                return;
+            }
 
             // Past the end of the prize window the prize can no longer be claimed.
             if (MonoSingleton<ServerManager>.Instance.CurrentServerTime > EndReceiveTime)
