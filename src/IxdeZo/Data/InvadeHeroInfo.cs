@@ -324,6 +324,7 @@ namespace IxdeZo.Data
 
             
             //宠物
+            _myCurrentPetList.Clear();
             if (data.ContainsKey("PetData"))
             {
                 var serverjson = data["PetData"];
@@ -349,14 +350,15 @@ namespace IxdeZo.Data
                         // Only pets with at least one star count as fielded.
                         if (pair.Value.CurrentStar >=1)
                         {
-                            // This list is never cleared here, so refreshing twice adds the pets
-                            // again.
+                            // This list is cleared above, so refreshing twice does not add the
+                            // pets again.
                             _myCurrentPetList.Add(pair.Value);
                         }
                     }
                 }
             }
             //图腾
+            _myTotemInfo.Clear();
             if (((IDictionary)data).Contains("TotemData"))
             {
                 var serverjson = data["TotemData"];
@@ -366,7 +368,7 @@ namespace IxdeZo.Data
                     foreach (var totemSaveData in totemList)
                     {
                         // Totems are built from the fielded pets, so pet data must be loaded
-                        // first; this list is also never cleared between refreshes.
+                        // first; this list is cleared above before each refresh.
                         _myTotemInfo.Add(new TotemInfo(totemSaveData, MyPetInfoList));
                     }
                 }
