@@ -100,7 +100,7 @@ namespace IxdeZo.Data
             CurrentRefineValue = data.CurrentRefineValue;
         }
 
-        public string SkillName => SkillName;
+        public string SkillName => AttriDescribe;
 
         public SkillType SkillType => SkillType.Passive;
 
