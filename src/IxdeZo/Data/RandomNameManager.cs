@@ -88,10 +88,10 @@ namespace IxdeZo.Data
         private void InitializeAllForbiddenStrings()
         {
             var textAsset = Singleton<AB.AssetBundleManager>.Instance.AssetBundleData.LoadAsset<UnityEngine.TextAsset>("ForbiddenNamesInfo");
-            // Splits on commas only, so spaces or newlines around an entry stay part of the word.
-            // A trailing comma leaves an empty entry, and every name contains the empty string.
+            // Splits on commas and trims spaces or newlines around each entry.
+            // Empty entries are dropped, since every name contains the empty string.
             var stringArray = textAsset.text.Split(',');
-            ForbiddenString = stringArray.ToList();
+            ForbiddenString = stringArray.Select(w => w.Trim()).Where(w => w.Length > 0).ToList();
         }
         /// <summary>
         /// 生成一个随机名字
