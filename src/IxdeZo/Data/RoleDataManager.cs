@@ -110,9 +110,8 @@ namespace IxdeZo.Data
             bool isUnderFakeDead = targetUnit.RoleData.IsUnderFakeDead;
             if (!isUnderFakeDead)
             {
-                // Both ratios are applied here. ProcessHitDamageCounter applies SkillDamageRatio
-                // and SkillHurtRatio to its value once before calling in, so counter damage passes
-                // through these ratios twice.
+                // Both ratios are applied here. ProcessHitDamageCounter relies on this, so counter
+                // damage passes through these ratios once.
                 float num = damageData.DamageValue * damageData.DamageSource.RoleData.SkillDamageRatio *
                             targetUnit.RoleData.SkillHurtRatio;
                 targetUnit.RoleData.CurHPRatio -= num / (targetUnit.RoleData.Mydata.MaxHP *
@@ -278,8 +277,8 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Restores full HP by healing exactly the effective max HP, which the cap in
-        /// DealHealWithAmountNoLabel turns into HP ratio 1. It then marks the unit alive. No heal
+        /// Restores full HP by clearing the HP ratio to 0 and healing exactly the effective max HP,
+        /// which brings the HP ratio to 1. It then marks the unit alive. No heal
         /// effect is shown.
         /// </summary>
         public void RebornAndRestoreAllHP(RoleCpt role)
@@ -288,6 +287,7 @@ namespace IxdeZo.Data
             healData.HealAmount = role.RoleData.Mydata.MaxHP * role.RoleData.GameModeMaxHPRatio *
                                   role.RoleData.CurMaxHPRatio;
             healData.HealSource = role;
+            role.RoleData.CurHPRatio = 0f;
             this.DealHealWithAmountNoLabel(healData, role);
             role.RoleData.IsRoleAlive = true;
         }
@@ -312,10 +312,10 @@ namespace IxdeZo.Data
             }
             else
             {
-                // The attacker's Hit is scaled by the target's HitValueRatio, not the attacker's.
+                // The attacker's Hit is scaled by the attacker's own HitValueRatio.
                 // ExtraHit buffs raise that ratio on the unit that holds them.
                 float num = hitMessage.RoleTo.RoleData.Mydata.Dodge * hitMessage.RoleTo.RoleData.DodgeValueRatio -
-                            hitMessage.RoleFrom.RoleData.Mydata.Hit * hitMessage.RoleTo.RoleData.HitValueRatio;
+                            hitMessage.RoleFrom.RoleData.Mydata.Hit * hitMessage.RoleFrom.RoleData.HitValueRatio;
                 bool flag2 = num < 0f;
                 if (flag2)
                     num = 0f;
@@ -492,13 +492,14 @@ namespace IxdeZo.Data
                         bool flag2 = scrRole != null && scrRole.RoleData.ALive;
                         if (flag2)
                         {
-                            // A single RoleDamageData is reused across targets. Each trigger takes
-                            // the value left by the previous target, so any changes they make
-                            // carry over from one target to the next.
+                            // A single RoleDamageData is reused across targets. Each target starts
+                            // again from the base splash value, so trigger changes do not carry
+                            // over from one target to the next.
                             roleDamageData.DamageValue =
                                 MonoSingleton<RoleBuffManager>.Instance
                                                               .TriggerCruelty(hitMessage.RoleFrom, scrRole,
-                                                                              roleDamageData.DamageValue);
+                                                                              thisDamage.DamageValue *
+                                                                              hitMessage.RoleFrom.RoleData.AttackAOERatio);
                             roleDamageData.DamageValue =
                                 MonoSingleton<RoleBuffManager>.Instance
                                                               .TriggerAttackFirst(hitMessage.RoleFrom, scrRole,
@@ -556,11 +557,8 @@ namespace IxdeZo.Data
                     roleDamageData.DamageValue =
                         MonoSingleton<RoleBuffManager>.Instance.TriggerDespairFight(target, thisDamage.DamageSource,
                                                                                     roleDamageData.DamageValue);
-                    // Both ratios are read from the original attacker, which also receives this
-                    // damage. DealDirectHurt applies them a second time.
-                    roleDamageData.DamageValue = roleDamageData.DamageValue *
-                                                 thisDamage.DamageSource.RoleData.SkillDamageRatio *
-                                                 thisDamage.DamageSource.RoleData.SkillHurtRatio;
+                    // DealDirectHurt applies the skill ratios once, with the countering target as
+                    // the source and the original attacker as the one hurt.
                     this.DealDirectHurt(roleDamageData, thisDamage.DamageSource);
                 }
             }
