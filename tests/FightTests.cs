@@ -407,6 +407,9 @@ namespace Tests
             Assert.True(Fights.ServerSaved(hero, "teamSecretData", d => ((string)d["TeamSecretData"]).Contains(mate.UUID)
                 && JsonMapper.ToObject((string)d["TeamSecretData"])["currentData"]["CurrentLayer"].ToString() == "2"),
                 "the climb and the teammate were not saved to the server");
+            // a layer's item drops at its table chance (0.3): some of fifty clears carry it
+            Assert.Contains(Enumerable.Range(0, 50).Select(i => secret.GetCommonReward(secret.CurrentSecretInfo)),
+                rewards => rewards.Exists(r => r.RewardType == CommonRewardType.Item));
         }
 
         [Fact]

@@ -332,9 +332,9 @@ namespace IxdeZo.Data
             rewardList.Add(new CommonRewardData(CommonRewardType.Gold, goldNum));
             var itemId = data.RewardItemID;
             var itemChance = data.ItemChance;
-            // ItemChance is cast straight to a percent here, without scaling, and compared against
-            // a roll of 0 to 99.
-            var percent = (int)itemChance;
+            // ItemChance is scaled by 100 to a percent here and compared against a roll of 0 to
+            // 99.
+            var percent = (int)(100 * itemChance);
             var randNum = UnityEngine.Random.Range(0, 100);
             if (randNum < percent)
             {
