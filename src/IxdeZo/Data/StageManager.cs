@@ -99,13 +99,13 @@ namespace IxdeZo.Data
                 int iD = CurrentStage.ID;
                 IxviVexBrige.OnMissionCallBack(iD.ToString(), 0);
             }
-            // The mission report uses ID - 1 because OnStageClear moves CurrentStage to the next
-            // stage before it casts StageClear. By the time this handler runs, the cleared stage
-            // is the one before it.
+            // The mission report uses the current ID because OnStageClear casts StageClear before
+            // GotoNextStage moves CurrentStage. By the time this handler runs, CurrentStage is
+            // still the cleared stage.
             if (key == "StageClear")
             {
                 isAutoChallenge = true;
-                int num = CurrentStage.ID - 1;
+                int num = CurrentStage.ID;
                 IxviVexBrige.OnMissionCallBack(num.ToString(), 1);
             }
         }
