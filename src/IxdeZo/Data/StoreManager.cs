@@ -242,9 +242,17 @@ namespace IxdeZo.Data
 
         public void LoadStoreServerData(JsonData data)
         {
+            if (!((IDictionary)data).Contains("commonStoreData"))
+            {
+                return;
+            }
             JsonData commonStoreData = data["commonStoreData"];
-            // Unlike the guild store, a missing "commonStoreData" object or a missing
-            // "StoreItemData" key is not checked here.
+            // A missing "commonStoreData" object or a missing "StoreItemData" key leaves the
+            // current store as it is.
+            if (commonStoreData == null || !commonStoreData.IsObject || !((IDictionary)commonStoreData).Contains("StoreItemData"))
+            {
+                return;
+            }
             var loadList = JsonHelper.JsonToClasses<NormalStoreItemSaveData>(commonStoreData["StoreItemData"].ToString());
 
             AllStoreItemInfo.Clear();
