@@ -75,9 +75,9 @@ namespace IxdeZo.Data
             {
                 var dataList =
                     LocalSaveDataManager.Instance.LoadHeroDataList<TotemSaveData>("_TotemData");
-                // MyTotemList is cleared here, but InsidePetIdList is not, so loading again
-                // appends duplicate ids.
+                // MyTotemList and InsidePetIdList are cleared here before they are rebuilt.
                 MyTotemList.Clear();
+                InsidePetIdList.Clear();
                 foreach (var data in dataList)
                 {
                     MyTotemList.Add(new TotemInfo(data,User.Me.CurHero.MyPetInfoList));
