@@ -633,7 +633,6 @@ namespace GameServer
             foreach (var k in d.Keys)
                 if (k != "HeroUUID") { var o = Obj(); o[k] = Copy(d[k]); foreach (var e in h.Saves.Where(kv => kv.Value.IsObject && kv.Value.ContainsKey(k)).Select(kv => kv.Key).ToList()) h.Saves[e][k] = Copy(d[k]); }
             h.IsRevival = true;
-            p.Add(new Outgoing(s, "revivalHero", Ok()));
             return Ok();
         }
 

@@ -350,7 +350,7 @@ namespace IxdeZo.Data
         {
             // The server has confirmed the rebirth, so the player is logged out and the reborn
             // hero data is loaded fresh at the next login.
-            if (eventName == "revivalHero")
+            if (eventName == "revivalHeroNew")
             {
                 //转生成功了 ，游戏需要重新登陆
                 MonoSingleton<MMSDKBrige>.Instance.LogoutCharacter(false);
