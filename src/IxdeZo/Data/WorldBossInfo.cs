@@ -9,7 +9,7 @@ namespace IxdeZo.Data
     /// when one is installed.
     /// </summary>
     [XLua.LuaCallCSharp(XLua.GenFlag.No), XLua.Hotfix(XLua.HotfixFlag.Stateless)]
-    public class WorldBossInfo : MonoBehaviour
+    public class WorldBossInfo
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private int levelID;
