@@ -153,7 +153,7 @@ public class WorldStoreManager : Singleton<WorldStoreManager>
             return;
 
         JsonData jsonData = data["worldStoreData"];
-        if (jsonData == null || jsonData["WorldStoreData"] == null)
+        if (jsonData == null || !jsonData.ContainsKey("WorldStoreData") || jsonData["WorldStoreData"] == null)
             return;
 
         var list = JsonHelper.JsonToClasses<GuildStoreSaveData>(jsonData["WorldStoreData"].ToString());
