@@ -85,9 +85,12 @@ namespace IxdeZo
                     return;
                 }
             
-                LocalDataManager.Instance.SaveAllData();
-                MonoSingleton<LocalCacheDataManager>.Instance.SaveImmediately();
-                MonoSingleton<ServerManager>.Instance.SendCachedEventToServer();
+                if(bGameDataError == false)
+                {
+                    LocalDataManager.Instance.SaveAllData();
+                    MonoSingleton<LocalCacheDataManager>.Instance.SaveImmediately();
+                    MonoSingleton<ServerManager>.Instance.SendCachedEventToServer();
+                }
                 MonoSingleton<ServerManager>.Instance.SendSwitch();
                 Debug.LogError("Save data when pause");
             }
