@@ -304,15 +304,16 @@ namespace IxdeZo.Role
         }
 
         /// <summary>
-        /// Knock-back runs in fixed 0.03 s steps, with speed starting at three times the average
-        /// and falling by the same amount each step until it nears zero. For time 0.3 and distance
-        /// 1 that is 10 steps, start speed 10, drop 1 per step, so the steps move 0.3, 0.27, ...
-        /// 0.03. If time is under 0.03 there are no steps and the role does not move.
+        /// Knock-back runs in fixed 0.03 s steps, with speed starting at about twice the average
+        /// and falling by the same amount each step until it nears zero, so the steps add up to the
+        /// distance. For time 0.3 and distance 1 that is 10 steps, start speed about 6.06, so the
+        /// steps move about 0.182, 0.164, ... 0.018. If time is under 0.03 there are no steps and
+        /// the role does not move.
         /// </summary>
         public IEnumerator ForceRoleBack(Vector3 direction, float time, float distance)
         {
             int reTime = (int) (time / 0.03f);
-            float initspeed = distance / time * 3;
+            float initspeed = 2 * distance / ((reTime + 1) * 0.03f);
             float speedDelta = initspeed / reTime;
             for (int i = 0; i < reTime; i++)
             {
@@ -335,7 +336,6 @@ namespace IxdeZo.Role
         public void ForceFoward(RoleCpt source, float castTime, float distance)
         {
             Vector3 dir = transform.forward.normalized;
-            dir *= distance;
             StartCoroutine(ForceRoleBack(dir, castTime, distance));
         }
 
