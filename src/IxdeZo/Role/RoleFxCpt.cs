@@ -479,11 +479,13 @@ using IxdeZo.Misc;
             for (int i = 0; i < keyList.Count; i++)
             {
                 // Buff kinds whose name contains "Aura" are kept. Inactive or destroyed visuals
-                // are also skipped. Each kept key gets exactly one EndBuffEffect, which takes one
-                // off its count.
+                // are also skipped. Each kept key gets EndBuffEffect until its count is gone.
                 if (behaviorFxObjDic[keyList[i]] != null && behaviorFxObjDic[keyList[i]].activeSelf && !keyList[i].ToString().Contains("Aura"))
                 {
-                    EndBuffEffect(keyList[i]);
+                    do
+                    {
+                        EndBuffEffect(keyList[i]);
+                    } while (behaviorFxDic.ContainsKey(keyList[i]));
                 }
             }
         }
