@@ -80,12 +80,21 @@ namespace IxdeZo
         /// </summary>
         public void Init()
         {
+            if (EDWebSocket != null)
+            {
+                EDWebSocket.OnOpen -= OnWebSocketOpen;
+                EDWebSocket.OnClosed -= OnWebSocketClosed;
+                EDWebSocket.OnError -= OnWebSocketError;
+                EDWebSocket.OnMessage -= OnWebSocketMessage;
+                EDWebSocket.Close();
+            }
             EDWebSocket = new WebSocket(new Uri(ServerUri));
             EDWebSocket.OnOpen += OnWebSocketOpen;
             EDWebSocket.OnClosed += OnWebSocketClosed;
             EDWebSocket.OnError += OnWebSocketError;
             EDWebSocket.OnMessage += OnWebSocketMessage;
         
+            OnServerMessageEvent -= RefreshData;
             OnServerMessageEvent += RefreshData;
         }
 
