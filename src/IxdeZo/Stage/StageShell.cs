@@ -464,6 +464,10 @@ namespace IxdeZo.Stage
             m_FightingSecretBoss = false;
             m_InvadingGhostEnemey = false;
             m_DefendingGhostEnemey = false;
+            m_PendingGuildBoss = false;
+            m_PendingWorldBoss = false;
+            m_FightingGuildBoss = false;
+            m_FightingWorldBoss = false;
             IsStart = false;
 
             // Roles are copied first because Recycle may change the collection being iterated.
