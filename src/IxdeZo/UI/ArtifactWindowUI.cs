@@ -112,14 +112,13 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
             base.OnDestroy();
         }
 
         /// <summary>
-        /// Without an "ArtifactInfo" entry nothing is drawn. The index always starts at the last
-        /// artifact in the list regardless of which artifact was passed, so the paging position and
-        /// the shown artifact can differ. With three artifacts, curIndex and maxIndex both become
-        /// 2.
+        /// Without an "ArtifactInfo" entry nothing is drawn. The index starts at the passed
+        /// artifact's position in the list, or at the last artifact if it is not in the list.
         /// </summary>
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
@@ -128,7 +127,11 @@ namespace IxdeZo.UI
             {
                 thisArtifactInfo = hash["ArtifactInfo"] as ArtifactInfo;
                 maxIndex = User.Me.CurHero.ArtifactList.Count - 1;
-                curIndex = User.Me.CurHero.ArtifactList.Count - 1;
+                curIndex = User.Me.CurHero.ArtifactList.IndexOf(thisArtifactInfo);
+                if (curIndex < 0)
+                {
+                    curIndex = maxIndex;
+                }
                 RefreshWindowUI();
                 UpdateBtnState();
             }
