@@ -128,10 +128,10 @@ namespace IxdeZo.UI {
             label_leftTimes.text = Singleton<DailyDataManager>.Instance.LeftStageRushTime.ToString();
             // The next chest is numbered one past the chests already taken. Each chest opens after
             // every 10 stages: chest 2 shows "active" once CurMaxStage is above 20. If no chest
-            // has that Id, Find returns null and this throws.
+            // has that Id, Find returns null and the chest shows "idle".
             int thisIndex = User.Me.CurHero.StageChestGetList.Count + 1;
             StageChestInfo thisSCInfo = Singleton<StageManager>.Instance.StageChestRewardList.Find(scInfo => scInfo.Id == thisIndex);
-            if ((int)User.Me.CurHero.CurMaxStage > thisSCInfo.Id * 10) {
+            if (thisSCInfo != null && (int)User.Me.CurHero.CurMaxStage > thisSCInfo.Id * 10) {
                 chest_ani.GetComponent<SkeletonAnimation>().state.SetAnimation(1, "active", true);
             } else {
                 chest_ani.GetComponent<SkeletonAnimation>().state.SetAnimation(1, "idle", true);
