@@ -398,6 +398,7 @@ namespace IxdeZo.UI
             // Must mirror the += in OnInitialize. The singleton outlives this window and would
             // otherwise keep calling into it.
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= this.HandleNewLogicChange;
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
             
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
