@@ -71,6 +71,11 @@ namespace IxdeZo.UI
         public void Obsolete()
         {
         }
+
+        void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        }
         public void EventHandler(string key, Hashtable hash)
         {
             // Refreshes only on the "ChangeFashion" key and only while visible; a reopen rebuilds
