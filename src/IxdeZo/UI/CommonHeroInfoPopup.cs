@@ -222,8 +222,9 @@ namespace IxdeZo.UI
             label_power.text = FensaVel.UI.MMUIHelper.BuildString(Localization.Get("heroPower"), ": ", thisHeroInfo.FightPower);
             label_name.text = thisHeroInfo.UserHeroName;
             label_level.text = "Lv." + thisHeroInfo.CurLevel.ToString();
-            // Find returns null when no stage has this ID, and reading Name then throws.
-            label_curStage.text = StageManager.Instance.StageInfoList.Find(t => t.ID == (int)(thisHeroInfo.CurMaxStage)).Name;
+            // Find returns null when no stage has this ID, and the label is then left empty.
+            var curStage = StageManager.Instance.StageInfoList.Find(t => t.ID == (int)(thisHeroInfo.CurMaxStage));
+            label_curStage.text = curStage != null ? curStage.Name : string.Empty;
             label_pvpInfo.text = thisHeroInfo.CurrentPvpRank.ToString();
             label_bonusScore.text = thisHeroInfo.BonusScore.ToString();
             headIcon.spriteName = HeroUIUtil.GetHeroHeadIconName(thisHeroInfo.HeroType);
