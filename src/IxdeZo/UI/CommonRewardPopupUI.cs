@@ -109,10 +109,11 @@ namespace IxdeZo.UI
             }
    
 
+            // Cleared when "CallBack" is missing, so a callback from an earlier open does not
+            // run again on a later close.
+            ShowCallBack = null;
             if (hash.ContainsKey("CallBack"))
             {
-                // Not cleared when "CallBack" is missing, so a callback from an earlier open can
-                // run again on a later close.
                 ShowCallBack = hash["CallBack"] as Action;
 
             }
