@@ -153,7 +153,7 @@ namespace IxdeZo.UI
                     model_warrior.transform.localEulerAngles = new Vector3(0, -180, 0);
                     modelBg.DragedModel = model_warrior;
                     label_content.text =
-                        "十字军是光明和正义的化身，他拥有无与伦比的气质和战斗素养，拥有强大的防御力和治疗魔法。十字军体内涌动着神圣的光明之力，而他在战斗中爆发出的能量，更是不容置疑。";
+                        "战士是战场上最勇猛的斗士，他身披重甲、手握利刃，凭借强健的体魄和无畏的意志冲锋在前。战士以强大的近战力量压制敌人，是队伍中最坚实的依靠。";
 
                     break;
                 case "btn_Archer":
