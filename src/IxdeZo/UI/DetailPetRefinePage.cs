@@ -64,6 +64,7 @@ namespace IxdeZo.UI
         protected override void Awake()
         {
             base.Awake();
+            EffectTrans = transform;
             Register("Data");
         }
 
@@ -153,8 +154,7 @@ namespace IxdeZo.UI
             // another; index 1 starts at once.
             yield return new WaitForSeconds(0.4f * (index - 1));
             GameObject item = (GameObject)Instantiate(PetRefineCritEffect);
-            // EffectTrans is never assigned in this class, so the effect is parented to the scene
-            // root.
+            // EffectTrans is this page's transform, so the effect sits inside the page hierarchy.
             item.transform.parent = EffectTrans;
             item.transform.localScale = Vector3.one;
             item.GetComponent<PetRefineCritEffectUI>().AddWhenShowEnd(isLast);
