@@ -70,6 +70,7 @@ namespace IxdeZo.UI
 
         void OnDestroy()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         void OnEnable()
