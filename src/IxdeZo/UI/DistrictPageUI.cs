@@ -221,6 +221,13 @@ namespace IxdeZo.UI
             }
             else
             {
+                for (int i = myDistrictList.childCount - 1; i >= 0; i--)
+                {
+                    GameObject oldRow = myDistrictList.GetChild(i).gameObject;
+                    oldRow.transform.SetParent(null);
+                    Destroy(oldRow);
+                }
+
                 foreach (DistrictData item in DistrictManager.MyDistrictList)
                 {
                     DistrictItemUI districtItem = (DistrictItemUI)Instantiate(districtPrefab);
