@@ -80,7 +80,8 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
-            
+            MessageManager.Instance.RemoveListener(EventHandler, "Stage");
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
             base.OnDestroy();
         }
 
