@@ -140,6 +140,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
             base.OnDestroy();
         }
 
