@@ -127,7 +127,8 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
-
+            Singleton<IxdeZo.Data.MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
         }
 
         /// <summary>
