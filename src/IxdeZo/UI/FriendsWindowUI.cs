@@ -82,6 +82,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
             base.OnDestroy();
             NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
 
