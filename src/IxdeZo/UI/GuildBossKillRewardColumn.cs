@@ -73,9 +73,12 @@ namespace IxdeZo.UI
             RewardHelper.ShowCommonRewardPopup(guildBossRewardDataList, 0f, 0f);
             RewardHelper.GetReward(guildBossRewardDataList, RewardSourceType.Guild);
             RewardHelper.RewardFigureOut("领取奖励", guildBossRewardDataList, IxviVexDataLog.ChangeType.GuildBossKill);
-            // LevelID is 1-based, so boss 3 marks slot 2. Unlike the check in
-            // InitializeMailColumn, this write has no bounds check, so the record list must
-            // already cover this level.
+            // LevelID is 1-based, so boss 3 marks slot 2. The record list is extended with
+            // unclaimed slots first when it does not yet cover this level.
+            while (Singleton<GuildDataManager>.Instance.BossKillPrizeRecordList.Count < thisBossData.LevelID)
+            {
+                Singleton<GuildDataManager>.Instance.BossKillPrizeRecordList.Add(false);
+            }
             Singleton<GuildDataManager>.Instance.BossKillPrizeRecordList
                 [thisBossData.LevelID - 1] = true;
             // The claimed flag is saved before the refresh event is sent, so the rows that rebuild
