@@ -261,9 +261,9 @@ namespace IxdeZo.UI {
 
         private void OnCreateGuildBtnClick(GameObject btn)
         {
-			// Reads the label text, not UIInput.value. When the field is empty, the label may hold
-			// the placeholder text instead.
-			string inputName = this.guildNameInput.label.text;
+			// The name is read from UIInput.value. The description reads the label text, which may
+			// hold the placeholder text when the field is empty.
+			string inputName = this.guildNameInput.value;
 			string inputDes  = this.guildDesInput.label.text;
             TermsOfEntry entryway = this.curEntryMode;
 			int needpower;
