@@ -36,6 +36,7 @@ namespace IxdeZo.UI
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);
+            chosenID = 0;
             RefreshUI();
         }
 
@@ -133,8 +134,12 @@ namespace IxdeZo.UI
 
         public void RefreshScroll()
         {
-            // Only the tracking list is cleared; instances already under itemParent are not
-            // destroyed here.
+            // Instances from the previous refresh are destroyed before the tracking list is
+            // cleared.
+            foreach (GameObject oldItem in geniusItemList)
+            {
+                GameObject.Destroy(oldItem);
+            }
             geniusItemList.Clear();
             List<GeniusInfo> geniusInfoList = new List<GeniusInfo>();
             foreach (GeniusInfo info in User.Me.CurHero.GeniusList)
