@@ -190,6 +190,10 @@ namespace IxdeZo.UI
         /// </summary>
         private void RefreshJewel()
         {            
+            foreach (var item in jewels)
+            {
+                item.gameObject.SetActive(false);
+            }
             var index = 0;
             foreach (var jewel in jewelDic)
             {
