@@ -123,6 +123,10 @@ namespace IxdeZo.UI
                 RewardHelper.GetReward(guildBossRewardDataList, RewardSourceType.Mail);
                 RewardHelper.RewardFigureOut("领取奖励", guildBossRewardDataList, IxviVexDataLog.ChangeType.MailReceive);
                 // Tier IDs are 1-based: tier ID 3 is stored at index 2 of the claimed record list.
+                while (GuildDataManager.Instance.BossTotalDamagePrizeRecordList.Count < thisRewardData.ID)
+                {
+                    GuildDataManager.Instance.BossTotalDamagePrizeRecordList.Add(false);
+                }
                 GuildDataManager.Instance.BossTotalDamagePrizeRecordList[thisRewardData.ID - 1] = true;
                 GuildDataManager.Instance.SaveGuildBossRewardData();
                 // Other listeners rebuild the guild loot list from this event, which is how this
