@@ -210,8 +210,8 @@ namespace IxdeZo.UI
               maxtarget = (int)v.Value.TargetValue;
           }
 
-          // When every chest is done, nextChestScore stays 0, so "all" is negative; the clamp
-          // below keeps the fill at 1.
+          // When every chest is done, nextChestScore stays 0, so "all" is negative; the fill is
+          // then set to 1 below.
           if (temaxtarget < maxtarget)
               nextChestScore = (int)Singleton<PetActivityManager>.Instance.AllPetChestInfo[temaxid + 1].TargetValue;
           
@@ -228,7 +228,7 @@ namespace IxdeZo.UI
           // halfway to the third gives 0.2*2 + 0.5*0.2 = 0.5.
           float div = (1f / (Singleton<PetActivityManager>.Instance.AllPetChestInfo.Count + 1));
           float total = div * temaxid + tefillAmount * div;
-          fullFillSprite.fillAmount = total > 1 ? 1 : total;
+          fullFillSprite.fillAmount = (total > 1 || (temaxid > 0 && temaxtarget >= maxtarget)) ? 1 : total;
 
           label_score.text = Singleton<PetActivityManager>.Instance.AllScore.ToString();
       }
