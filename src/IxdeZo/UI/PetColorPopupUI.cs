@@ -66,6 +66,7 @@ namespace IxdeZo.UI
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);
+            SelectedPet = null;
             RefreshUI();
         }
 
