@@ -157,6 +157,7 @@ if (key == "WashPetAttribute" || key == "RefinePetAttribute")
 
         public override void OnDestroy()
         {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
             base.OnDestroy();
             // Unsubscribed here to match the subscription in OnInitialize, so the manager does not
             // call back into a destroyed window.
