@@ -144,6 +144,7 @@ namespace IxdeZo.UI
 			//刷新数据
 			if(User.Me.CurHero.StageChestGetList.Count >= Singleton<Data.StageManager>.Instance.StageInfoList.Count/10)
 			{ //已经没有需要领取的奖励
+				this.btn_get.GetComponent<UIButton>().isEnabled = false;
 				return;
 			}
 			// Moves on to the next chest in claim order and redraws the popup for it.
