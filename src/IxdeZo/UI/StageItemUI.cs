@@ -156,6 +156,7 @@ namespace IxdeZo.UI {
             }
             SkeletonAnimation thisSkeleton = thisGO.GetComponent<SkeletonAnimation>();
             thisSkeleton.Reset();
+            InitializeSpineEvent(thisGO);
             thisSkeleton.state.SetAnimation(1, "jump", false);
         }
 
