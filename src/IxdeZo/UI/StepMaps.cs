@@ -30,11 +30,17 @@ namespace IxdeZo.UI
             SetGridsShow(true);
             CreateGrids();
             var grids = AdventureManager.Instance.CurMap.GetGridGroups(index);
-            // Both bounds are checked, so a group shorter than 20 leaves the remaining grids
-            // showing their old data.
-            for (int i = 0; i < _stepGrids.Length && i < grids.Count; i++)
+            // Grids past the end of a group shorter than 20 are hidden.
+            for (int i = 0; i < _stepGrids.Length; i++)
             {
-                _stepGrids[i].SetGridInfo(grids[i]);
+                if (i < grids.Count)
+                {
+                    _stepGrids[i].SetGridInfo(grids[i]);
+                }
+                else
+                {
+                    _stepGrids[i].gameObject.SetActive(false);
+                }
             }
         }
 
