@@ -118,6 +118,7 @@ namespace IxdeZo.UI
 
         void OnDestroy()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
       
