@@ -87,7 +87,7 @@ namespace IxdeZo.UI
             base.OnInitialize();
             // 在这个界面初始化的时候向logicManager注册
             NewLogicManager.Instance.NewLogicEvent += HandleNewlogic;
-            // Registered once at initialization and never removed in OnDestroy, unlike the
+            // Registered once at initialization and removed in OnDestroy, like the
             // NewLogicEvent subscription above it.
             Register("Data");
             // The tabs' taps choose their page (ChooseButton was bound to nothing).
@@ -99,6 +99,7 @@ namespace IxdeZo.UI
             // Must match the += in OnInitialize, otherwise the manager keeps calling
             // HandleNewlogic on a destroyed window.
             NewLogicManager.Instance.NewLogicEvent -= HandleNewlogic;
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
         }
      
         public override void LoadContent()
