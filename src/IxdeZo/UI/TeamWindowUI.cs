@@ -109,6 +109,7 @@ public class TeamWindowUI : MMUIBaseWindow {
 
 	public override void OnDestroy()
 	{
+		Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
 		base.OnDestroy();
 	}
 
