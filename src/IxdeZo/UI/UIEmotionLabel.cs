@@ -50,7 +50,10 @@ namespace IxdeZo.UI {
 			// height and the wrap margin below.
 			fontTrueSize = fontSize * gameObject.transform.localScale.x;
 			
-			// Children created by earlier calls are not destroyed here; only the list is cleared.
+			// Children created by earlier calls are destroyed before the list is cleared.
+			foreach (ContentPartData oldData in contentList) {
+				if (oldData.EmoGo != null) GameObject.Destroy (oldData.EmoGo);
+			}
 			contentList.Clear ();
 			CutAndShowEmotionLabel (content);
 			SortAllContentPart ();
@@ -77,8 +80,8 @@ namespace IxdeZo.UI {
 					contentData.Start_Index = tempStr.IndexOf (emoInfo.EmoText) + offsetIndex;
 					contentData.End_Index = tempStr.IndexOf (emoInfo.EmoText) + emoInfo.EmoText.Length - 1 + offsetIndex;
 					tempContentList.Add (contentData);
-					// Overlapping emoticon strings from different entries are not merged, so one
-					// span can be matched twice.
+					// Overlapping emoticon strings from different entries are not merged here, so one
+					// span can be matched twice; the sort below keeps only the earliest, longest match.
 					offsetIndex += tempStr.IndexOf (emoInfo.EmoText) + emoInfo.EmoText.Length;
 					tempStr = tempStr.Substring (tempStr.IndexOf (emoInfo.EmoText) + emoInfo.EmoText.Length);
 				}
@@ -90,9 +93,13 @@ namespace IxdeZo.UI {
 			while (tempContentList.Count > 0) {
 				ContentPartData minContent = tempContentList [0];
 				foreach (ContentPartData contentPartData in tempContentList) {
-					if (contentPartData.Start_Index < minContent.Start_Index) minContent = contentPartData;
+					if (contentPartData.Start_Index < minContent.Start_Index
+					    || (contentPartData.Start_Index == minContent.Start_Index && contentPartData.End_Index > minContent.End_Index)) minContent = contentPartData;
 				}
-				sortedEmotionList.Add (minContent);
+				if (sortedEmotionList.Count > 0 && minContent.Start_Index <= sortedEmotionList [sortedEmotionList.Count - 1].End_Index)
+					GameObject.Destroy (minContent.EmoGo);
+				else
+					sortedEmotionList.Add (minContent);
 				tempContentList.Remove (minContent);
 			}
 			
