@@ -69,6 +69,8 @@ namespace IxdeZo.UI
 						this.thisSkillInfo = sInfo;
 						RefreshUI ();
 						UIEventListener.Get (btn_unlock).onClick = delegate(GameObject a) {
+								if (!this.thisSkillInfo.CanUnlock)
+										return;
 								// A copy is unlocked and given to the hero, so the shared entry
 								// from the skill list stays locked.
 								SkillInfo copy = this.thisSkillInfo.GetCopy ();
