@@ -145,6 +145,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
+            MessageManager.Instance.RemoveListener(this.EventHandler, "Data");
         }
 
         #region Data
