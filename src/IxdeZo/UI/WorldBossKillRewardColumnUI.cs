@@ -70,9 +70,10 @@ namespace IxdeZo.UI
             RewardHelper.GetReward(worldBossRewardDataList, RewardSourceType.WorldBoss);
             RewardHelper.RewardFigureOut("领取奖励", worldBossRewardDataList, IxviVexDataLog.ChangeType.GuildBossKill);
 
-            // Marks index LevelID - 1 as claimed with no length check, unlike the check in
-            // InitializeMailColumn; a list shorter than LevelID throws here after the reward has
-            // already been granted.
+            // Marks index LevelID - 1 as claimed; a list shorter than LevelID is first padded with
+            // unclaimed entries, matching how InitializeMailColumn reads a short list.
+            while (Singleton<WorldBossManager>.Instance.BossKillPrizeRecordList.Count < thisBossData.LevelID)
+                Singleton<WorldBossManager>.Instance.BossKillPrizeRecordList.Add(false);
             Singleton<WorldBossManager>.Instance.BossKillPrizeRecordList[thisBossData.LevelID - 1] = true;
             // Saves the record before the refresh event, so the rebuilt rows read the claim as
             // stored and show the claimed mark.
