@@ -56,10 +56,10 @@ namespace IxdeZo.UI
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);
-            // Reopening always starts on tab 1, but the tab sprites and part visibility are not
-            // reset here. They keep whatever the last tag click set.
+            // Reopening always starts on tab 1, and the tab sprites and part visibility are reset
+            // to match it.
             this.curTagMode = 1;
-            this.RefreshUI();
+            this.OnTag1Click(this.optionTag1);
         }
 
         public override void LoadContent()
@@ -224,27 +224,27 @@ namespace IxdeZo.UI
                 else
                 {
                     this.myGuildBar.transform.FindChild("myGuildName").GetComponent<UILabel>().text = Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus.BasicGuildData.GuildName;
-                    // This damage text is overwritten right after by the rank text in the switch,
-                    // because both write to the same "myGuildDamage" label.
+                    // The damage goes to the "myGuildDamage" label, and the switch below writes
+                    // the rank text to the "myGuildRank" label.
                     this.myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = Singleton<WorldBossManager>.Instance.MyGuildTotalDamage.ToString();
                     // Ranks 1 to 3 get their own fixed colour in NGUI [RRGGBBAA] markup, and every
                     // other rank uses the default colour.
                     switch (Singleton<WorldBossManager>.Instance.MyGuildCurRank)
                     {
                         default:
-                            this.myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = "第[54F275FF] " + Singleton<WorldBossManager>.Instance.MyGuildCurRank.ToString() + " [-]名";
+                            this.myGuildBar.transform.FindChild("myGuildRank").GetComponent<UILabel>().text = "第[54F275FF] " + Singleton<WorldBossManager>.Instance.MyGuildCurRank.ToString() + " [-]名";
                             break;
 
                         case 1:
-                            this.myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = "第[FFC051FF] 1 [-]名";
+                            this.myGuildBar.transform.FindChild("myGuildRank").GetComponent<UILabel>().text = "第[FFC051FF] 1 [-]名";
                             break;
 
                         case 2:
-                            this.myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = "第[AB3AFFFF] 2 [-]名";
+                            this.myGuildBar.transform.FindChild("myGuildRank").GetComponent<UILabel>().text = "第[AB3AFFFF] 2 [-]名";
                             break;
 
                         case 3:
-                            this.myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = "第[47CAFFFF] 3 [-]名";
+                            this.myGuildBar.transform.FindChild("myGuildRank").GetComponent<UILabel>().text = "第[47CAFFFF] 3 [-]名";
                             break;
                     }
                 }
