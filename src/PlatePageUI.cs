@@ -69,7 +69,7 @@ public class PlatePageUI : BaseSecondPage
     }
     void OnDestroy()
     {
-        
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public void LoadContent()
