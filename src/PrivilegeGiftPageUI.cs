@@ -55,6 +55,7 @@ public class PrivilegeGiftPageUI : BaseSecondPage {
     }
 
     public void OnDestroy(){
+        Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
     }
 
     public override void RefreshUI()
