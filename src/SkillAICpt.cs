@@ -31,7 +31,7 @@ public class SkillAICpt : MonoBehaviour {
         }
 
         //中了沉默，返回
-        if (RoleBuffManager.Instance.GetAnExistBuff(RoleBuffEffect.Silent, Singleton<RoleManager>.Instance.MyHero()) != null)
+        if (RoleBuffManager.Instance.GetAnExistBuff(RoleBuffEffect.Silent, Owner) != null)
         {
             return;
         }
