@@ -54,6 +54,7 @@ public class SumDiamondPageUI :BaseSecondPage
 
     public void OnDestroy()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(EventHandler), "Data");
     }
 
     public override void RefreshUI()
