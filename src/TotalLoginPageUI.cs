@@ -55,6 +55,7 @@ public class TotalLoginPageUI :BaseSecondPage
 
     public void OnDestroy()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(EventHandler), "Data");
     }
 
     public override void RefreshUI()
