@@ -24,6 +24,7 @@ public class TotalPurchasePageUI :BaseSecondPage
 
     public void Obsolete()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(EventHandler), "Data");
     }
 
     public void EventHandler(string key, Hashtable hash)
@@ -55,6 +56,7 @@ public class TotalPurchasePageUI :BaseSecondPage
 
     public void OnDestroy()
     {
+        Obsolete();
     }
 
     public override void RefreshUI()
