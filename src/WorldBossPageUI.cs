@@ -83,6 +83,7 @@ public class WorldBossPageUI : MonoBehaviour
 
 	private void OnDestroy()
 	{
+		Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
 	}
 
 	private void LoadContent()
