@@ -51,6 +51,11 @@ public class ChatRoomColumn : MonoBehaviour
         UIEventListener.Get(rightRoom).onClick = OnRightRoomClick;
     }
 
+    private void OnDestroy()
+    {
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+    }
+
     /// <summary>
     /// The waiting room is recorded after EnterARoom is called, so anything EnterARoom does at once
     /// can't see it yet.

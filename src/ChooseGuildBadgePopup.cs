@@ -72,6 +72,12 @@ public class ChooseGuildBadgePopup : MMUIBaseWindow
     {
     }
 
+    public override void OnDestroy()
+    {
+        MessageManager.Instance.RemoveListener(this.EventHandler, "Data");
+        base.OnDestroy();
+    }
+
     public void EventHandler(string key, Hashtable hash)
     {
         if (!gameObject.activeSelf) { return; }

@@ -66,6 +66,7 @@ public class DevelopFundPageUI : BaseSecondPage
     
     public void OnDestroy()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public override void RefreshUI()

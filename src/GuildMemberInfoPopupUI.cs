@@ -66,6 +66,10 @@ public class GuildMemberInfoPopupUI : MMUIBaseWindow {
 	}
 	public void Obsolete(){
 	}
+	public override void OnDestroy(){
+		Singleton<MessageManager>.Instance.RemoveListener(EventHandler,"Data");
+		base.OnDestroy();
+	}
 	
 	public void EventHandler(string key, Hashtable hash){
 		if(gameObject.activeSelf){

@@ -34,7 +34,7 @@ public class GuildSettingPopupUI : MMUIBaseWindow
     public override void OnInitialize()
     {
         base.OnInitialize();
-        // The listener is added here with no matching removal in this class, so it keeps receiving
+        // The listener is added here and removed only in OnDestroy, so it keeps receiving
         // "Data" messages after the window closes.
         Register("Data");
         UIEventListener.Get(btn_ScanBadge).onClick = OnChooseBadgeBtnClick;
@@ -77,6 +77,12 @@ public class GuildSettingPopupUI : MMUIBaseWindow
 
     public void Obsolete()
     {
+    }
+
+    public override void OnDestroy()
+    {
+        Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
+        base.OnDestroy();
     }
 
     public void EventHandler(string key, System.Collections.Hashtable hash)

@@ -89,8 +89,8 @@ public class GuildStorePageUI : MonoBehaviour
                 Singleton<MMUIManager>.Instance.OpenWindow("GuildCreateJoinWindow");
             }
         };
-        // Registration happens once in Awake and OnDestroy removes nothing, so the handler
-        // outlives this object.
+        // Registration happens once in Awake and OnDestroy removes it, so the handler does not
+        // outlive this object.
         Register("Data");
         UIEventListener.Get(btn_refresh).onClick = RefreshStore;
 
@@ -98,6 +98,7 @@ public class GuildStorePageUI : MonoBehaviour
 
     void OnDestroy()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
     }
 
 

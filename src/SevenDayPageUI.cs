@@ -52,6 +52,7 @@ public class SevenDayPageUI : BaseSecondPage {
     }
 
     private void OnDestroy(){
+        Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
     }
 
     public override void RefreshUI()

@@ -52,6 +52,12 @@ namespace IxdeZo.UI
 			Singleton<IxdeZo.Data.MessageManager>.Instance.AddListener(new IxdeZo.Data.MessageDelegate(this.DataEventHandler), "Adventure");
 		}
 
+		public override void OnDestroy()
+		{
+			Singleton<IxdeZo.Data.MessageManager>.Instance.RemoveListener(new IxdeZo.Data.MessageDelegate(this.DataEventHandler), "Adventure");
+			base.OnDestroy();
+		}
+
 		private void DataEventHandler(string key, Hashtable hash)
 		{
 			if (key == "ChangeTotemPet")

@@ -80,6 +80,12 @@ namespace IxdeZo.UI
             Singleton<MessageManager>.Instance.AddListener(DataEventHandler, "Adventure");
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(DataEventHandler, "Adventure");
+            base.OnDestroy();
+        }
+
         private void DataEventHandler(string key, Hashtable hash)
         {
             // Either bar can raise this. The first one to empty stops the other, so the reward

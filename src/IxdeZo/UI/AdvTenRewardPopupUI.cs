@@ -66,6 +66,12 @@ namespace IxdeZo.UI
             Singleton<MessageManager>.Instance.AddListener(DataEventHandler, "Adventure");
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(DataEventHandler, "Adventure");
+            base.OnDestroy();
+        }
+
         private void DataEventHandler(string key, Hashtable hash)
         {
             // Refreshes the event buttons when event costs change while the window is open.

@@ -114,6 +114,12 @@ namespace IxdeZo.UI
             Singleton<MessageManager>.Instance.AddListener(EventHandler, "Data");
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);

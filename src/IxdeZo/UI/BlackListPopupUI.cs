@@ -50,6 +50,12 @@ namespace IxdeZo.UI
             MessageManager.Instance.AddListener(EventHandler, type);
         }
 
+        public override void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public void EventHandler(string key, Hashtable hash)
         {
             // Change events arriving while the popup is hidden are ignored; the list is rebuilt on

@@ -57,6 +57,11 @@ namespace IxdeZo.UI
             Register("Data");
         }
 
+        void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        }
+
         void Update()
         {
             if (label_time == null)

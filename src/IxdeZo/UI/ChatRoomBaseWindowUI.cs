@@ -145,6 +145,11 @@ namespace IxdeZo.UI
             UIEventListener.Get(checkAllRedPackBtn).onClick = OnCheckRedPackButtonClick;
         }
 
+        void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        }
+
         public void Open()
         {
             // The second call finds the counts equal and only recomputes the page count; emoticons

@@ -33,6 +33,12 @@ namespace IxdeZo.UI
         {
         }
 
+        public override void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public void EventHandler(string key, Hashtable hash)
         {
         }

@@ -113,7 +113,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
-
+            Singleton<IxdeZo.Data.MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         /// <summary>

@@ -76,6 +76,7 @@ namespace IxdeZo.UI
 
         void OnDestroy()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         void OnEnable()

@@ -99,6 +99,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicEvent;
+            Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
         }
         #endregion
 

@@ -231,6 +231,7 @@ namespace IxdeZo.UI
         {
             base.OnDestroy();
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicChange;
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)

@@ -55,6 +55,7 @@ namespace IxdeZo.UI
 
         void OnDestroy()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
         }
 
         private void LoadContent()

@@ -88,6 +88,7 @@ namespace IxdeZo.UI
         {
             base.OnDestroy();
             NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
+            MessageManager.Instance.RemoveListener(this.EventHandler, "Data");
         }
         #endregion
 

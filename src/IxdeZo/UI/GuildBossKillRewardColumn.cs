@@ -62,6 +62,11 @@ namespace IxdeZo.UI
             UIEventListener.Get(RecieveButton).onClick = OnRecieveButtonClick;
         }
 
+        void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        }
+
         /// <summary>
         /// This handler runs only while the button's collider is enabled. InitializeMailColumn
         /// turns the collider off for bosses that are not yet reached.

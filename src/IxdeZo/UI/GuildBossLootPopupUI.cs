@@ -53,7 +53,7 @@ namespace IxdeZo.UI {
 			base.OnInitialize();
 
 			// Subscribes to the "Data" channel and to NewLogicEvent. Only Obsolete removes the
-			// NewLogicEvent handler; the "Data" listener is never removed here.
+			// NewLogicEvent handler; the "Data" listener is removed only in OnDestroy.
 			Register("Data");
 
 			UIEventListener.Get(closeBtn).onClick = OnCloseBtnClick;
@@ -115,6 +115,12 @@ namespace IxdeZo.UI {
 		public void Obsolete()
 		{
 			NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
+		}
+
+		public override void OnDestroy()
+		{
+			MessageManager.Instance.RemoveListener(EventHandler, "Data");
+			base.OnDestroy();
 		}
 
 		public void EventHandler(string key, Hashtable hash)

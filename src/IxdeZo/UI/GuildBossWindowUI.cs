@@ -102,6 +102,12 @@ namespace IxdeZo.UI
         {
             Singleton<IxdeZo.Data.NewLogicManager>.Instance.NewLogicEvent -= this.HandleNewLogicChange;
         }
+
+        public override void OnDestroy()
+        {
+            Singleton<IxdeZo.Data.MessageManager>.Instance.RemoveListener(new IxdeZo.Data.MessageDelegate(this.EventHandler), "Data");
+            base.OnDestroy();
+        }
         public void HandleNewLogicChange(string key)
         {
             if (key == "NewGuild")

@@ -144,6 +144,12 @@ namespace IxdeZo.UI {
         {
         }
 
+        public override void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(this.EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public void EventHandler(string key, Hashtable hash)
         {
             // Messages keep arriving while the window is hidden. Ignoring them here keeps widgets

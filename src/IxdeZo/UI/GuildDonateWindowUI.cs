@@ -110,6 +110,12 @@ namespace IxdeZo.UI {
         {
         }
 
+        public override void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(this.EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public void EventHandler(string key, Hashtable hash)
         {
             if (this.gameObject.activeSelf == false)

@@ -58,6 +58,12 @@ namespace IxdeZo.UI
 
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public void EventHandler(string key, Hashtable hash)
         {
             // Events arriving while the window is hidden are dropped; RefreshUI runs again on

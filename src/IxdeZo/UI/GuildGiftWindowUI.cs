@@ -71,6 +71,12 @@ namespace IxdeZo.UI
 
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public void EventHandler(string key, Hashtable hash)
         {
             if (!this.gameObject.activeSelf)

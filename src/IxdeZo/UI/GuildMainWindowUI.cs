@@ -100,6 +100,10 @@ public class GuildMainWindowUI : MMUIBaseWindow {
 	public void Obsolete(){
 	Singleton<NewLogicManager>.Instance.NewLogicEvent -= this.HandleNewLogicChange;
 	}
+	public override void OnDestroy(){
+		Singleton<MessageManager>.Instance.RemoveListener(EventHandler,"Data");
+		base.OnDestroy();
+	}
 
 
 

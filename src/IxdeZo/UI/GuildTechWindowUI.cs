@@ -114,6 +114,12 @@ namespace IxdeZo.UI
         {
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         /// <summary>
         /// 通过传来的KEY和Hash对不同信息进行处理
         /// </summary>

@@ -376,6 +376,7 @@ namespace IxdeZo.UI
     {
       base.OnDestroy();
       Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicChange;
+      Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     /// <summary>

@@ -117,8 +117,8 @@ namespace IxdeZo.UI
 		public override void OnInitialize()
 		{
 			base.OnInitialize();
-			// The listener subscribes to the "Data" channel once at initialisation. No removal
-			// appears in this class, so EventHandler keeps receiving events while closed, and the
+			// The listener subscribes to the "Data" channel once at initialisation. It is removed
+			// only in OnDestroy, so EventHandler keeps receiving events while closed, and the
 			// activeSelf check filters them.
 			this.Register("Data");
 			UIEventListener.Get(this.btn_close).onClick = new UIEventListener.VoidDelegate(this.ClosePage);
@@ -134,6 +134,12 @@ namespace IxdeZo.UI
 		public void Register(string type)
 		{
 			Singleton<MessageManager>.Instance.AddListener(new MessageDelegate(this.EventHandler), type);
+		}
+
+		public override void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
+			base.OnDestroy();
 		}
 
 		/// <summary>

@@ -65,6 +65,12 @@ namespace IxdeZo.UI
         {
             MessageManager.Instance.AddListener(DataEventHandler, "Data");
         }
+
+        public override void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(DataEventHandler, "Data");
+            base.OnDestroy();
+        }
         /// <summary>
         /// Handles "ChangeDistrict" only while this window is active, and "SdkStateChange", whose
         /// hash must carry a bool "isSuccess", or the cast throws.

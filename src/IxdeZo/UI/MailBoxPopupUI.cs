@@ -54,6 +54,12 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_receiveAll).onClick = ReceiveAll;
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);

@@ -91,6 +91,11 @@ namespace IxdeZo.UI
 			UIEventListener.Get(RecieveButton).onClick = OnRecieveButtonClick;
 			UIEventListener.Get(ReadMailButton).onClick = OnReadMailButtonClick;
         }
+
+        private void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
+        }
         // Use this for initialization
         private void Start()
         {

@@ -156,6 +156,7 @@ namespace IxdeZo.UI
 
 		public override void OnDestroy ()
 		{
+			Singleton<Data.MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
 		}
 
 		private void RefreshWindowUI()

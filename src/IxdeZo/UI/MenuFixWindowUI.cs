@@ -134,6 +134,12 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_buyFive).onClick = delegate (GameObject go) { Singleton<PurchaseGoldManager>.Instance.BuyFive(); };
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);

@@ -160,6 +160,11 @@ namespace IxdeZo.UI
           ActivityTips = "1.活动期间抽取可以获得对应积分。\r\n2.活动截止时，积分达到排行榜要求的玩家可获得活动排行榜奖励，奖励通过邮件发放。\r\n3.排行榜截止时间与奖励发放时间都为活动截止日后一天早上5:00";
       }
 
+      void OnDestroy()
+      {
+          Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+      }
+
       
       /// <summary>
       /// All lookups go by child name; if a name is missing, the .gameObject calls here throw.

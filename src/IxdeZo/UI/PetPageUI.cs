@@ -65,6 +65,11 @@ namespace IxdeZo.UI
             Register("Data");
         }
 
+        void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        }
+
         private void LoadContent()
         {
             btn_back = MMUIHelper.FindDeepChild(gameObject, "btn_back").gameObject;

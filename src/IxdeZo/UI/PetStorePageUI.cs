@@ -40,6 +40,11 @@ namespace IxdeZo.UI
             Register("Data");
         }
 
+        void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        }
+
         /// <summary>Cells are built once, in item id order, four to a row 150 apart.</summary>
         private void BuildItems()
         {

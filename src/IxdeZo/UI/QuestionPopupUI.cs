@@ -88,6 +88,12 @@ namespace IxdeZo.UI
       MessageManager.Instance.AddListener(DataEventHandler, "Adventure");
     }
 
+    public override void OnDestroy()
+    {
+      MessageManager.Instance.RemoveListener(DataEventHandler, "Adventure");
+      base.OnDestroy();
+    }
+
     void DataEventHandler(string key, Hashtable hash)
     {
       switch (key)

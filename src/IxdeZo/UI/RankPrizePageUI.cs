@@ -63,6 +63,11 @@ namespace IxdeZo.UI
             ActivityTips = "1.活动期间，每天战力、比武场、闯关排行榜达到指定要求的玩家即可获得奖励。\r\n2.奖励通过邮件发放。";
         }
 
+        void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
+        }
+
         private void LoadContent()
         {
             label_timecount = this.gameObject.FindDeepChild<UILabel>("label_timecount");

@@ -71,6 +71,12 @@ namespace IxdeZo.UI
 		{
 			
 		}
+
+		public override void OnDestroy()
+		{
+			MessageManager.Instance.RemoveListener(EventHandler, "Data");
+			base.OnDestroy();
+		}
 		
 		public void EventHandler(string key, Hashtable hash)
 		{
@@ -103,7 +109,7 @@ namespace IxdeZo.UI
 			
 			base.OnInitialize();
 
-			// The listener is added on every initialization and never removed in this class.
+			// The listener is added on every initialization and removed in OnDestroy.
 			Register("Data");
 			
 			UIEventListener.Get(GetTotalPrizeButton).onClick = OnTotalPrizeButtonClick;

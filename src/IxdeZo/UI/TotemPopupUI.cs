@@ -78,6 +78,12 @@ namespace IxdeZo.UI
             // popup.
             MessageManager.Instance.AddListener(DataEventHandler, "Adventure");
         }
+
+        public override void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(DataEventHandler, "Adventure");
+            base.OnDestroy();
+        }
         void DataEventHandler(string key, Hashtable hash)
         {
             if (key == "ChangeTotemPet")

@@ -83,6 +83,12 @@ namespace IxdeZo.UI
             Singleton<MessageManager>.Instance.AddListener(DataEventHandler, "WaitingEvent");
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(DataEventHandler, "WaitingEvent");
+            base.OnDestroy();
+        }
+
         public void DataEventHandler(string key, Hashtable hash)
         {
             switch (key)

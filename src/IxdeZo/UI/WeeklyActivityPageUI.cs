@@ -23,6 +23,11 @@ namespace IxdeZo.UI
             Register("Data");
         }
 
+        private void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(EventHandler), "Data");
+        }
+
         public void Register(string type)
         {
             Singleton<MessageManager>.Instance.AddListener(new MessageDelegate(EventHandler), type);

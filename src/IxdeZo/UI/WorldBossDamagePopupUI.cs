@@ -40,7 +40,7 @@ namespace IxdeZo.UI
         public override void OnInitialize()
         {
             base.OnInitialize();
-            // Listens on the "Data" channel; the listener is never removed here, so EventHandler
+            // Listens on the "Data" channel until OnDestroy, so EventHandler
             // may still be called while the window is inactive, which the activeSelf check covers.
             Register("Data");
             UIEventListener.Get(closeBtn).onClick = OnCloseBtnClick;
@@ -68,6 +68,12 @@ namespace IxdeZo.UI
 
         public void Obsolete()
         {
+        }
+
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
         }
 
         /// <summary>

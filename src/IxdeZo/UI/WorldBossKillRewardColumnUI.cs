@@ -62,6 +62,11 @@ namespace IxdeZo.UI
             UIEventListener.Get(RecieveButton).onClick = OnRecieveButtonClick;
         }
 
+        void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
+        }
+
         private void OnRecieveButtonClick(GameObject button)
         {
             // The popup, the grant and the figure-out all take the same list built in

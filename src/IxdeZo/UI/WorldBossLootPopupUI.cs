@@ -42,7 +42,7 @@ namespace IxdeZo.UI
         {
             base.OnInitialize();
             // Subscribes both the "Data" message channel and NewLogicEvent. Only NewLogicEvent is
-            // removed again in Obsolete; the message listener stays registered.
+            // removed again in Obsolete; the message listener is removed in OnDestroy.
             this.Register("Data");
             // LoadContent must have run before OnInitialize, since these handlers are attached to
             // the objects it looks up.
@@ -90,6 +90,12 @@ namespace IxdeZo.UI
         {
             Singleton<MessageManager>.Instance.AddListener(new MessageDelegate(this.EventHandler), type);
             Singleton<NewLogicManager>.Instance.NewLogicEvent += new NewLogicManager.NewLogicEventHandler(this.HandleNewLogicChange);
+        }
+
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
+            base.OnDestroy();
         }
 
         public void EventHandler(string key, Hashtable hash)

@@ -136,6 +136,12 @@ public void Obsolete()
     Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicChange;
 }
 
+public override void OnDestroy()
+{
+    Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+    base.OnDestroy();
+}
+
 public void HandleNewLogicChange(string key)
 
 {
