@@ -1,162 +1,170 @@
-using System;
 using CodeStage.AntiCheat.ObscuredTypes;
-using UnityEngine;
-
-/// <summary>
-/// 公会商店物品信息脚本
-/// </summary>
-public class GuildStoreItemInfo : IxdeZo.Data.StoreItemInfo
-{
-    /// <summary>
-    /// 购买次数
-    /// </summary>
-    public ObscuredInt PurchaseTimes;
-
-    public GuildStoreItemInfo(IxdeZo.Data.GuildStoreData data)
-    {
-        ID = data.ID;
-        Price = data.Price;
-        ThisUsedItemType = IxdeZo.Data.UsedItemType.GuildGold;
-        //商品类型
-        RewardType = (IxdeZo.Data.CommonRewardType) Enum.Parse(typeof (IxdeZo.Data.CommonRewardType), data.RewardType);
-        //商品数量
-        Value = data.Value;
-        //最大购买次数
-        MaxPurchaseTimes = data.MaxPurchaseTimes;
-        // Only the reward object's lookup differs by type; Equip needs no lookup here.
-        switch (RewardType)
-        {
-            case IxdeZo.Data.CommonRewardType.Equip:
-                break;
-            case IxdeZo.Data.CommonRewardType.GeniusFrag:
-                // Genius IDs are 1-based against a 0-based list, so RewardID 1 maps to element 0.
-                Genius = IxdeZo.Data.GeniusManager.Instance.AllGeniusList[data.RewardID - 1];
-                break;
-            case IxdeZo.Data.CommonRewardType.Item:
-                // Items are keyed by ID directly; an unknown ID throws KeyNotFoundException.
-                Item = IxdeZo.Data.ItemManager.Instance.AllItemDic[data.RewardID];
-                break;
-            case IxdeZo.Data.CommonRewardType.Fashion:
-                // A copy is stored so that the shop entry does not share its instance with the
-                // catalogue.
-                Dress = IxdeZo.Data.FashionManager.Instance.GetFashionById(data.RewardID).GetCopy();
-                break;
-            case IxdeZo.Data.CommonRewardType.PetFrag:
-            case IxdeZo.Data.CommonRewardType.Pet:
-                // Pets and pet fragments share one lookup and index the list by RewardID without
-                // an offset, unlike Genius.
-                Pet = IxdeZo.Data.PetManager.Instance.AllPetList[data.RewardID].GetCopy();
-                break;
-        }
-    }
-
-    /// <summary>
-    /// 获取当前物品是否可以购买
-    /// </summary>
-    public override ObscuredBool IsSoldOut => PurchaseTimes >= MaxPurchaseTimes;
-
-    public ObscuredInt MaxPurchaseTimes { get; private set; }
-
-    #region 出售物品
-
-    /// <summary>
-    /// 出售物品
-    /// </summary>
-    public override void SoldThisItem()
-    {
-        var dataList = new System.Collections.Generic.List<IxdeZo.Data.CommonRewardData>();
-        switch (RewardType)
-        {
-            case IxdeZo.Data.CommonRewardType.Equip:
-                TheItemReward = new IxdeZo.Data.CommonRewardData(IxdeZo.Data.CommonRewardType.Equip, Equip);
-                break;
-            case IxdeZo.Data.CommonRewardType.GeniusFrag:
-                TheItemReward = new IxdeZo.Data.CommonRewardData(IxdeZo.Data.CommonRewardType.GeniusFrag, Genius, Value);
-                break;
-            case IxdeZo.Data.CommonRewardType.Item:
-                TheItemReward = new IxdeZo.Data.CommonRewardData(IxdeZo.Data.CommonRewardType.Item, Item, Value);
-                break;
-            case IxdeZo.Data.CommonRewardType.Fashion:
-                TheItemReward = new IxdeZo.Data.CommonRewardData(IxdeZo.Data.CommonRewardType.Fashion, Dress);
-                break;
-            case IxdeZo.Data.CommonRewardType.Pet:
-                // A whole pet is always granted as 1, while fragments, Genius fragments and items
-                // use the configured Value.
-                TheItemReward = new IxdeZo.Data.CommonRewardData(IxdeZo.Data.CommonRewardType.Pet, Pet,1);
-                break;
-            case IxdeZo.Data.CommonRewardType.PetFrag:
-                TheItemReward = new IxdeZo.Data.CommonRewardData(IxdeZo.Data.CommonRewardType.PetFrag, Pet,Value);
-                break;
-
-        }
-        IxdeZo.Data.RewardHelper.GetReward(TheItemReward, IxdeZo.Data.RewardSourceType.Store);
-        // The purchase count rises only after the reward is granted.
-        PurchaseTimes++;
-        dataList.Add(TheItemReward);
-        // New equipment and new fashion skip the common popup; every other case shows it.
-        if (RewardType == IxdeZo.Data.CommonRewardType.Equip && Equip.IsNew)
-        {
-            
-        }else if (RewardType == IxdeZo.Data.CommonRewardType.Fashion && Dress.IsNew)
-        {
-            
-        }
-        else
-        {
-            IxdeZo.Data.RewardHelper.ShowCommonRewardPopup(dataList, 0, 0);
-        }
-    }
-
-    #endregion
-
-    /// <summary>
-    /// 获取保存的数据
-    /// </summary>
-    /// <returns></returns>
-    public IxdeZo.Data.GuildStoreSaveData GetSaveData()
-    {
-        // Only the ID and the purchase count are saved; price and limits come from config again on
-        // load.
-        return new IxdeZo.Data.GuildStoreSaveData()
-        {
-            ID = this.ID,
-            CurrentPurchaseTimes = PurchaseTimes
-        };
-    }
-
-    /// <summary>
-    /// 刷新数据
-    /// </summary>
-    /// <param name="data"></param>
-    public void RefreshData(IxdeZo.Data.GuildStoreSaveData data)
-    {
-        // Restores only the purchase count; MaxPurchaseTimes stays as set by the constructor.
-        this.PurchaseTimes = data.CurrentPurchaseTimes;
-    }
-}
+using LitJson;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using XLua;
 
 namespace IxdeZo.Data
 {
-    /// <summary>
-    /// 公会商店原始数据
-    /// </summary>
-    [Serializable]
-    public class GuildStoreData
-    {
-        public int ID;              //ID
-        public string RewardType;   //购买的物品类型
-        public int RewardID;        //购买的物品ID
-        public int Value;           //购买的物品数量
-        public int Price;           //价格
-        public int MaxPurchaseTimes;//可购买的最大次数
-    }
 
     /// <summary>
-    /// 公会商店保存数据
+    /// Guild store items keyed by their configured ID. Only the per-item purchase counts change at
+    /// runtime, and a reset sets them back to zero.
     /// </summary>
-    public class GuildStoreSaveData
+    [Hotfix]
+    [LuaCallCSharp]
+    public class GuildStoreManager : Singleton<GuildStoreManager>
     {
-        public int ID;
-        public int CurrentPurchaseTimes;
+        public Dictionary<int, GuildStoreItemInfo> AllGuildStoreInfo = new Dictionary<int, GuildStoreItemInfo>();
+
+        public int GuildRefreshPrice
+        {
+            // The refresh price rises with the number of guild store refreshes already used today,
+            // so it has to be read after each refresh.
+            get { return Singleton<CommonData>.Instance.GetTimesDiamondPrice(PurchaseTimesType.GuildStore, Singleton<DailyDataManager>.Instance.GuildStoreRefreshTime); }
+        }
+
+        //购买物品
+        public void PurchaseItem(GuildStoreItemInfo item)
+        {
+            //被抢光了
+            if (item.IsSoldOut)
+            {
+                // A sold-out item returns here before saving, so nothing is written.
+                return;
+            }
+
+            // The item is granted only when the guild gold cost check passes. A refused check
+            // grants nothing.
+            if (RewardHelper.IsCostAvailable(UsedItemType.GuildGold, item.Price, "帮会商店购买", IxviVexDataLog.ConsumeChangeType.GuildStorePurchase))
+            {
+                item.SoldThisItem();
+                MessageManager.Instance.CastEvent("Data", null, item, "SoldGuildStoreItem");
+            }
+            // This save runs whether or not the cost check passed.
+            Save();
+        }
+
+        //初始化本地数据
+        [SingletonDataAttribute("Init", "IxdeZo.Data.ItemManager.InitLocalData", "IxdeZo.Data.EquipManager.InitLocalData", "IxdeZo.Data.GeniusManager.InitLocalData", "IxdeZo.Data.JewelManager.InitLocalData", "IxdeZo.Data.PetManager.InitLocalData")]
+        public override void InitLocalData()
+        {
+            // The dictionary is cleared first because Add throws on a key that already exists. A
+            // table with two rows of the same ID also throws here.
+            AllGuildStoreInfo.Clear();
+            MonoSingleton<LocalData>.Instance.GuildStoreDataList.ForEach(t =>
+            {
+                // Every configured row becomes an item. Saved state is merged in later by Load and
+                // LoadFromServer.
+                AllGuildStoreInfo.Add(t.ID, new GuildStoreItemInfo(t));
+            });
+        }
+
+        //初始化特殊事件的监听
+        [SingletonDataAttribute("InitEventListener")]
+        public override void InitEventListener()
+        {
+            AccountManager.Instance.ResetEvent += HandlerRefreshStore;
+            //监听服务器返回信息
+            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += HandleOnServerMessageEvent;
+            MonoSingleton<ServerManager>.Instance.DailyCommonRefreshServer += ResetGuildStore;
+        }
+
+        private void HandleOnServerMessageEvent(string eventName, JsonData data)
+        {
+        }
+
+        public void HandlerRefreshStore(JsonData json)
+        {
+            // The key may be absent from the account data. Only an explicit true resets the store.
+            if (((IDictionary)json).Contains("needRefreshCommonData"))
+            {
+                bool needRefreshStore = (bool)json["needRefreshCommonData"];
+                if (needRefreshStore)
+                {
+                    ResetGuildStore();
+                }
+            }
+        }
+
+        //重置
+        void ResetGuildStore()
+        {
+            // This resets only the purchase counts. The goods themselves and their prices stay as
+            // they are.
+            foreach (var item in AllGuildStoreInfo)
+            {
+                item.Value.PurchaseTimes = 0;
+            }
+            Save();
+        }
+
+        //手动重置
+        public void RefreshStore()
+        {
+            // When the daily allowance for refreshes is used up, nothing happens and no message is
+            // shown.
+            bool canRefresh = Singleton<DailyDataManager>.Instance.IsRefreshTimeAvailable(PurchaseTimesType.GuildStore);
+
+            if (canRefresh)
+            {
+                //刷新
+                ResetGuildStore();
+                //发送刷新的通知
+                Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildStore");
+                MessageHelper.ShowShortMessage("刷新成功！");
+            }
+        }
+
+        //保存数据
+        public void Save()
+        {
+            List<GuildStoreSaveData> saveDataList = new List<GuildStoreSaveData>();
+            foreach (KeyValuePair<int, GuildStoreItemInfo> item in AllGuildStoreInfo)
+            {
+                saveDataList.Add(item.Value.GetSaveData());
+            }
+            // The same list goes to the local save under "GuildStoreData" and to the server.
+            LocalSaveDataManager.Instance.SaveHeroData("GuildStoreData", saveDataList);
+            Singleton<ServerDataManager>.Instance.SaveGuildStoreData(saveDataList);
+        }
+
+        //读取存档数据
+        [SingletonDataAttribute("LoadData")]
+        public void Load()
+        {
+            // This must run after InitLocalData. Saved IDs that are not in the configured table
+            // are dropped without notice.
+            var loadList = LocalSaveDataManager.Instance.LoadHeroDataList<GuildStoreSaveData>("GuildStoreData");
+            if (loadList != null)
+            {
+                foreach (var l in loadList)
+                {
+                    if (AllGuildStoreInfo.ContainsKey(l.ID))
+                    {
+                        AllGuildStoreInfo[l.ID].RefreshData(l);
+                    }
+                }
+            }
+        }
+
+        public void LoadFromServer(JsonData data) {
+            JsonData guildStoreData = ((IDictionary)data).Contains("guildStoreData") ? data["guildStoreData"] : null;
+            // Server data is applied only when both levels of the object are present. Otherwise
+            // the local state stays.
+            if (guildStoreData != null && ((IDictionary)guildStoreData).Contains("GuildStoreData") && guildStoreData["GuildStoreData"] != null)
+            {
+                var loadList = JsonHelper.JsonToClasses<GuildStoreSaveData>(guildStoreData["GuildStoreData"].ToString());
+                foreach (var l in loadList)
+                {
+                    if (AllGuildStoreInfo.ContainsKey(l.ID))
+                    {
+                        AllGuildStoreInfo[l.ID].RefreshData(l);
+                    }
+                }
+            }
+        }
+
     }
 }
