@@ -510,7 +510,7 @@ namespace Tests
                 Assert.Equal(1, (int)hero.CurMaxStage);
 
                 GameServer.Hero onServer = GameServer.Program.World.Heroes[hero.HeroUUID];
-                Assert.True(TestGame.RunUntil(() => !GameManager.IsGameStart), "revivalHero did not log out");
+                Assert.True(TestGame.RunUntil(() => !GameManager.IsGameStart), "the rebirth did not log out");
                 Assert.True(onServer.IsRevival);
                 Assert.True(MMUIManager.Instance.IsWindowOpen("LoginWindow"));
             }

@@ -47,7 +47,7 @@ namespace Tests
             Play(Directory.CreateTempSubdirectory("start-test").FullName, start =>
             {
                 CreateHero(start);
-                // A dropped piece of equipment asks whether these windows show; their rows ship with them (issues 25 and 28).
+                // A dropped piece of equipment asks whether these windows show; their rows ship with them.
                 foreach (string key in new[] { "OfflineBonusPopup", "MeltWindow", "StoreWindow" })
                 {
                     if (!FensaVel.UI.MMUIManager.Instance.AllUIWindowInfo.ContainsKey(key))
