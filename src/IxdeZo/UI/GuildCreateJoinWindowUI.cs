@@ -132,8 +132,8 @@ namespace IxdeZo.UI {
         }
 
         /// <summary>
-        /// Adds a listener each time it is called. Calling it twice would run the handler twice for
-        /// every message.
+        /// Adds the listener; the manager ignores a handler that is already registered, so calling
+        /// it twice still runs the handler once for every message.
         /// </summary>
         public void Register(string type)
         {
