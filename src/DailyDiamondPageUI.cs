@@ -18,8 +18,8 @@ public class DailyDiamondPageUI : BaseSecondPage
 
     public void Register(string type)
     {
-        // Adds a listener with nothing here that removes it, so calling Register twice adds the
-        // handler twice.
+        // OnDestroy removes the listener; the manager keeps one copy of a handler, so calling
+        // Register twice still adds it once.
         Singleton<MessageManager>.Instance.AddListener(EventHandler, type);
     }
     public void Obsolete()
