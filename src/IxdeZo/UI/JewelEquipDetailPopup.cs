@@ -104,12 +104,6 @@ namespace IxdeZo.UI
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);
-            // All slot widgets are hidden first so slots left over from a previous item do not
-            // stay visible.
-            foreach (var item in jewels)
-            {
-                item.gameObject.SetActive(false);
-            }
             if(hash.Contains("EquipPos"))
             {
                 thisPos=(EquipPos)hash["EquipPos"];
@@ -191,6 +185,8 @@ namespace IxdeZo.UI
         /// </summary>
         private void RefreshJewel()
         {            
+            // All slot widgets are hidden first so slots left over from a previous item or a
+            // removed gem do not stay visible.
             foreach (var item in jewels)
             {
                 item.gameObject.SetActive(false);
