@@ -684,6 +684,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AnHonourPrizeOfTheRankListShowsTheHonourIcon()
+        {
+            Fights.ServerHero();
+            WorldBossRankRewardData row = MonoSingleton<LocalData>.Instance.WorldBossRankRewardDataList[0];
+            row.RewardType1 = row.RewardType2 = "honor";
+            MMUIManager.Instance.OpenWindow("WorldBossLootPopup");
+            Fights.Click("WorldBossLootPopup", "tag3state");
+            Assert.Equal("ding_5_3", Fights.Child("WorldBossLootPopup", "prize1Icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("ding_5_3", Fights.Child("WorldBossLootPopup", "prize2Icon").GetComponent<UISprite>().spriteName);
+        }
+
+        [Fact]
         public void EncouragingCostsWhatTheWindowShows()
         {
             HeroInfo hero = Fights.ServerHero();
@@ -771,6 +783,12 @@ namespace Tests
 
             Fights.Click("TotemPopup", "btn_upgrade");   // a totem never passes the hero's level
             Assert.Equal(1, (int)totem.CurLevel);
+
+            // a pet set in a slot stays with this hero's totem, not with the template the next hero's totems copy
+            PetInfo pet = PetManager.Instance.AllPetList[1];
+            totem.ChangePet(1, pet);
+            Assert.Same(pet, totem.InsidePetList[1]);
+            Assert.Null(TotemManager.Instance.AllTotemInfoList[totem.TotemId].InsidePetList[1]);
         }
     }
 }

@@ -131,12 +131,14 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// A shallow copy, so GrowthDic, InsidePetList and the item references stay shared with the
-        /// template.
+        /// A shallow copy with its own pet slots; GrowthDic and the item references stay shared
+        /// with the template.
         /// </summary>
         public TotemInfo GetCopy()
         {
-            return (TotemInfo)MemberwiseClone();
+            TotemInfo copy = (TotemInfo)MemberwiseClone();
+            copy.InsidePetList = new Dictionary<int, PetInfo>(InsidePetList);
+            return copy;
         }
 
         /// <summary>

@@ -44,8 +44,7 @@ namespace IxdeZo.Data
         [SingletonData("NewHeroData", new string[] { })]
         public override void InitNewHeroData()
         {
-            // Each new totem is a shallow copy of its template, so it shares the template's pet
-            // slot dictionary.
+            // Each new totem is a copy of its template with its own, empty pet slots.
             foreach (var tt in AllTotemInfoList.Values)
             {
                 tt.SetBonusAttriBasedOnHero(User.Me.CurHero.HeroType);
