@@ -154,8 +154,7 @@ namespace IxdeZo.UI
                 this.bg.SetActive(true);
 
             // Exactly one of the three icon objects is left active per known type. An unknown
-            // type, including "honor", changes nothing, so whatever icon state was there before
-            // stays.
+            // type changes nothing, so whatever icon state was there before stays.
             switch (data.RewardType1)
             {
                 case "gold":
@@ -178,6 +177,13 @@ namespace IxdeZo.UI
                     this.jewel1Icon.SetActive(false);
                     this.prize1Icon.GetComponent<UISprite>().spriteName = "ding_5_15";
                     this.prize1K.GetComponent<UISprite>().spriteName = "kuang_1";
+                    break;
+                case "honor":
+                    this.prize1Icon.SetActive(true);
+                    this.item1Icon.SetActive(false);
+                    this.jewel1Icon.SetActive(false);
+                    this.prize1Icon.GetComponent<UISprite>().spriteName = "ding_5_3";
+                    this.prize1K.GetComponent<UISprite>().spriteName = "kuang_4";
                     break;
                 // Items use their own sprite and a frame chosen by the item. The item is looked up
                 // through RewardID1 and must be in AllItemDic.
@@ -225,6 +231,13 @@ namespace IxdeZo.UI
                     this.jewel2Icon.SetActive(false);
                     this.prize2Icon.GetComponent<UISprite>().spriteName = "ding_5_15";
                     this.prize2K.GetComponent<UISprite>().spriteName = "kuang_1";
+                    break;
+                case "honor":
+                    this.prize2Icon.SetActive(true);
+                    this.item2Icon.SetActive(false);
+                    this.jewel2Icon.SetActive(false);
+                    this.prize2Icon.GetComponent<UISprite>().spriteName = "ding_5_3";
+                    this.prize2K.GetComponent<UISprite>().spriteName = "kuang_4";
                     break;
                 case "item":
                     this.prize2Icon.SetActive(false);

@@ -142,8 +142,8 @@ namespace IxdeZo.UI
             {
                 bg.SetActive(true);
             }
-            // Exactly one of the three icon objects is left active per case; "honor" and unknown
-            // types match no case, so the previous icons and frame remain from the row's last use.
+            // Exactly one of the three icon objects is left active per case; unknown types match
+            // no case, so the previous icons and frame remain from the row's last use.
             switch (data.RewardType1)
             {
                 case "gold":
@@ -166,6 +166,13 @@ namespace IxdeZo.UI
                     jewel1Icon.SetActive(false);
                     prize1Icon.GetComponent<UISprite>().spriteName = "ding_5_15";
                     prize1K.GetComponent<UISprite>().spriteName = "kuang_1";
+                    break;
+                case "honor":
+                    prize1Icon.SetActive(true);
+                    item1Icon.SetActive(false);
+                    jewel1Icon.SetActive(false);
+                    prize1Icon.GetComponent<UISprite>().spriteName = "ding_5_3";
+                    prize1K.GetComponent<UISprite>().spriteName = "kuang_4";
                     break;
                 case "item":
                     prize1Icon.SetActive(false);
@@ -219,6 +226,13 @@ namespace IxdeZo.UI
                     jewel2Icon.SetActive(false);
                     prize2Icon.GetComponent<UISprite>().spriteName = "ding_5_15";
                     prize2K.GetComponent<UISprite>().spriteName = "kuang_1";
+                    break;
+                case "honor":
+                    prize2Icon.SetActive(true);
+                    item2Icon.SetActive(false);
+                    jewel2Icon.SetActive(false);
+                    prize2Icon.GetComponent<UISprite>().spriteName = "ding_5_3";
+                    prize2K.GetComponent<UISprite>().spriteName = "kuang_4";
                     break;
                 case "item":
                     prize2Icon.SetActive(false);
