@@ -509,6 +509,22 @@ namespace Tests
             hero.LoadFashionData();
             Assert.Equal(9401, hero.BodyFashionList[FashionPos.Helmet].FasionId);
         }
+
+        [Fact]
+        public void AFashionOnThePetDrawingBoardIsKeptByItsSaveData()
+        {
+            ItemGame.Load();
+            TestGame.NewHero();
+            int rewardId = Singleton<FashionManager>.Instance.FashionInfoList[0].RewardId;
+            foreach (CommonRewardType type in new[] { CommonRewardType.Fashion, CommonRewardType.FashionReward })
+            {
+                var drawn = new PetDrawingItemInfo(new PetDrawingItemData { ID = 1 }) { Reward = RewardHelper.GetCommonReward(type, rewardId, 1) };
+                var restored = new PetDrawingItemInfo(new PetDrawingItemData { ID = 1 });
+                restored.LoadSaveData(drawn.GetSaveData());
+                Assert.Equal(rewardId, type == CommonRewardType.Fashion ? restored.Reward.fashion.RewardId : restored.Reward.FashionReward.RewardId);
+                Assert.Equal(1, (int)restored.Reward.Value);
+            }
+        }
     }
 }
 

@@ -465,6 +465,14 @@ namespace IxdeZo.Data
 				jewel = Singleton<JewelManager>.Instance.AllJewelList [(ObscuredInt)data.ID];
 				Value = data.Value;
 				break;
+			case CommonRewardType.Fashion:
+				fashion = Singleton<FashionManager>.Instance.GetFashionByRewardId(data.ID).GetCopy();
+				Value = data.Value;
+				break;
+			case CommonRewardType.FashionReward:
+				FashionReward = new FashionRewardClass(data.ID);
+				Value = data.Value;
+				break;
 			}
 		}
 
@@ -556,6 +564,14 @@ namespace IxdeZo.Data
 				break;
 			case CommonRewardType.Jewel:
 				result.ID = jewel.Id;
+				result.equipSaveData = new EquipSaveData();
+				break;
+			case CommonRewardType.Fashion:
+				result.ID = fashion.RewardId;
+				result.equipSaveData = new EquipSaveData();
+				break;
+			case CommonRewardType.FashionReward:
+				result.ID = FashionReward.RewardId;
 				result.equipSaveData = new EquipSaveData();
 				break;
 			}
