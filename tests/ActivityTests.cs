@@ -850,6 +850,20 @@ namespace Tests
             HappySevenDaySaveData common = Act.Saved<HappySevenDaySaveData>("_CommonHappyData");
             Assert.True(common.IsSevenDayClose);
         }
+
+        [Fact]
+        public void ASavedTaskThatTheTableNoLongerHoldsIsSkippedOnLoad()
+        {
+            TestGame.Load();
+            TestGame.NewHero();
+            LocalSaveDataManager.Instance.SaveHeroData("_HappySevenData", new List<HappySevenSaveData>
+            {
+                new HappySevenSaveData { Id = 9999, IsReceived = true }, new HappySevenSaveData { Id = 1, IsReceived = true },
+            });
+            Act.Flush();
+            Seven.Load();
+            Assert.True(Seven.AllHappySevenActivityInfo.Find(t => t.ID == 1).IsReceived);
+        }
     }
 
     public class ActivityHubTests

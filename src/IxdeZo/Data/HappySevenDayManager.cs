@@ -312,9 +312,10 @@ namespace IxdeZo.Data
             {
                 foreach (var item in activitySaveList)
                 {
-                    // Find returns null when a saved ID is missing from the config, and calling
-                    // RefreshData on it throws.
-                    AllHappySevenActivityInfo.Find(t => t.ID == item.Id).RefreshData(item);
+                    // A saved ID that is missing from the config is skipped.
+                    var info = AllHappySevenActivityInfo.Find(t => t.ID == item.Id);
+                    if (info != null)
+                        info.RefreshData(item);
                 }
             }
             var commonsavedata = LocalSaveDataManager.Instance.LoadHeroData<HappySevenDaySaveData>("_CommonHappyData");
@@ -338,7 +339,9 @@ namespace IxdeZo.Data
             var activitySaveList = JsonHelper.JsonToClasses<HappySevenSaveData>(j["HappySevenData"].ToString());
             foreach (var item in activitySaveList)
             {
-                AllHappySevenActivityInfo.Find(t => t.ID == item.Id).RefreshData(item);
+                var info = AllHappySevenActivityInfo.Find(t => t.ID == item.Id);
+                if (info != null)
+                    info.RefreshData(item);
             }
         }
     }
