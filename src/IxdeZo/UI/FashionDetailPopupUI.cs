@@ -164,10 +164,15 @@ namespace IxdeZo.UI
 			};
 			closeListener.onClick = closeHandler;
 			UIEventListener.Get(this.btn_changeFashion).onClick = new UIEventListener.VoidDelegate(this.GotoChangeFashionWindow);
-			// The subscription is added here and no matching removal appears in this class. The
-			// handler therefore keeps firing for the window's whole lifetime, and the activeSelf
-			// check in RefreshNewLogic guards it.
+			// The subscription is removed in OnDestroy. While the window is hidden the activeSelf
+			// check in RefreshNewLogic guards the handler.
 			Singleton<NewLogicManager>.Instance.NewLogicEvent += new NewLogicManager.NewLogicEventHandler(this.HandleNewLogicChange);
+		}
+
+		public override void OnDestroy()
+		{
+			Singleton<NewLogicManager>.Instance.NewLogicEvent -= new NewLogicManager.NewLogicEventHandler(this.HandleNewLogicChange);
+			base.OnDestroy();
 		}
 
 		/// <summary>

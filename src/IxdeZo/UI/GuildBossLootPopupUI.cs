@@ -52,8 +52,7 @@ namespace IxdeZo.UI {
 		{
 			base.OnInitialize();
 
-			// Subscribes to the "Data" channel and to NewLogicEvent. Only Obsolete removes the
-			// NewLogicEvent handler; the "Data" listener is removed only in OnDestroy.
+			// Subscribes to the "Data" channel and to NewLogicEvent. OnDestroy removes both.
 			Register("Data");
 
 			UIEventListener.Get(closeBtn).onClick = OnCloseBtnClick;
@@ -120,6 +119,7 @@ namespace IxdeZo.UI {
 		public override void OnDestroy()
 		{
 			MessageManager.Instance.RemoveListener(EventHandler, "Data");
+			NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
 			base.OnDestroy();
 		}
 

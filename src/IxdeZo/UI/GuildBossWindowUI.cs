@@ -63,8 +63,7 @@ namespace IxdeZo.UI
             UIEventListener.Get(this.backBtn).onClick = this.OnBackBtnClick;
             UIEventListener.Get(this.helpBtn).onClick = this.OnHelpBtnClick;
 
-            // The subscription is removed only in Obsolete, which has to be called when the window
-            // is torn down to drop the handler.
+            // The subscription is removed in OnDestroy.
             Singleton<IxdeZo.Data.NewLogicManager>.Instance.NewLogicEvent += this.HandleNewLogicChange;
         }
 
@@ -106,6 +105,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             Singleton<IxdeZo.Data.MessageManager>.Instance.RemoveListener(new IxdeZo.Data.MessageDelegate(this.EventHandler), "Data");
+            Singleton<IxdeZo.Data.NewLogicManager>.Instance.NewLogicEvent -= this.HandleNewLogicChange;
             base.OnDestroy();
         }
         public void HandleNewLogicChange(string key)

@@ -43,8 +43,7 @@ public class GuildMainWindowUI : MMUIBaseWindow {
 	/// </summary>
 	public override void OnInitialize(){
 		base.OnInitialize();
-		// Subscribing here hooks both the message channel and NewLogicEvent. Obsolete removes only
-		// the NewLogicEvent handler.
+		// Subscribing here hooks both the message channel and NewLogicEvent. OnDestroy removes both.
 		Register("Data");
 		UIEventListener.Get(btn_Donate).onClick = OnDonateButtonClick;
 		UIEventListener.Get(btn_Task).onClick = OnTaskButtonClick;
@@ -102,6 +101,7 @@ public class GuildMainWindowUI : MMUIBaseWindow {
 	}
 	public override void OnDestroy(){
 		Singleton<MessageManager>.Instance.RemoveListener(EventHandler,"Data");
+		Singleton<NewLogicManager>.Instance.NewLogicEvent -= this.HandleNewLogicChange;
 		base.OnDestroy();
 	}
 

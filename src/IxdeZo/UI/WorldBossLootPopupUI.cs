@@ -41,8 +41,7 @@ namespace IxdeZo.UI
         public override void OnInitialize()
         {
             base.OnInitialize();
-            // Subscribes both the "Data" message channel and NewLogicEvent. Only NewLogicEvent is
-            // removed again in Obsolete; the message listener is removed in OnDestroy.
+            // Subscribes both the "Data" message channel and NewLogicEvent. OnDestroy removes both.
             this.Register("Data");
             // LoadContent must have run before OnInitialize, since these handlers are attached to
             // the objects it looks up.
@@ -95,6 +94,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
+            Singleton<NewLogicManager>.Instance.NewLogicEvent -= new NewLogicManager.NewLogicEventHandler(this.HandleNewLogicChange);
             base.OnDestroy();
         }
 

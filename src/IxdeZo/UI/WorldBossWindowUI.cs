@@ -60,8 +60,7 @@ public override void OnInitialize(){
     UIEventListener.Get(helpBtn).onClick = OnHelpBtnClick;
     UIEventListener.Get(ShopBtn).onClick = OnShopBtnClick;
     UIEventListener.Get(chanllengeBtn).onClick = OnChanllengeBtnClick;
-    // Subscribes to a singleton event; Obsolete removes it, and until it is called the singleton
-    // keeps a reference to this window.
+    // Subscribes to a singleton event; OnDestroy removes it.
     Singleton<NewLogicManager>.Instance.NewLogicEvent += HandleNewLogicChange;
 }
 
@@ -139,6 +138,7 @@ public void Obsolete()
 public override void OnDestroy()
 {
     Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+    Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicChange;
     base.OnDestroy();
 }
 
